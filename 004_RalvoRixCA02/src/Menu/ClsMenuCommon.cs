@@ -1,0 +1,9 @@
+namespace RalvoRix.CA02.Menu
+{
+    /// <summary>
+    /// Declares no members and holds no state.
+    /// </summary>
+    class ClsMenuCommon
+    {
+    }
+}

@@ -1,0 +1,88 @@
+using System;
+using System.Collections;
+using System.Xml;
+using RalvoRix.CA06;
+
+namespace RalvoRix.CA02
+{
+    public class CoreAppRightMenuItem
+    {
+        public CoreAppRightMenuItem()
+        {
+        }
+        string rightMenuItem= "";
+        public string RightMenuItem
+        {
+            get { return rightMenuItem; }
+            set { rightMenuItem = value; }
+        }
+    }
+
+    public class CoreAppFavorites
+    {
+        public static ArrayList favoritesList = new ArrayList();
+        /// <summary>
+        /// Favorites.XML文档的操作：略
+        /// </summary>
+        public static void LoadFromXml()
+        {
+            //重新再读一次配置文件
+            string smoduleFilePath = CoreClientOption.Application_Path + CoreResConfig.MAIN_Favorites;
+            XmlDocument moduleDoc = new XmlDocument();
+            // With no resolver, external resources referenced by the file are not fetched.
+            moduleDoc.XmlResolver = null;
+            try
+            {
+                moduleDoc.Load(smoduleFilePath);
+                // FirstChild is treated as the root; only its direct children are read, and names
+                // other than Menu are ignored.
+                foreach (XmlNode childNode1 in moduleDoc.FirstChild.ChildNodes)
+                {
+                    switch (childNode1.Name)
+                    {
+                        case "Menu":
+                            if (childNode1.ChildNodes.Count > 0)
+                            {
+                                // Only the first child's Value is stored, which for a text node is
+                                // the entry text; duplicates are skipped, so reloading the file
+                                // does not grow the list.
+                                if (!favoritesList.Contains(childNode1.FirstChild.Value))
+                                {
+                                    favoritesList.Add(childNode1.FirstChild.Value);
+                                }
+                            }
+                            break;
+                    }
+                }
+            }
+            catch
+            {
+            }
+        }
+        public static void SaveToXml()
+        {
+            string smoduleFilePath = CoreClientOption.Application_Path + CoreResConfig.MAIN_Favorites;
+            XmlDocument moduleDoc = new XmlDocument();
+
+            string xmlStr = "<RightMenuConfig>";
+            int index = 1; 
+            // With the flag off, the file is rewritten with only the empty root, so a later load
+            // adds nothing.
+            if (CoreClientOption.StaticCoreClientOption.AppRightMenuFlag)
+            {
+                foreach (string rightkey in favoritesList)
+                {
+                    xmlStr += "<Menu>";
+                    xmlStr += rightkey;
+                    xmlStr += "</Menu>";
+                }
+            }
+
+            xmlStr += "</RightMenuConfig>";
+            // LoadXml throws on a string that is not well-formed, before Save runs, leaving the
+            // file unchanged.
+            moduleDoc.LoadXml(xmlStr);
+            moduleDoc.Save(smoduleFilePath);
+        }
+    }
+}
