@@ -565,7 +565,7 @@ namespace RalvoRix.CA06
                 ultraGrid2.DisplayLayout.Bands[0].CardView = true;
                 foreach (Infragistics.Win.UltraWinGrid.UltraGridColumn gridColumn in ultraGrid2.DisplayLayout.Bands[0].Columns)
                 {
-                    gridColumn.Style = ColumnStyle.CheckBox;
+                    gridColumn.Style = Infragistics.Win.UltraWinGrid.ColumnStyle.CheckBox;
                 }
             }
             else
@@ -582,7 +582,7 @@ namespace RalvoRix.CA06
                 ultraGrid2.DisplayLayout.Bands[0].CardView = true;
                 foreach (Infragistics.Win.UltraWinGrid.UltraGridColumn gridColumn in ultraGrid2.DisplayLayout.Bands[0].Columns)
                 {
-                    gridColumn.Style = ColumnStyle.CheckBox;
+                    gridColumn.Style = Infragistics.Win.UltraWinGrid.ColumnStyle.CheckBox;
                 }
             }
             else
@@ -599,7 +599,7 @@ namespace RalvoRix.CA06
                 ultraGrid2.DisplayLayout.Bands[0].CardView = true;
                 foreach (Infragistics.Win.UltraWinGrid.UltraGridColumn gridColumn in ultraGrid2.DisplayLayout.Bands[0].Columns)
                 {
-                    gridColumn.Style = ColumnStyle.CheckBox;
+                    gridColumn.Style = Infragistics.Win.UltraWinGrid.ColumnStyle.CheckBox;
                 }
             }
             else

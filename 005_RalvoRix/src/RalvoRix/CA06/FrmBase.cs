@@ -1,4 +1,4 @@
-using System.Windows.Forms;
+﻿using System.Windows.Forms;
 using System.Collections;
 using System.Data;
 using RalvoRix.CA04;
@@ -710,6 +710,15 @@ namespace RalvoRix.CA06
 
                 GetLastUseView(userID, windowsID, new UltraGrid[] { (UltraGrid)sender });
             }
+        }
+
+        /// <summary>
+        /// 把保存的视图文件应用到表格
+        /// </summary>
+        public void SetUserView(UltraGrid grid, string path, string viewName)
+        {
+            if (File.Exists(path))
+                grid.DisplayLayout.LoadFromXml(path);
         }
 
         public void GetLastUseView(string userID, string windowsID, UltraGrid[] grid)
