@@ -1,4 +1,4 @@
-using System;
+﻿using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Data;
@@ -130,6 +130,14 @@ namespace RalvoRix.CA02
             {
                 CoreClientOption cco = new CoreClientOption();
                 cco.Load();
+                try
+                {
+                    CoreClientOption.StaticCoreClientOption.LoadServerConfig();
+                }
+                catch (Exception ex)
+                {
+                    MessageBox.Show(ex.Message);
+                }
             }
         }
 
@@ -192,7 +200,7 @@ namespace RalvoRix.CA02
         {
             RibbonTab rt = MainMenu.Ribbon.Tabs["tope"];
             rt.Caption = "操作";
-            rt.Settings.Appearance.ImageBackgroundAlpha = Alpha.UseAlphaLevel;
+            rt.Settings.Appearance.ImageBackgroundAlpha = Infragistics.Win.Alpha.UseAlphaLevel;
             RibbonGroup rgInfo = rt.Groups["ginfo"];
             RibbonGroup rgOpe = rt.Groups["gope"];
             rgOpe.PreferredToolSize = RibbonToolSize.Large;
@@ -867,7 +875,7 @@ namespace RalvoRix.CA02
 
                         ccp_Log.ServerParams = new object[] { strSql,param} ;
 
-                        base.ExecuteNonQuery(ccp_Log, CoreInvokeType.WebServiceInvoke);
+                        base.ExecuteNonQuery(ccp_Log, CoreInvokeType.Internal);
                     }
                     catch
                     {
@@ -1226,7 +1234,7 @@ namespace RalvoRix.CA02
 
                         ccp_Log.ServerParams = new object[] { strSql,param };
 
-                        base.ExecuteNonQuery(ccp_Log, CoreInvokeType.WebServiceInvoke);
+                        base.ExecuteNonQuery(ccp_Log, CoreInvokeType.Internal);
                     }
                     catch
                     {
@@ -1452,10 +1460,10 @@ namespace RalvoRix.CA02
                     // was.
                     switch (fb.ShowGroup)
                     {
-                        case EnumShowGroup.显示:
+                        case EnumShowGroup.Show:
                             MainMenu.Ribbon.Tabs["tope"].Groups["ginfo"].Visible = true;
                             break;
-                        case EnumShowGroup.隐藏:
+                        case EnumShowGroup.Hide:
                             MainMenu.Ribbon.Tabs["tope"].Groups["ginfo"].Visible = false;
                             break;
                     }
@@ -1644,18 +1652,18 @@ namespace RalvoRix.CA02
 
                 switch (ccb.ControlType)
                 {
-                    case ControlTypeBase.Label:
+                    case ControlTypeBase.LabelTool:
                         tb = new LabelTool(ccb.ControlName);
                         break;
-                    case ControlTypeBase.ComboBox:
+                    case ControlTypeBase.ComboBoxTool:
                         tb = new ComboBoxTool(ccb.ControlName);
                         break;
-                    case ControlTypeBase.CheckBox:
+                    case ControlTypeBase.StateButtonTool:
                         tb = new StateButtonTool(ccb.ControlName);
                         (tb as StateButtonTool).Checked = true;
                         (tb as StateButtonTool).ToolbarDisplayStyle = StateButtonToolbarDisplayStyle.TextOnly;
                         break;
-                    case ControlTypeBase.TextBox:
+                    case ControlTypeBase.TextBoxTool:
                         tb = new TextBoxTool(ccb.ControlName);
                         break;
                     default:
@@ -1734,21 +1742,21 @@ namespace RalvoRix.CA02
                     ToolBase tb = rg.Tools[ccb.ControlName];
                     switch (ccb.ControlType)
                     {
-                        case ControlTypeBase.Label:
+                        case ControlTypeBase.LabelTool:
                             ccb.ControlText = tb.SharedProps.Caption;
                             ccb.ControlValue = tb.SharedProps.Caption;
                             break;
-                        case ControlTypeBase.ComboBox:
+                        case ControlTypeBase.ComboBoxTool:
                             ccb.ControlText = (tb as ComboBoxTool).SelectedText;
                             // A combo box with no selection has a null SelectedItem, which throws
                             // here.
                             ccb.ControlValue = (tb as ComboBoxTool).SelectedItem.ToString(); ;
                             break;
-                        case ControlTypeBase.CheckBox:
+                        case ControlTypeBase.StateButtonTool:
                             ccb.ControlText = (tb as StateButtonTool).Checked.ToString();
                             ccb.ControlValue = (tb as StateButtonTool).Checked.ToString();
                             break;
-                        case ControlTypeBase.TextBox:
+                        case ControlTypeBase.TextBoxTool:
                             ccb.ControlText = (tb as TextBoxTool).Text;
                             ccb.ControlValue = (tb as TextBoxTool).Text;
                             break;
@@ -1816,7 +1824,7 @@ namespace RalvoRix.CA02
                         ccp_Log.MethodName = "comNonQueryList";
                         ccp_Log.ServerParams = new object[] { strSql, param };
 
-                        base.ExecuteNonQuery(ccp_Log, CoreInvokeType.WebServiceInvoke);
+                        base.ExecuteNonQuery(ccp_Log, CoreInvokeType.Internal);
                     }
                     catch
                     {
@@ -1932,7 +1940,7 @@ namespace RalvoRix.CA02
                 }
 
                 // 执行登录验证
-                ccp = base.ExecuteNonQuery(ccp, CoreInvokeType.WebServiceInvoke);
+                ccp = base.ExecuteNonQuery(ccp, CoreInvokeType.Internal);
 
                 // 判断登录验证是否成功
                 if (ccp.ReturnCode != 0)
@@ -1980,7 +1988,7 @@ namespace RalvoRix.CA02
                             ccp_Log.MethodName = "comNonQueryList";
                             ccp_Log.ServerParams = new object[] { strSql, param};
 
-                            base.ExecuteNonQuery(ccp_Log, CoreInvokeType.WebServiceInvoke);
+                            base.ExecuteNonQuery(ccp_Log, CoreInvokeType.Internal);
                         }
                         }
                         catch
@@ -1990,8 +1998,6 @@ namespace RalvoRix.CA02
                     catch
                     {
                     }
-
-                    SetMesUserInfo();
                 }
                     
                 // An empty rights list leaves the user's previous purview list in place.
@@ -2050,7 +2056,7 @@ namespace RalvoRix.CA02
             ccp.ServerParams = new object[] { strSql };
 
             // 执行查询
-            ccp = base.ExecuteQuery(ccp, CoreInvokeType.WebServiceInvoke);
+            ccp = base.ExecuteQuery(ccp, CoreInvokeType.Internal);
 
             // On a non-zero return code the error is shown and null is returned. LoginHandler then
             // fails on menuList.Count and shows its connection error.
@@ -2456,7 +2462,7 @@ namespace RalvoRix.CA02
                     ccp_Check.MethodName = "CheckServerTime";
                     ccp_Check.SourceDataTable = dt;
 
-                    base.ExecuteQueryToDataTable(ccp_Check, CoreInvokeType.WebServiceInvoke);
+                    base.ExecuteQueryToDataTable(ccp_Check, CoreInvokeType.Internal);
                     // An empty reply leaves the local clock unchanged.
                     if (dt.Rows.Count == 0) return;
                     // The first column of the first row must hold text that Convert.ToDateTime can

@@ -102,6 +102,7 @@ namespace RalvoRix.CA02
             {
                 // Releases the form when the login dialog does not return Yes.
                 this.Dispose();
+                return;
             }
             // The splash form runs ShowDialog on its own thread with its own message loop. It
             // keeps painting while the constructor builds menus on the UI thread. Load closes it
@@ -211,6 +212,14 @@ namespace RalvoRix.CA02
             {
                 CoreClientOption cco = new CoreClientOption();
                 cco.Load();
+                try
+                {
+                    CoreClientOption.StaticCoreClientOption.LoadServerConfig();
+                }
+                catch (Exception ex)
+                {
+                    MessageBox.Show(ex.Message);
+                }
             }
 
         }
@@ -893,7 +902,7 @@ namespace RalvoRix.CA02
             cp.MethodName = "CommonQuery";
             cp.SourceDataTable = dtSys;
             cp.ServerParams = new object[] { sql };
-            base.ExecuteQueryToDataTable(cp, CoreInvokeType.Remote);
+            base.ExecuteQueryToDataTable(cp, CoreInvokeType.Internal);
 
         }
         private void LoadAllFunc()
@@ -907,7 +916,7 @@ namespace RalvoRix.CA02
                 cp.MethodName = "CommonQuery";
                 cp.SourceDataTable = dtFun;
                 cp.ServerParams = new object[] { sql };
-                base.ExecuteQueryToDataTable(cp, CoreInvokeType.Remote);
+                base.ExecuteQueryToDataTable(cp, CoreInvokeType.Internal);
             }
             catch (Exception ex)
             {
@@ -1635,7 +1644,7 @@ namespace RalvoRix.CA02
                         cp.ServerName = "RalvoRix.Util.CoreDBUtil";
                         cp.MethodName = "comNonQueryList";
                         cp.ServerParams = new object[] { sql, list };
-                        base.ExecuteNonQuery(cp, CoreInvokeType.Remote);
+                        base.ExecuteNonQuery(cp, CoreInvokeType.Internal);
                     }
                     catch
                     { }
@@ -1675,7 +1684,7 @@ namespace RalvoRix.CA02
                     cp.ServerName = "RalvoRix.Util.CoreDBUtil";
                     cp.MethodName = "comNonQueryList";
                     cp.ServerParams = new object[] { sql, list };
-                    base.ExecuteNonQuery(cp, CoreInvokeType.Remote);
+                    base.ExecuteNonQuery(cp, CoreInvokeType.Internal);
                 }
                 catch
                 { }
@@ -1948,7 +1957,7 @@ namespace RalvoRix.CA02
                         cp.ServerName = "RalvoRix.Util.CoreDBUtil";
                         cp.MethodName = "comNonQueryList";
                         cp.ServerParams = new object[] { sql, list };
-                        base.ExecuteNonQuery(cp, CoreInvokeType.Remote);
+                        base.ExecuteNonQuery(cp, CoreInvokeType.Internal);
                     }
                     catch
                     { }
@@ -2128,7 +2137,7 @@ namespace RalvoRix.CA02
                     cp.ServerName = "RalvoRix.Util.CoreDBUtil";
                     cp.MethodName = "CheckServerTime";
                     cp.SourceDataTable = dtTime;
-                    base.ExecuteQueryToDataTable(cp, CoreInvokeType.Remote);
+                    base.ExecuteQueryToDataTable(cp, CoreInvokeType.Internal);
                     // When the server returns no row, the local clock is left untouched.
                     if (dtTime.Rows.Count == 0) return;
 
@@ -2318,7 +2327,7 @@ namespace RalvoRix.CA02
                 cp.ServerName = "RalvoRix.SD01.CoreSystemLogin";
                 cp.MethodName = "Logoff";
                 cp.ServerParams = new object[] { CoreUserInfo.UserInfo.GetUserID() };
-                base.ExecuteNonQuery(cp, CoreInvokeType.Remote);
+                base.ExecuteNonQuery(cp, CoreInvokeType.Internal);
             }
             catch { }
 
@@ -2372,7 +2381,7 @@ namespace RalvoRix.CA02
             cp.ServerName = "RalvoRix.SC01.CorePerformanceMonitor";
             cp.MethodName = "RefreshLoginTime";
             cp.ServerParams = new object[] { UserInfo.GetUserID() };
-            base.ExecuteNonQuery(cp, CoreInvokeType.Remote);
+            base.ExecuteNonQuery(cp, CoreInvokeType.Internal);
             cp.IfShowErrMsg = false;
         }
         #endregion
@@ -2774,7 +2783,7 @@ namespace RalvoRix.CA02
                     cp.ServerName = "RalvoRix.Util.CoreDBUtil";
                     cp.MethodName = "comNonQueryList";
                     cp.ServerParams = new object[] { sql, list };
-                    base.ExecuteNonQuery(cp, CoreInvokeType.Remote);
+                    base.ExecuteNonQuery(cp, CoreInvokeType.Internal);
                 }
                 catch
                 { }

@@ -142,19 +142,19 @@ namespace RalvoRix.CA02
                 // The four menu kinds become submenu icons. Window nodes become function buttons.
                 switch (cmt.NodeType)
                 {
-                    case MenuTagNodeType.Common:
+                    case MenuTagNodeType.NODE_BUTTONFUNC:
                         AddIcon(cmt.Id,ImageKey,tn.Text,endx,endy,height,width);
                         break;
-                    case MenuTagNodeType.Function:
+                    case MenuTagNodeType.NODE_FOLDER1:
                         AddIcon(cmt.Id,ImageKey,tn.Text,endx,endy,height,width);
                         break;
-                    case MenuTagNodeType.Module:
+                    case MenuTagNodeType.NODE_FOLDER2:
                         AddIcon(cmt.Id,ImageKey,tn.Text,endx,endy,height,width);
                         break;
-                    case MenuTagNodeType.System:
+                    case MenuTagNodeType.NODE_SYSTEM:
                         AddIcon(cmt.Id,ImageKey,tn.Text,endx,endy,height,width);
                         break;
-                    case MenuTagNodeType.Window:
+                    case MenuTagNodeType.NODE_WINFUNC:
                         AddFunctionButton(cmt,endx,endy,height,width,ImageKey);
                         break;
                     default:
@@ -236,7 +236,7 @@ namespace RalvoRix.CA02
             ccp.MethodName = "CommonQuery";
             ccp.ServerParams = new object[] { param };
             ccp.SourceDataTable = ds.Tables[0];
-            ExecuteQueryToDataTable(ccp, CoreInvokeType.WebService);
+            ExecuteQueryToDataTable(ccp, CoreInvokeType.Internal);
         }
 
         /// <summary>

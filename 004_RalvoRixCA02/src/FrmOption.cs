@@ -520,7 +520,7 @@ namespace RalvoRix.CA02
 
 
             // The call is always made online.
-            coreParam = base.ExecuteNonQuery(coreParam, CoreInvokeType.ONLINE);
+            coreParam = base.ExecuteNonQuery(coreParam, CoreInvokeType.Internal);
 
             int success = coreParam.ReturnCode;
 

@@ -593,7 +593,7 @@ namespace RalvoRix.CD01
 					btnupdate.Visible=false;
 					btnSubmit.Visible=false;
 					txtFname.ReadOnly=true;
-					txtFname.Text=UserInfo.GetUserID();
+					txtFname.Text=UserInfo.GetUserName();
 					txtFid.Text=CreateID();
 					txtFid.ReadOnly=true;
 					break;
@@ -723,7 +723,7 @@ namespace RalvoRix.CD01
 				//添加后台处理类的方法所需的参数
 				ccp.ServerParams=new object[]{sql,bean};
 				//调用远程方法并获取返回值
-				ccp = ob.ExecuteNonQuery(ccp, CoreInvokeType.SOAPHttpChannel);
+				ccp = ob.ExecuteNonQuery(ccp, CoreInvokeType.Internal);
 				//判断方法返回状态
 				if (ccp.ReturnCode == 0)
 				{
@@ -806,7 +806,7 @@ namespace RalvoRix.CD01
 				ccp.MethodName="updFeedBack";
 				ccp.ServerParams=new object[]{sql,bean};
 				//调用远程方法处理数据
-				ccp = ob.ExecuteNonQuery(ccp, CoreInvokeType.SOAPHttpChannel);
+				ccp = ob.ExecuteNonQuery(ccp, CoreInvokeType.Internal);
 				//判断远程方法处理返回值
 				if (ccp.ReturnCode != 0)
 				{
@@ -877,7 +877,7 @@ namespace RalvoRix.CD01
 				ccp.MethodName="updFeedBack";
 				ccp.ServerParams=new object[]{sql,bean};
 				//调用远程方法处理数据
-				ccp = ob.ExecuteNonQuery(ccp, CoreInvokeType.SOAPHttpChannel);
+				ccp = ob.ExecuteNonQuery(ccp, CoreInvokeType.Internal);
 				//判断远程方法处理返回值
 				if (ccp.ReturnCode != 0)
 				{

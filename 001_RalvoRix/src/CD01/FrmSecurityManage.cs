@@ -168,7 +168,7 @@ namespace RalvoRix.CD01
                 p.MethodName = "GetSecurites";
                 p.ServerParams = new object[] { key };
 
-                p = this.ExecuteQueryToDataTable(p ,CoreInvokeType.WCFService);
+                p = this.ExecuteQueryToDataTable(p ,CoreInvokeType.Internal);
                 // A non-empty ReturnInfo is the service's failure signal. In that case no rows are
                 // read.
                 if (p.ReturnInfo != "")
@@ -185,9 +185,9 @@ namespace RalvoRix.CD01
 
                         // A null time becomes default(DateTime), which the display code treats as
                         // "no value".
-                        s.setCreateTime(dr["CreateTime"] == DBNull.Value ? new DateTime() : (DateTime)dr["CreateTime"]);
+                        s.setCreateTime(dr["CreateTime"] == DBNull.Value ? new DateTime() : Convert.ToDateTime(dr["CreateTime"]));
                         s.setDescription(dr["Description"].ToString());
-                        s.setModifyTime(dr["ModifyTime"] == DBNull.Value ? new DateTime() : (DateTime)dr["ModifyTime"]);
+                        s.setModifyTime(dr["ModifyTime"] == DBNull.Value ? new DateTime() : Convert.ToDateTime(dr["ModifyTime"]));
                         // int.Parse throws on a null or non-numeric column. The outer catch then
                         // ends the whole load. Rows are only added to the list after every row has
                         // parsed, so the list stays empty, not partial.
@@ -244,7 +244,7 @@ namespace RalvoRix.CD01
                 p.MethodName = "DeleteSecurity";
                 p.ServerParams = new object[] { this.SelectSecurity };
 
-                p = this.ExecuteNonQuery(p ,CoreInvokeType.WCFService);
+                p = this.ExecuteNonQuery(p ,CoreInvokeType.Internal);
                 // Delete counts either a non-empty ReturnInfo or a negative ReturnCode as failure.
                 // Start only checks ReturnInfo.
                 if (p.ReturnInfo != "")
@@ -282,7 +282,7 @@ namespace RalvoRix.CD01
                 p.MethodName = "StartSecurity";
                 p.ServerParams = new object[] { this.SelectSecurity };
 
-                p = this.ExecuteNonQuery(p ,CoreInvokeType.WCFService);
+                p = this.ExecuteNonQuery(p ,CoreInvokeType.Internal);
                 if (p.ReturnInfo != "")
                 {
                     MessageUtil.ShowTips(string.Format("启动安全策略[{0}]发生异常!", this.SelectSecurity.getSecurityName()));

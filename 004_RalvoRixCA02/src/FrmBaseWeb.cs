@@ -1,0 +1,42 @@
+using System;
+using System.Windows.Forms;
+using RalvoRix.CA06;
+
+namespace RalvoRix.CA02
+{
+    /// <summary>
+    /// Web功能窗口：打开通讯配置中的Web地址加会话参数（urlSession）。
+    /// </summary>
+    public class FrmBaseWeb : Form
+    {
+        public string urlSession = "";
+
+        public FrmBaseWeb()
+        {
+            Load += FrmBaseWeb_Load;
+        }
+
+        public string Url
+        {
+            get { return CoreWebConfig.coreWebConfig.WebUrl + urlSession; }
+        }
+
+        private void FrmBaseWeb_Load(object sender, EventArgs e)
+        {
+            try
+            {
+                WebBrowser wb = new WebBrowser { Dock = DockStyle.Fill };
+                Controls.Add(wb);
+                wb.Navigate(Url);
+            }
+            catch (Exception)
+            {
+                // 没有浏览器组件时只显示地址
+                Controls.Clear();
+                LinkLabel link = new LinkLabel { Text = Url, Dock = DockStyle.Top };
+                link.LinkClicked += delegate { System.Diagnostics.Process.Start(Url); };
+                Controls.Add(link);
+            }
+        }
+    }
+}
