@@ -165,7 +165,7 @@ namespace RalvoRix.AutoUpdate
 			}
 			else
 			{
-				Process.Start(Application.StartupPath+"\\"+strclientProgram);
+				Process.Start(Path.Combine(Application.StartupPath,strclientProgram));
 				this.Close();
 				Application.Exit();
 			}
@@ -197,9 +197,9 @@ namespace RalvoRix.AutoUpdate
 							{
 								throw new InvalidDataException("Invalid path: "+pathitem.ToString());
 							}
-							if(!Directory.Exists(pathitem.ToString()))
+							if(!Directory.Exists(Application.StartupPath+"\\"+pathitem.ToString()))
 							{
-								Directory.CreateDirectory(pathitem.ToString());
+								Directory.CreateDirectory(Application.StartupPath+"\\"+pathitem.ToString());
 							}
 							localpath=Application.StartupPath+"\\"+pathitem.ToString()+"\\"+fileitem.ToString();
 							httppath = url+pathitem.ToString()+xmlpath+fileitem.ToString();
@@ -218,7 +218,7 @@ namespace RalvoRix.AutoUpdate
 					{
 						MessageBox.Show(ex.Message);
 						timer1.Stop();
-						Process.Start(Application.StartupPath+"\\"+strclientProgram);
+						Process.Start(Path.Combine(Application.StartupPath,strclientProgram));
 						timer1.Close();
 						this.Close();
 						Application.Exit();
@@ -228,7 +228,7 @@ namespace RalvoRix.AutoUpdate
 				}
 				timer1.Stop();
 				uSet.WriteXml(Application.StartupPath+"\\"+strlocalfilelist);
-				Process.Start(Application.StartupPath+"\\"+strclientProgram);
+				Process.Start(Path.Combine(Application.StartupPath,strclientProgram));
 				this.Close();
 				Application.Exit();
 			}

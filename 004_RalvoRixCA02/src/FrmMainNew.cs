@@ -1,4 +1,4 @@
-using System;
+﻿using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -325,7 +325,7 @@ namespace RalvoRix.CA02
                     isOpenMessagebox = false;
                     // Starts the updater and then closes. FormClosing skips the question because
                     // isOpenMessagebox was cleared just before.
-                    System.Diagnostics.Process.Start(CoreClientOption.Application_Path + "\\RalvoRix.AutoUpdate.exe");
+                    System.Diagnostics.Process.Start(Path.Combine(CoreClientOption.Application_Path, "RalvoRix.AutoUpdate.exe"));
                     this.Close();
                     Application.Exit();
                 }
@@ -367,7 +367,7 @@ namespace RalvoRix.CA02
                 try
                 {
                     isOpenMessagebox = false;
-                    System.Diagnostics.Process.Start(CoreClientOption.Application_Path + "\\RalvoRix.AutoUpdate.exe");
+                    System.Diagnostics.Process.Start(Path.Combine(CoreClientOption.Application_Path, "RalvoRix.AutoUpdate.exe"));
                     this.Close();
                     Application.Exit();
                     this.WriteLog("检测更新时，系统执行下载更新程序成功。", this.UserInfo.GetUserID(), "", LogInfoLevel.LOW);
