@@ -175,7 +175,8 @@ namespace RalvoRix.CA02
             ultraStatusPanel1,
             ultraStatusPanel2,
             ultraStatusPanel3,
-            ultraStatusPanel4});
+            ultraStatusPanel4,
+            new Infragistics.Win.UltraWinStatusBar.UltraStatusPanel() { Key = "custom", Width = 200 }});
             this.ultraStatusBar1.Size = new System.Drawing.Size(1022, 23);
             this.ultraStatusBar1.TabIndex = 5;
             this.ultraStatusBar1.UseOsThemes = Infragistics.Win.DefaultableBoolean.False;

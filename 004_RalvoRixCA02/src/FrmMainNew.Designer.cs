@@ -177,7 +177,8 @@ namespace RalvoRix.CA02
             ultraStatusPanel7,
             ultraStatusPanel8,
             ultraStatusPanel9,
-            ultraStatusPanel10});
+            ultraStatusPanel10,
+            new Infragistics.Win.UltraWinStatusBar.UltraStatusPanel() { Key = "custom", Width = 200 }});
             this.uMainStatus.Size = new System.Drawing.Size(986, 23);
             this.uMainStatus.TabIndex = 5;
             this.uMainStatus.Text = "ultraStatusBar1";

@@ -173,8 +173,8 @@ namespace RalvoRix.CA02
                 }
             }
             int cc = ds.Tables[0].Rows.Count;
-            // Rows left for this level are the ones that matched no tree node.
-            DataRow[] drYes = ds.Tables[0].Select(string.Format("PID='{0}'", ptuId));
+            // Rows left for this level are the ones that matched no tree node; lines are drawn below.
+            DataRow[] drYes = ds.Tables[0].Select(string.Format("PID='{0}' and IsNull(TYPE,'')<>'Line'", ptuId));
             foreach (DataRow dr in drYes)
             {
                 System.Drawing.Image pil = null;

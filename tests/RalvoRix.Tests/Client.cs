@@ -1,0 +1,94 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using RalvoRix.CA02;
+using RalvoRix.CA06;
+
+namespace RalvoRix.Tests
+{
+    /// <summary>
+    /// 以客户端程序的方式准备环境（程序目录、选项、服务方法配置），并通过登录对话框打开主窗口。
+    /// 需要服务端替身在运行（db/start-server.sh）。
+    /// </summary>
+    internal static class Client
+    {
+        public static string Folder
+        {
+            get { return AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/', '\\'); }
+        }
+
+        public static void Start()
+        {
+            CoreClientOption.Application_Path = OpeCommunicationConfig.Application_Path = Folder;
+            Environment.CurrentDirectory = Folder;
+            if (CoreClientOption.StaticCoreClientOption == null)
+            {
+                new CoreClientOption().Load();
+                CoreClientOption.StaticCoreClientOption.LoadServerConfig();
+                CoreImageList.Load(Folder);
+            }
+        }
+
+        public static OpeBase SignIn(string user, string password)
+        {
+            Start();
+            DlgLogin dlg = new DlgLogin("");
+            if (!dlg.Login(user, password))
+                throw new InvalidOperationException("登录失败");
+            return dlg.ob;
+        }
+
+        /// <summary>
+        /// 构造主窗口：登录对话框出现后由另一线程在其上登录
+        /// </summary>
+        public static FrmMainNew OpenMainNew(string user, string password)
+        {
+            Start();
+            AnswerLoginDialog(user, password);
+            FrmMainNew main = new FrmMainNew();
+            main.Show();
+            Pump(1500);
+            return main;
+        }
+
+        public static void AnswerLoginDialog(string user, string password)
+        {
+            new Thread(() =>
+            {
+                for (int i = 0; i < 200; i++)
+                {
+                    DlgLogin dlg = Application.OpenForms.OfType<DlgLogin>().FirstOrDefault();
+                    if (dlg != null && dlg.IsHandleCreated && dlg.Visible)
+                    {
+                        dlg.Invoke(new MethodInvoker(() => { dlg.Login(user, password); dlg.Close(); }));
+                        return;
+                    }
+                    Thread.Sleep(100);
+                }
+            }) { IsBackground = true }.Start();
+        }
+
+        public static void Pump(int milliseconds)
+        {
+            DateTime end = DateTime.Now.AddMilliseconds(milliseconds);
+            while (DateTime.Now < end)
+            {
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+        }
+
+        public static T Field<T>(object target, string name)
+        {
+            for (Type t = target.GetType(); t != null; t = t.BaseType)
+            {
+                FieldInfo fi = t.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+                if (fi != null)
+                    return (T)fi.GetValue(target);
+            }
+            throw new MissingFieldException(name);
+        }
+    }
+}
