@@ -259,9 +259,9 @@ namespace RalvoRix.CA02
 
             if (CoreClientOption.StaticCoreClientOption.DetUpdate)
             {
-                // When DetUpdate is on, one check runs at once on a background thread.
-                // StartCheckUpadte then starts the periodic timer.
-                ThreadStart starter = new ThreadStart(doCheckUpd);
+                // When DetUpdate is on, one check is handed from a background thread to the UI
+                // thread at once. StartCheckUpadte then starts the periodic timer.
+                ThreadStart starter = new ThreadStart(delegate { this.Invoke(new MethodInvoker(doCheckUpd)); });
                 ThCheckUpd = new System.Threading.Thread(starter);
                 ThCheckUpd.Name = "LoginThread";
                 ThCheckUpd.Start();
@@ -269,7 +269,7 @@ namespace RalvoRix.CA02
             if (CoreClientOption.StaticCoreClientOption.DetUpdate)
             {
                 MethodInvoker mi = new MethodInvoker(StartCheckUpadte);
-                mi.BeginInvoke(null, null);
+                this.BeginInvoke(mi);
             }
 
             if (CoreClientOption.StaticCoreClientOption.IsOpentNavigation)
@@ -447,9 +447,8 @@ namespace RalvoRix.CA02
                                     }
                                 }
                             }
-                            return false;
-
                         }
+                        return false;
                     }
                     else
                     {
