@@ -256,6 +256,7 @@ namespace RalvoRix.CA02
             isLoadStlye = false;
 
             Init();
+            timer2.Start();
 
             if (CoreClientOption.StaticCoreClientOption.DetUpdate)
             {
@@ -628,8 +629,7 @@ namespace RalvoRix.CA02
         {
             if (CoreClientOption.StaticCoreClientOption.IsLoadFavorites)
             {
-                MethodInvoker mmff = new MethodInvoker(LoadFavorites);
-                mmff.BeginInvoke(null, null);
+                LoadFavorites();
             }
             System.Diagnostics.Stopwatch watch = new Stopwatch();
             watch.Start();
@@ -1355,7 +1355,10 @@ namespace RalvoRix.CA02
                     uMainMenu.BeginUpdate();
                     DataRow[] drsb = dt.Select(String.Format(@"LVL='{0}'  And SYSID='{1}'", '1', tag.Id));
                     if (drsb.Length == 0)
+                    {
+                        uMainMenu.EndUpdate();
                         return;
+                    }
                     RibbonMenuClearAll1();
                     AddPurViewToMenu(drsb, null, "");
 
@@ -1385,9 +1388,7 @@ namespace RalvoRix.CA02
                 bool isExist = false;
                 foreach (Form mdiChild in this.MdiChildren)
                 {
-                    // The cast to FrmBase throws for other child types. The outer empty catch
-                    // swallows it, and the navigation window is then not refreshed.
-                    if (((FrmBase)mdiChild).Key == "RalvoRix.CA02.FrmNavigationNew")
+                    if (mdiChild is FrmBase && ((FrmBase)mdiChild).Key == "RalvoRix.CA02.FrmNavigationNew")
                     {
                         isExist = true;
                         break;
@@ -1705,6 +1706,7 @@ namespace RalvoRix.CA02
                 frmchild.Text = tag.WinCaption;
                 frmchild.On_Off_Thread = true;
                 frmchild.Key = tag.Key;
+                frmchild.Tag = tag;
                 frmchild.Show();
             }
             catch (Exception err)
@@ -2004,7 +2006,7 @@ namespace RalvoRix.CA02
             {
                 // The navigation window is found by its Key, which is set to its full type name
                 // when it is created.
-                if (((FrmBase)mdiChild).Key == "RalvoRix.CA02.FrmNavigationNew")
+                if (mdiChild is FrmBase && ((FrmBase)mdiChild).Key == "RalvoRix.CA02.FrmNavigationNew")
                 {
                     mdiChild.Activate();
                     ((FrmNavigationNew)mdiChild).treeView = MainTree;

@@ -213,6 +213,26 @@ namespace RalvoRix.CD01
                     break;
             }
         }
+
+        //主窗体生成的工具条（功能的按钮）单击事件.
+        public override void ToolBar_Click(object sender, string ToolbarKey)
+        {
+            switch (ToolbarKey)
+            {
+                case "Query":
+                    this.InitData();
+                    break;
+                case "Add":
+                    this.ShowFeedBack(FrmAddorUpFeedBack.DialogType.AddQuery);
+                    break;
+                case "Edit":
+                    this.ShowFeedBack(FrmAddorUpFeedBack.DialogType.EditQQuery);
+                    break;
+                case "Close":
+                    this.Close();
+                    break;
+            }
+        }
         #endregion
 
         #region 方法
