@@ -1,0 +1,350 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Infragistics.Win.UltraWinGrid;
+using Infragistics.Win.UltraWinStatusBar;
+using Infragistics.Win.UltraWinToolbars;
+using RalvoRix.CA02;
+using RalvoRix.CA06;
+using RalvoRix.SA06;
+using Xunit;
+
+namespace RalvoRix.Tests
+{
+    /// <summary>
+    /// 主窗口（FrmMainNew）的各项工作，经由窗口自己的控件与事件处理。
+    /// </summary>
+    public class MainWindowTests
+    {
+        #region 辅助
+        /// <summary>自动回答弹出的消息框并记下其文字</summary>
+        private sealed class Boxes : IDisposable
+        {
+            public readonly List<string> Texts = new List<string>();
+            private volatile bool running = true;
+
+            public Boxes(DialogResult answer = DialogResult.OK, string formType = "MessageBoxForm")
+            {
+                new Thread(() =>
+                {
+                    while (running)
+                    {
+                        foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
+                        {
+                            if (f.GetType().Name != formType || !f.Visible) continue;
+                            FieldInfo fi = f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+                            lock (Texts) Texts.Add(fi == null ? f.Text : (string)fi.GetValue(f));
+                            f.Invoke(new MethodInvoker(() => { f.DialogResult = answer; f.Close(); }));
+                        }
+                        Thread.Sleep(50);
+                    }
+                }) { IsBackground = true }.Start();
+            }
+
+            public void Dispose() { running = false; }
+        }
+
+        private static object Call(object target, string method, params object[] args)
+        {
+            return target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(target, args);
+        }
+
+        private static void ClickTool(UltraToolbarsManager manager, string key)
+        {
+            Call(manager, "OnToolClick", manager.Tools[key]);
+            Client.Pump(300);
+        }
+
+        private static void DoubleClick(FrmMainNew main, string id)
+        {
+            TreeNode node = Client.Field<TreeView>(main, "MainTree").Nodes.Find(id, true).First();
+            Call(main, "MainTree_NodeMouseDoubleClick", null, new TreeNodeMouseClickEventArgs(node, MouseButtons.Left, 2, 0, 0));
+            Client.Pump(500);
+        }
+
+        private static object Db(string method, string sql, params object[] values)
+        {
+            CoreClientParam ccp = new CoreClientParam { ServerName = "RalvoRix.Util.CoreDBUtil", MethodName = method, ServerParams = new object[] { sql, new ArrayList(values) }, IfShowErrMsg = false };
+            return new OpeBase { MainUrl = CoreCommon.coreCommon.UrlList["default"].Url }.ExecuteQuery(ccp, CoreInvokeType.Internal).ReturnObject;
+        }
+
+        private static ArrayList Rows(string sql, params object[] values)
+        {
+            return (ArrayList)Db("comSelectbySql", sql, values);
+        }
+
+        /// <summary>测试期间改写的配置文件在结束时复原</summary>
+        private static void KeepConfig(Action test)
+        {
+            string dir = Path.Combine(Client.Folder, "Config");
+            Dictionary<string, byte[]> saved = Directory.GetFiles(dir).ToDictionary(f => f, File.ReadAllBytes);
+            try { test(); }
+            finally
+            {
+                foreach (string f in Directory.GetFiles(dir).Where(f => !saved.ContainsKey(f))) File.Delete(f);
+                foreach (var kv in saved) File.WriteAllBytes(kv.Key, kv.Value);
+                CoreClientOption.StaticCoreClientOption.Load();
+            }
+        }
+        #endregion
+
+        [Fact]
+        public void WindowsOpenOnceFromTreeAndRibbon()
+        {
+            FrmMainNew main = Client.OpenMainNew("admin", "admin");
+            DoubleClick(main, "W2001");
+            DoubleClick(main, "W1001");
+            DoubleClick(main, "W1002");
+            Assert.Contains(main.MdiChildren, f => f.GetType().FullName == "RalvoRix.CD01.FrmFeedBack");
+            Assert.Contains(main.MdiChildren, f => f is FrmBaseDev && ((FrmBaseDev)f).VIEWKEY == "DemoView");
+            Assert.Contains(main.MdiChildren, f => f is FrmBaseWeb && ((FrmBaseWeb)f).urlSession == "/sid=ORD01");
+            Assert.Contains("sid=ORD01", File.ReadAllText(CoreWebConfig.coreWebConfig.WebDir));
+
+            int count = main.MdiChildren.Length;
+            DoubleClick(main, "W2001");
+            ClickTool(Client.Field<UltraToolbarsManager>(main, "uMainMenu"), "W1001");
+            Assert.Equal(count, main.MdiChildren.Length);
+            Assert.NotEmpty(Rows("select ID from CORE_APP_OPERATIONRECOR where WID=? and LOGINID=?", "W2001", CoreUserInfo.UserInfo.GetLoginID()));
+            main.Hide();
+        }
+
+        [Fact]
+        public void RefusedWindowShowsTheMessage()
+        {
+            Client.Start();
+            CoreClientOption.StaticCoreClientOption.IsTreeFunMenu = true;
+            try
+            {
+                FrmMainNew main = Client.OpenMainNew("user01", "123456");
+                using (Boxes boxes = new Boxes())
+                {
+                    DoubleClick(main, "W9001");
+                    Client.Pump(500);
+                    Assert.Contains(boxes.Texts, t => t.StartsWith("无权限操作功能界面"));
+                }
+                Assert.DoesNotContain(main.MdiChildren, f => f.GetType().Name == "FrmSecurityManage");
+                main.Hide();
+            }
+            finally { CoreClientOption.StaticCoreClientOption.IsTreeFunMenu = false; }
+        }
+
+        [Fact]
+        public void ChildToolbarComesFromButtonRowsAndReachesTheWindow()
+        {
+            FrmMainNew main = Client.OpenMainNew("admin", "admin");
+            DoubleClick(main, "W2001");
+            FrmBase list = (FrmBase)main.MdiChildren.First(f => f.GetType().Name == "FrmFeedBack");
+            Assert.Equal(new[] { "Query", "Add", "Edit", "Close" }, list.toolMenu.Toolbars[0].Tools.Cast<ToolBase>().Select(t => t.Key));
+            list.ToolBarItemEnable(list, "Add", false);
+            list.ToolBarItemCaption(list, "Edit", "编辑");
+            Assert.False(list.toolMenu.Tools["Add"].SharedProps.Enabled);
+            Assert.Equal("编辑", list.toolMenu.Tools["Edit"].SharedProps.Caption);
+
+            string fid = DateTime.Now.ToString("yyMMddHHmmss") + "9";
+            Db("comNonQueryList", "insert into CORE_APP_FeedBack (FID,FSUBJECT,FSTATE) values (?,?,?)", fid, "工具条查询", "未处理");
+            try
+            {
+                UltraGrid grid = Client.Field<UltraGrid>(list, "ultraGrid1");
+                int before = grid.Rows.Count;
+                ClickTool(list.toolMenu, "Query");
+                Assert.Equal(before + 1, grid.Rows.Count);
+                Assert.NotEmpty(Rows("select ID from CORE_APP_OPERATIONRECOR where PWID=? and ASSEMBLYNAME=? and LOGINID=?", "W2001", "Query", CoreUserInfo.UserInfo.GetLoginID()));
+            }
+            finally { Db("comNonQueryList", "delete from CORE_APP_FeedBack where FID=?", fid); }
+            main.Hide();
+        }
+
+        [Fact]
+        public void RecentWindowsAndFavouritesSurviveARestart()
+        {
+            KeepConfig(() =>
+            {
+                FrmMainNew main = Client.OpenMainNew("admin", "admin");
+                DoubleClick(main, "W1001");
+                UltraToolbarsManager menu = Client.Field<UltraToolbarsManager>(main, "uMainMenu");
+                Assert.True(menu.Ribbon.ApplicationMenu.ToolAreaRight.Tools.Exists("AppRight_W1001"));
+                Call(main, "SaveAppRightMenu");
+
+                TreeView tree = Client.Field<TreeView>(main, "MainTree");
+                tree.SelectedNode = tree.Nodes.Find("W2001", true).First();
+                ClickTool(Client.Field<UltraToolbarsManager>(main, "FormMenu"), "Add");
+                main.Hide();
+
+                FrmMainNew again = Client.OpenMainNew("admin", "admin");
+                UltraToolbarsManager menu2 = Client.Field<UltraToolbarsManager>(again, "uMainMenu");
+                Assert.True(menu2.Ribbon.ApplicationMenu.ToolAreaRight.Tools.Exists("AppRight_W1001"));
+                ClickTool(menu2, "AppRight_W1001");
+                Assert.Contains(again.MdiChildren, f => f is FrmBaseDev);
+                TreeView favourites = Client.Field<TreeView>(again, "tvFavorites");
+                TreeNode favourite = favourites.Nodes.Find("W2001", false).Single();
+                Call(again, "tvFavorites_NodeMouseDoubleClick", null, new TreeNodeMouseClickEventArgs(favourite, MouseButtons.Left, 2, 0, 0));
+                Client.Pump(500);
+                Assert.Contains(again.MdiChildren, f => f.GetType().Name == "FrmFeedBack");
+                again.Hide();
+            });
+        }
+
+        [Fact]
+        public void NavigationPageDrillsDownAndOpensWindows()
+        {
+            FrmMainNew main = Client.OpenMainNew("admin", "admin");
+            FrmNavigationNew nav = main.MdiChildren.OfType<FrmNavigationNew>().Single();
+            NavPanle panel = Client.Field<NavPanle>(nav, "navPanle1");
+            Func<string, NavButton> button = key => panel.CusButton.OfType<NavButton>().First(b => b.ItemKey == key);
+            Action<NavButton> click = b => { Call(nav, "navPanle1_MouseClick", panel, new MouseEventArgs(MouseButtons.Left, 1, b.Bounds.X + 5, b.Bounds.Y + 5, 0)); Client.Pump(500); };
+
+            Assert.Equal(new[] { "M10", "M20", "M90" }, panel.CusButton.OfType<NavButton>().Select(b => b.ItemKey).OrderBy(k => k));
+            Assert.Equal(2, panel.CusModel.Lines.Count);
+            click(button("M10"));
+            Assert.Equal("M1010", button("M1010").ItemKey);
+            click(button("M1010"));
+            click(button("M101010"));
+            Assert.Equal("Window", button("W1001").ItemType);
+            click(button("W1001"));
+            Assert.Contains(main.MdiChildren, f => f is FrmBaseDev);
+
+            ToolStrip strip = Client.Field<ToolStrip>(nav, "toolStrip1");
+            Call(nav, "toolStrip1_ItemClicked", strip, new ToolStripItemClickedEventArgs(strip.Items["tsbUp"]));
+            Client.Pump(300);
+            Assert.Contains(panel.CusButton.OfType<NavButton>(), b => b.ItemKey == "M101010");
+            main.Hide();
+        }
+        [Fact]
+        public void EachSystemIsATreeRootAndSwitchesTheMenus()
+        {
+            Client.Start();
+            CoreCommon.coreCommon.IsMultiSystem = true;
+            try
+            {
+                FrmMainNew main = Client.OpenMainNew("admin", "admin");
+                TreeView tree = Client.Field<TreeView>(main, "MainTree");
+                UltraToolbarsManager menu = Client.Field<UltraToolbarsManager>(main, "uMainMenu");
+                Assert.Equal(new[] { "SYS01", "SYS02" }, tree.Nodes.Cast<TreeNode>().Take(2).Select(n => n.Name));
+                Assert.True(menu.Tools.Exists("M10"));
+                Assert.False(menu.Tools.Exists("M20"));
+                tree.SelectedNode = tree.Nodes["SYS02"];
+                Client.Pump(300);
+                Assert.True(menu.Tools.Exists("M20"));
+                Assert.False(menu.Tools.Exists("M10"));
+                Assert.True(menu.Tools.Exists("M90"));
+                main.Hide();
+            }
+            finally { CoreCommon.coreCommon.IsMultiSystem = false; }
+        }
+
+        [Fact]
+        public void OptionsDialogSavesSettings()
+        {
+            KeepConfig(() =>
+            {
+                FrmMainNew main = Client.OpenMainNew("admin", "admin");
+                FrmOption option = new FrmOption(main.ob) { uegMenuTree = Client.Field<Infragistics.Win.Misc.UltraExpandableGroupBox>(main, "ultraExpandableGroupBox1") };
+                option.Show();
+                Client.Pump(300);
+                Client.Field<Infragistics.Win.UltraWinEditors.UltraCheckEditor>(option, "uceShowTitle").Checked = false;
+                Client.Field<Infragistics.Win.UltraWinEditors.UltraComboEditor>(option, "uceUserGroup").Value = "G02";
+                Client.Field<Infragistics.Win.UltraWinEditors.UltraNumericEditor>(option, "mtbIP4").Text = "2";
+                Client.Field<Infragistics.Win.UltraWinEditors.UltraNumericEditor>(option, "mtbPort").Text = "9090";
+                Client.Field<TextBox>(option, "txtServerName").Text = "app2";
+                Client.Field<Button>(option, "btnOK").PerformClick();
+                Client.Pump(300);
+
+                string options = File.ReadAllText(Path.Combine(Client.Folder, "Config", "SystemOption.xml"));
+                Assert.Contains("<IF_Title>False</IF_Title>", options);
+                Assert.Contains("UserID=\"admin\" UserGroup=\"G02\"", options);
+                Assert.Equal("G02", CoreUserInfo.UserInfo.GetUserGroup());
+                Assert.Contains("<url>http://127.0.0.2:9090/app2/remoting/HessianRemoting</url>", File.ReadAllText(Path.Combine(Client.Folder, "Config", "CommunicationConfig.xml")));
+
+                option = new FrmOption(main.ob);
+                option.Show();
+                Client.Pump(300);
+                File.WriteAllText(Path.Combine(Client.Folder, "Config", "RightMenu.xml"), "<RightMenuConfig><Menu>W1001</Menu></RightMenuConfig>");
+                Call(option, "btnClearHisWin_Click", null, EventArgs.Empty);
+                Call(option, "btnClearHisLogin_Click", null, EventArgs.Empty);
+                Assert.Equal("", File.ReadAllText(Path.Combine(Client.Folder, "Config", "RightMenu.xml")));
+                Assert.Equal("", File.ReadAllText(Path.Combine(Client.Folder, "Config", "UserNameAutoComplete.txt")));
+                Assert.True(option.isclear);
+                option.Dispose();
+                main.Hide();
+            });
+        }
+
+        [Fact]
+        public void PasswordChangeFollowsTheActivePolicy()
+        {
+            OpeBase ob = Client.SignIn("user01", "123456");
+            FrmOption option = new FrmOption(ob);
+            option.Show();
+            Client.Pump(300);
+            Func<string, List<string>> change = pwd =>
+            {
+                Client.Field<Infragistics.Win.UltraWinEditors.UltraTextEditor>(option, "uteCurrPasswd").Text = "123456";
+                Client.Field<Infragistics.Win.UltraWinEditors.UltraTextEditor>(option, "uteNewPasswd").Text = pwd;
+                Client.Field<Infragistics.Win.UltraWinEditors.UltraTextEditor>(option, "uteNewPasswd1").Text = pwd;
+                using (Boxes boxes = new Boxes())
+                {
+                    Call(option, "btnEditPasswd_Click", null, EventArgs.Empty);
+                    Client.Pump(300);
+                    return boxes.Texts;
+                }
+            };
+            try
+            {
+                Assert.Contains(change("a1"), t => t.Contains("6"));
+                Assert.Contains(change("abcdefg"), t => t.Contains("数字"));
+                Assert.Contains("密码修改成功！", change("abc123"));
+                Assert.True(new DlgLogin("").Login("user01", "abc123"));
+                Assert.False(new DlgLogin("").Login("user01", "123456"));
+            }
+            finally
+            {
+                ob.ExecuteNonQuery(new CoreClientParam { ServerName = "RalvoRix.SD01.CoreSystemLogin", MethodName = "ChangePasswd", ServerParams = new object[] { "user01", "abc123", "123456" }, IfShowErrMsg = false }, CoreInvokeType.Internal);
+                option.Dispose();
+            }
+        }
+
+        [Fact]
+        public void ReloginRebuildsForTheOtherUser()
+        {
+            FrmMainNew main = Client.OpenMainNew("admin", "admin");
+            DoubleClick(main, "W9001");
+            Assert.Contains(main.MdiChildren, f => f.GetType().Name == "FrmSecurityManage");
+            Client.AnswerLoginDialog("user01", "123456");
+            Call(main, "DoAppLeftReLogin");
+            Client.Pump(800);
+            Assert.All(main.MdiChildren, f => Assert.IsType<FrmNavigationNew>(f));
+            Assert.False(Client.Field<UltraToolbarsManager>(main, "uMainMenu").Tools.Exists("W9001"));
+            Assert.Null(Client.Field<TreeView>(main, "MainTree").Nodes.Find("W9001", true).FirstOrDefault());
+            Assert.Equal("操作员", Client.Field<UltraStatusBar>(main, "uMainStatus").Panels["UserName"].Text);
+            main.Hide();
+        }
+
+        [Fact]
+        public void StatusBarShowsUserPathAndOpensItsDialogs()
+        {
+            FrmMainNew main = Client.OpenMainNew("admin", "admin");
+            UltraStatusBar status = Client.Field<UltraStatusBar>(main, "uMainStatus");
+            Assert.Equal("系统管理员", status.Panels["UserName"].Text);
+            Assert.StartsWith("班组：", status.Panels["BC"].Text);
+            DoubleClick(main, "W2001");
+            Assert.Equal("\\质量管理\\质量反馈\\问题处理\\问题反馈", status.Panels["CompanyInfo"].Text);
+            Client.Pump(1200);
+            Assert.Equal(CoreCheckNetwork.checkNetWork.ConnectionInfo, status.Panels["ConnectionInfo"].Text);
+
+            Call(main, "uMainStatus_ButtonClick", status, new PanelEventArgs(status.Panels["Connection"]));
+            Assert.Contains(Application.OpenForms.Cast<Form>(), f => f is DlgConnectionInfo);
+            using (Boxes history = new Boxes(DialogResult.OK, "DlgInfoDetail"))
+            {
+                Call(main, "uMainStatus_ButtonClick", status, new PanelEventArgs(status.Panels[4]));
+                Assert.Contains("消息历史", history.Texts);
+            }
+            foreach (Form f in Application.OpenForms.OfType<DlgConnectionInfo>().ToArray()) f.Close();
+            main.Hide();
+        }
+    }
+}
