@@ -23,7 +23,7 @@ namespace RalvoRix.Tests
     {
         #region 辅助
         /// <summary>自动回答弹出的消息框并记下其文字</summary>
-        private sealed class Boxes : IDisposable
+        internal sealed class Boxes : IDisposable
         {
             public readonly List<string> Texts = new List<string>();
             private volatile bool running = true;
@@ -49,7 +49,7 @@ namespace RalvoRix.Tests
             public void Dispose() { running = false; }
         }
 
-        private static object Call(object target, string method, params object[] args)
+        internal static object Call(object target, string method, params object[] args)
         {
             return target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(target, args);
         }
@@ -60,7 +60,7 @@ namespace RalvoRix.Tests
             Client.Pump(300);
         }
 
-        private static void DoubleClick(FrmMainNew main, string id)
+        internal static void DoubleClick(FrmMainNew main, string id)
         {
             TreeNode node = Client.Field<TreeView>(main, "MainTree").Nodes.Find(id, true).First();
             Call(main, "MainTree_NodeMouseDoubleClick", null, new TreeNodeMouseClickEventArgs(node, MouseButtons.Left, 2, 0, 0));
@@ -111,26 +111,6 @@ namespace RalvoRix.Tests
             Assert.Equal(count, main.MdiChildren.Length);
             Assert.NotEmpty(Rows("select ID from CORE_APP_OPERATIONRECOR where WID=? and LOGINID=?", "W2001", CoreUserInfo.UserInfo.GetLoginID()));
             main.Hide();
-        }
-
-        [Fact]
-        public void RefusedWindowShowsTheMessage()
-        {
-            Client.Start();
-            CoreClientOption.StaticCoreClientOption.IsTreeFunMenu = true;
-            try
-            {
-                FrmMainNew main = Client.OpenMainNew("user01", "123456");
-                using (Boxes boxes = new Boxes())
-                {
-                    DoubleClick(main, "W9001");
-                    Client.Pump(500);
-                    Assert.Contains(boxes.Texts, t => t.StartsWith("无权限操作功能界面"));
-                }
-                Assert.DoesNotContain(main.MdiChildren, f => f.GetType().Name == "FrmSecurityManage");
-                main.Hide();
-            }
-            finally { CoreClientOption.StaticCoreClientOption.IsTreeFunMenu = false; }
         }
 
         [Fact]
