@@ -24,6 +24,13 @@ namespace RalvoRix.AppServer
         /// <summary>查询：每行一个Hashtable，键为大写列名，按列顺序加入（每行相同，枚举顺序一致）</summary>
         public static ArrayList Query(string sql, IList values, NpgsqlConnection con = null)
         {
+            string[] names;
+            return Query(sql, values, out names, con);
+        }
+
+        /// <summary>查询，并给出大写列名（按查询的列顺序）</summary>
+        public static ArrayList Query(string sql, IList values, out string[] names, NpgsqlConnection con = null)
+        {
             NpgsqlConnection c = con ?? Open();
             try
             {
@@ -31,7 +38,7 @@ namespace RalvoRix.AppServer
                 using (NpgsqlDataReader rd = cmd.ExecuteReader())
                 {
                     ArrayList rows = new ArrayList();
-                    string[] names = new string[rd.FieldCount];
+                    names = new string[rd.FieldCount];
                     for (int i = 0; i < names.Length; i++)
                         names[i] = rd.GetName(i).ToUpperInvariant();
                     while (rd.Read())

@@ -4,7 +4,8 @@
 // ListenPrefix, IcePort, PushPort, ConnectionString; overridden by the environment
 // (RALVORIX_LISTEN, RALVORIX_ICE_PORT, RALVORIX_PUSH_PORT, RALVORIX_DB) and by the command line
 // (listen=…, iceport=…, pushport=…, db=…).
-// Console commands: push <formkey> <text>, clients, quit. Without a console it just serves.
+// Console commands: push <formkey> <text>, clients, quit. Without a console it just serves; the
+// push is also the service method CoreBpm.PushBackRegister.Push(formkey, text).
 using System;
 using System.Collections.Generic;
 using System.Configuration;

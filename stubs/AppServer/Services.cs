@@ -3,8 +3,10 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Reflection;
+using System.Xml;
 using Npgsql;
 using RalvoRix.SA06;
 
@@ -69,6 +71,11 @@ namespace RalvoRix.AppServer
             ["RalvoRix.SA06.CoreUserViewManager.setDefaultView"] = c => UserView.SetDefault(c.Str(0)),
             ["CoreBpm.PushBackRegister.Register"] = c => Push.Register(c.Str(0), c.ClientAddress ?? c.Str(2)),
             ["CoreBpm.PushBackRegister.Canceled"] = c => Push.Cancel(c.Str(0)),
+            // 替身自有（客户端代码未给出名称）：带列顺序、XML、分页的查询结果，及控制台push命令的服务形式
+            ["RalvoRix.Util.CoreDBUtil.comSelectSortbySql"] = c => Results.Sorted(c.Str(0), c.List(1)),
+            ["RalvoRix.Util.CoreDBUtil.comSelectXmlbySql"] = c => Results.Xml(c.Str(0), c.List(1)),
+            ["RalvoRix.Util.CoreDBUtil.comSelectbyPage"] = c => Results.Page(c),
+            ["CoreBpm.PushBackRegister.Push"] = c => { Push.Send(c.Str(0), c.Str(1)); return null; },
         };
 
         private static readonly HashSet<string> services = new HashSet<string>(
@@ -309,6 +316,57 @@ namespace RalvoRix.AppServer
                 tx.Commit();
             }
             return id;
+        }
+    }
+
+    /// <summary>查询结果的其他形式：CoreReturnSortObject、XmlDocument、分页（CorePageObject或JSON的CorePaging）</summary>
+    public static class Results
+    {
+        public static CoreReturnSortObject Sorted(string sql, IList values)
+        {
+            string[] names;
+            CoreReturnSortObject sorted = new CoreReturnSortObject();
+            sorted.setResult(Db.Query(sql, values, out names));
+            sorted.setColIdx(names);
+            return sorted;
+        }
+
+        /// <summary>&lt;?xml?&gt;&lt;Rows&gt;&lt;Row&gt;&lt;列名&gt;值&lt;/列名&gt;…&lt;/Row&gt;…&lt;/Rows&gt;；NULL的列不写</summary>
+        public static XmlDocument Xml(string sql, IList values)
+        {
+            string[] names;
+            ArrayList rows = Db.Query(sql, values, out names);
+            XmlDocument doc = new XmlDocument();
+            doc.AppendChild(doc.CreateXmlDeclaration("1.0", "utf-8", null));
+            XmlElement root = (XmlElement)doc.AppendChild(doc.CreateElement("Rows"));
+            foreach (Hashtable row in rows)
+            {
+                XmlElement r = (XmlElement)root.AppendChild(doc.CreateElement("Row"));
+                foreach (string n in names)
+                    if (row[n] != null) r.AppendChild(doc.CreateElement(n)).InnerText = Convert.ToString(row[n], CultureInfo.InvariantCulture);
+            }
+            return doc;
+        }
+
+        /// <summary>Hessian：参数CorePageObject（sql、sqlparamter、currentPage、pageSize），填入结果、列顺序、总页数后返回；
+        /// JSON：参数 sql、参数列表、页号、每页行数，返回CorePaging的rows、records、maxResults、currentPage</summary>
+        public static object Page(Call c)
+        {
+            CorePageObject po = c.Arg(0) as CorePageObject;
+            string sql = po != null ? po.getSql() : c.Str(0);
+            IList values = po != null ? (IList)(po.getSqlparamter() ?? new object[0]) : c.List(1);
+            int page = Math.Max(1, po != null ? po.getCurrentPage() : Convert.ToInt32(c.Arg(2) ?? 1));
+            int size = Math.Max(1, po != null ? po.getPageSize() : Convert.ToInt32(c.Arg(3) ?? 10));
+            long count = Convert.ToInt64(((Hashtable)Db.Query("select count(*) as CNT from (" + sql + ") t", values)[0])["CNT"]);
+            ArrayList pageValues = new ArrayList(values) { size, (page - 1) * size };
+            string[] names;
+            ArrayList rows = Db.Query("select * from (" + sql + ") t limit ? offset ?", pageValues, out names);
+            if (po == null)
+                return new Hashtable { { "rows", rows }, { "records", count }, { "maxResults", size }, { "currentPage", page } };
+            po.setResult(rows);
+            po.setColIdx(names);
+            po.setTotalPage((int)((count + size - 1) / size));
+            return po;
         }
     }
 

@@ -6,14 +6,35 @@ using System.Reflection;
 using System.Runtime.Remoting;
 using System.Runtime.Remoting.Messaging;
 using System.Runtime.Remoting.Proxies;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters;
 using System.Runtime.Serialization.Formatters.Binary;
+using System.Xml;
 
 namespace hessiancsharp.io
 {
     /// <summary>BinaryFormatter cannot write null, so null travels as this marker and reads back as null.</summary>
     [Serializable]
     internal sealed class NullValue { }
+
+    /// <summary>XmlDocument is not [Serializable]: it travels as its text and is parsed again on reading.</summary>
+    internal sealed class XmlDocumentSurrogate : ISerializationSurrogate
+    {
+        public void GetObjectData(object obj, SerializationInfo info, StreamingContext context) { info.AddValue("xml", ((XmlDocument)obj).OuterXml); }
+        public object SetObjectData(object obj, SerializationInfo info, StreamingContext context, ISurrogateSelector selector)
+        {
+            typeof(XmlDocument).GetConstructor(Type.EmptyTypes).Invoke(obj, null);
+            ((XmlDocument)obj).LoadXml(info.GetString("xml"));
+            return obj;
+        }
+
+        internal static BinaryFormatter Formatter()
+        {
+            SurrogateSelector selector = new SurrogateSelector();
+            selector.AddSurrogate(typeof(XmlDocument), new StreamingContext(StreamingContextStates.All), new XmlDocumentSurrogate());
+            return new BinaryFormatter { AssemblyFormat = FormatterAssemblyStyle.Simple, SurrogateSelector = selector };
+        }
+    }
 
     /// <summary>Writes object graphs to a stream (BinaryFormatter; the beans are [Serializable]).</summary>
     public class CHessianOutput
@@ -22,7 +43,7 @@ namespace hessiancsharp.io
         public CHessianOutput(Stream stream) { this.stream = stream ?? throw new ArgumentNullException(nameof(stream)); }
         public void WriteObject(object obj)
         {
-            new BinaryFormatter { AssemblyFormat = FormatterAssemblyStyle.Simple }.Serialize(stream, obj ?? new NullValue());
+            XmlDocumentSurrogate.Formatter().Serialize(stream, obj ?? new NullValue());
             stream.Flush();
         }
     }
@@ -34,7 +55,7 @@ namespace hessiancsharp.io
         public CHessianInput(Stream stream) { this.stream = stream ?? throw new ArgumentNullException(nameof(stream)); }
         public object ReadObject()
         {
-            object obj = new BinaryFormatter { AssemblyFormat = FormatterAssemblyStyle.Simple }.Deserialize(stream);
+            object obj = XmlDocumentSurrogate.Formatter().Deserialize(stream);
             return obj is NullValue ? null : obj;
         }
     }

@@ -137,6 +137,20 @@ namespace Infragistics.Win.UltraWinGrid
             if (Grid != null) Grid.ApplyAll();
         }
 
+        /// <summary>A standalone copy of the band and column settings (the SaveAsXml round trip).</summary>
+        public UltraGridLayout Clone()
+        {
+            string file = System.IO.Path.GetTempFileName();
+            try
+            {
+                SaveAsXml(file);
+                var copy = new UltraGridLayout();
+                copy.LoadFromXml(file);
+                return copy;
+            }
+            finally { System.IO.File.Delete(file); }
+        }
+
         static bool HasBandElement(XmlDocument doc, string key)
         {
             foreach (XmlNode bn in doc.DocumentElement.SelectNodes("Band"))

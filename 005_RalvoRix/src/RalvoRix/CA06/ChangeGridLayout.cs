@@ -432,7 +432,7 @@ namespace RalvoRix.CA06
                 #region 以一个ISqlExecutor执行
 
                 ArrayList ary = new ArrayList();
-                ary.Add(_htNameID[ultraTextEditor1.Text.Trim()]);
+                ary.Add(_htNameID[ultraTextEditor1.Text.Trim()] ?? _htNameID_hide[ultraTextEditor1.Text.Trim()]);
 
                 CoreClientParam coreClientParam = new CoreClientParam();
                 coreClientParam.ServerName = "RalvoRix.Util.CoreDBUtil";

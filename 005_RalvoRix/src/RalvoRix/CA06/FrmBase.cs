@@ -31,6 +31,7 @@ namespace RalvoRix.CA06
         public FrmBase()
         {
             InitializeComponent();
+            loginFrmBase = this;
         }
         public bool isLoadInitData;
         public static bool isfromdb = true;//加载布局是否来自数据库
@@ -58,6 +59,7 @@ namespace RalvoRix.CA06
 
         protected override void OnLoad(EventArgs e)
         {
+            getInstance();
             try
             {
                 base.OnLoad(e);
@@ -66,7 +68,6 @@ namespace RalvoRix.CA06
             {
                 System.Windows.Forms.MessageBox.Show(ex.Message);
             }
-            getInstance();
 
             if (IsLoadUserView)
             {
@@ -108,7 +109,7 @@ namespace RalvoRix.CA06
 
         #region                        属性/变量定义部分
 
-        private Hashtable defaultGridLayouts;
+        private Hashtable defaultGridLayouts = new Hashtable();
         protected string[] ValidDataPurviewIds;
         public UltraToolbarsManager toolMenu;
         private CoreDesignConfig myCoreDesignConfig;
@@ -484,6 +485,8 @@ namespace RalvoRix.CA06
             for (int i = 0; i < grid.Length; i++)
             {
                 grid[i].Tag = htTag;
+                if (!defaultGridLayouts.ContainsKey(grid[i].Name))
+                    defaultGridLayouts.Add(grid[i].Name, grid[i].DisplayLayout.Clone());
                 try
                 {
                     grid[i].HelpRequested -= new HelpEventHandler(FrmBaseGrid_HelpRequested);
@@ -637,6 +640,8 @@ namespace RalvoRix.CA06
             for (int i = 0; i < grid.Length; i++)
             {
                 grid[i].Tag = htTag;
+                if (!defaultGridLayouts.ContainsKey(grid[i].Name))
+                    defaultGridLayouts.Add(grid[i].Name, grid[i].DisplayLayout.Clone());
                 try
                 {
                     grid[i].HelpRequested -= new HelpEventHandler(FrmBaseGrid_HelpRequested);
@@ -1002,7 +1007,8 @@ namespace RalvoRix.CA06
                 int len = 10000000;
                 byte[] bytedecomps = new byte[len];
 
-                int len1 = stream.Read(bytedecomps, 0, len);
+                int len1 = 0, n;
+                while ((n = stream.Read(bytedecomps, len1, len - len1)) > 0) len1 += n;
                 str = System.Text.Encoding.UTF8.GetString(bytedecomps, 0, len1);
             }
             catch { }
