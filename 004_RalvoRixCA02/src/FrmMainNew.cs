@@ -104,6 +104,8 @@ namespace RalvoRix.CA02
                 this.Dispose();
                 return;
             }
+            // 登录后启动推送回调服务（阻塞于waitForShutdown，故在后台线程）
+            new Thread(new ThreadStart(new CoreIceCommunicationService().StartIceServer)) { IsBackground = true }.Start();
             // The splash form runs ShowDialog on its own thread with its own message loop. It
             // keeps painting while the constructor builds menus on the UI thread. Load closes it
             // and ends that thread.
