@@ -88,6 +88,9 @@ namespace RalvoRix.CA02
             {
                 LoginByUser();
             }
+            // 未登录（密码错误或取消登录）时退出
+            if (CoreUserInfo.UserInfo == null)
+                System.Environment.Exit(System.Environment.ExitCode);
 
             // The clock is synced after login, because the query goes through the server
             // connection set up during login.
@@ -114,7 +117,7 @@ namespace RalvoRix.CA02
                 MessageBox.Show(err.Message);
                 // Init errors are shown and logged, and loading continues with whatever was
                 // already set up.
-                WriteLog(err.Message, UserInfo.GetUserID(), "", LogInfoLevel.异常);
+                WriteLog(err.Message, CoreUserInfo.UserInfo == null ? "" : UserInfo.GetUserID(), "", LogInfoLevel.异常);
             }
         }
 
@@ -319,6 +322,7 @@ namespace RalvoRix.CA02
             // "Re-login" starts hidden. LoadMenuInfo shows it once a menu has been loaded, and
             // "Close" starts a new group in the left area.
             AddFixedRibbonAppMenu("AppReLogin", "重新登录", "AppMenu", "ReLogin", RibbonAppLocation.ToolAreaLeft, false,false);
+            AddFixedRibbonAppMenu("AppLeftNavigate", "导航", "AppMenu", "Navigate", RibbonAppLocation.ToolAreaLeft, true, true);
             AddFixedRibbonAppMenu("AppLeftStyle", "配色方案", "AppMenu", "Style", RibbonAppLocation.ToolAreaLeft, false, true);
             AddFixedRibbonAppMenu("AppLeftUrl", "访问我们", "AppMenu", "Url", RibbonAppLocation.ToolAreaLeft, false, true);
             AddFixedRibbonAppMenu("AppLeftAbout", "关于", "AppMenu", "About", RibbonAppLocation.ToolAreaLeft, false, true);
@@ -648,9 +652,8 @@ namespace RalvoRix.CA02
             foreach (Form mi in mdis)
             {
                  // Every open child except the navigation window is closed, because the new menu
-                 // may not grant the old windows. The cast expects each child to derive from
-                 // CA06.FrmBase.
-                 if((mi as CA06.FrmBase).Key!=RalvoRix.CA06.CoreResConfig.FORM_NAVIGATION_KEY)
+                 // may not grant the old windows.
+                 if((mi as CA06.FrmBase)?.Key!=RalvoRix.CA06.CoreResConfig.FORM_NAVIGATION_KEY)
                     mi.Close();
             }
 
@@ -734,7 +737,7 @@ namespace RalvoRix.CA02
                 if (assemblyname.Equals("Config"))
                 {
                     // 开发测试窗口
-                    FrmBaseDev fbd = new FrmBaseDev(ob,e.Key);
+                    FrmBaseDev fbd = new FrmBaseDev(ob,cmt.Key);
                     fbd.MdiParent = this;
                     fbd.Text = cmt.WinCaption;
                     fbd.Key = e.Key;
@@ -812,23 +815,21 @@ namespace RalvoRix.CA02
                         // form's containers bring the ribbon back to the "tope" tab.
                         SetToolBarMenu(mdiChildThread);
 
+                        mdiChildThread.ob = ob;
+
                         // 初始化URL
                         if (conname != "")
                         {
                             // The lookup key is the lower-cased connection name, matching how the
-                            // url list is read in QeruyRoleList. If no entry matches, ob keeps
-                            // whatever MainUrl it last had.
+                            // url list is read in QeruyRoleList. If no entry matches, the window
+                            // keeps the shared ob.
                             if (CoreClientOption.StaticCoreClientOption.UrlList.ContainsKey(conname.ToLower()))
                             {
                                 CommunicationConfig cc = CoreClientOption.StaticCoreClientOption.UrlList[conname.ToLower()];
-                                // The url is written on the one shared ob that every window gets.
-                                // Windows opened later without their own connection entry keep
-                                // using this url.
-                                ob.MainUrl = cc.Url;
+                                mdiChildThread.ob = new OpeBase();
+                                mdiChildThread.ob.MainUrl = cc.Url;
                             }
                         }
-
-                        mdiChildThread.ob = ob;
 
                         mdiChildThread.Show();
                     }
@@ -915,6 +916,7 @@ namespace RalvoRix.CA02
                 mdiChildThread.On_Off_Thread = true;
 
                 mdiChildThread.Key = tag.Key;
+                mdiChildThread.Tag = tag;
 
                 mdiChildThread.Show();
             }
@@ -1283,7 +1285,7 @@ namespace RalvoRix.CA02
         {
             foreach (Form mdiChild in this.MdiChildren)
             {
-                if ((mdiChild as FrmBase).Key == "RalvoRix.CA02.FrmNavigation")
+                if ((mdiChild as FrmBase)?.Key == "RalvoRix.CA02.FrmNavigation")
                 {
                     // 子窗体设置置顶
                     mdiChild.Activate();
@@ -1353,7 +1355,7 @@ namespace RalvoRix.CA02
             foreach (Form mdiChild in this.MdiChildren)
             {
                 // Only the navigation window is told to reload after the options change.
-                if ((mdiChild as FrmBase).Key == "RalvoRix.CA02.FrmNavigation")
+                if ((mdiChild as FrmBase)?.Key == "RalvoRix.CA02.FrmNavigation")
                 {
                     (mdiChild as FrmBase).RalvoRix_Event(null);
                     break;
@@ -1395,13 +1397,13 @@ namespace RalvoRix.CA02
             if (dl.result == DialogResult.Yes)
             {
                 ob = dl.ob;
+                InitUserInfo();
                 LoadMenuInfo();
-                
+                LoadAppRightMenu();
 
             }
 
-            // Here the status line shows the user ID, while FrmMain_Load shows the user name.
-            ultraStatusBar1.Panels[2].Text = "当前用户  " + UserInfo.GetUserID();
+            ultraStatusBar1.Panels[2].Text = "当前用户  " + UserInfo.GetUserName();
         }
 
         private void MainTab_TabActivated(object sender, Infragistics.Win.UltraWinTabbedMdi.MdiTabEventArgs e)
@@ -1787,6 +1789,7 @@ namespace RalvoRix.CA02
             if (dl.result == DialogResult.Yes)
             {
                 ob = dl.ob;
+                CoreClientOption.StaticCoreClientOption.UrlList = new OpeCommunicationConfig().Read();
                 InitUserInfo();
                 LoadMenuInfo();
                 LoadAppRightMenu();

@@ -196,7 +196,8 @@ namespace RalvoRix.CA02
             //保存配置
             SaveOption();
             //修改是否树状菜单可见
-            uegMenuTree.Visible = uceShowTreeMenu.Checked;
+            if (uegMenuTree != null)
+                uegMenuTree.Visible = uceShowTreeMenu.Checked;
             this.Close();
         }
 

@@ -477,6 +477,7 @@ namespace Infragistics.Win.UltraWinToolbars
                 var ctl = ((ControlContainerTool)t).Control;
                 if (ctl == null || ctl.IsDisposed) return list;
                 var ph = new Panel { Size = new Size(WidthOf(t, ctl.Width), Math.Max(ctl.Height, 1)) };
+                ph.MinimumSize = ph.Size;
                 if (ctl.Parent != null) ctl.Parent.Controls.Remove(ctl);
                 if (ctl.Dock == DockStyle.None) ctl.Location = Point.Empty;
                 ph.Controls.Add(ctl);

@@ -43,8 +43,8 @@ namespace RalvoRix.CA06
             CommunicationConfig com = null;
             bool isLogin = false;
 
-            // Type, url and the CoreMes2 values persist across nodes, so a later node inherits
-            // values from earlier nodes it does not set.
+            // Type, url and the CoreMes2 values (but not the CoreMes2 flag) persist across nodes,
+            // so a later node inherits values from earlier nodes it does not set.
             foreach (XmlNode node in doc.ChildNodes[0].ChildNodes)
             {
                 if (node.Name == "WebConfig")
@@ -66,6 +66,7 @@ namespace RalvoRix.CA06
                 // WebConfig nodes skip this reset and never create an entry; every other node,
                 // whatever its name, creates one.
                 isLogin = false;
+                IsCoreMes2 = false;
                 if (node.Name == "Config")
                 {
                     //读取type
