@@ -785,9 +785,10 @@ namespace RalvoRix.CD01
 				DateTime fdate=DateTime.Parse(uccFdate.Value.ToString());
 				bean.setFDATE(fdate);
 				bean.setFUPDATE(now);
-				_ugr.Cells["FUPDATE"].Value=uccupdate.Value;
+				_ugr.Cells["FUPDATE"].Value=now;
 				DateTime fsdate=DateTime.Parse(uccFsdate.Value.ToString());
 				bean.setFSDATE(fsdate);
+				_ugr.Cells["FSDATE"].Value=fsdate;
 				bean.setFURGENCY(cboFurg.SelectedItem.ToString().Trim());
 				_ugr.Cells["FURGENCY"].Value=cboFurg.SelectedItem.ToString().Trim();
 				bean.setFCONTENT(txtFcontent.Text.Trim());
@@ -872,6 +873,9 @@ namespace RalvoRix.CD01
 				{
 					bean.setFSOLVETIME(_ugr.Cells["FSOLVETIME"].Text.Trim());	
 				}
+				_ugr.Cells["FDEALNAME"].Value=bean.getFDEALNAME();
+				_ugr.Cells["FDEALDATE"].Value=now;
+				_ugr.Cells["FSOLVETIME"].Value=bean.getFSOLVETIME();
 				CoreClientParam ccp=new CoreClientParam();
 				ccp.ServerName="RalvoRix.SD01.CoreFeedBack";
 				ccp.MethodName="updFeedBack";

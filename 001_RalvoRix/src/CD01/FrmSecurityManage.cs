@@ -417,6 +417,8 @@ namespace RalvoRix.CD01
             // 
             this.tbxQuery.Name = "tbxQuery";
             this.tbxQuery.Size = new Size(160, 25);
+            // Mono lays a ToolStripTextBox out 0 wide unless its box has a minimum width.
+            this.tbxQuery.TextBox.MinimumSize = new Size(160, 0);
             // 
             // tspQuery
             // 
