@@ -228,24 +228,24 @@ namespace RalvoRix.Tests
         [Fact]
         public void UpLoadIPDialogShowsTheSavedAddressAndSavesTheNewOne()
         {
-            string file = CD01_Constant.UpLoadIPFile;
+            string file = Application.StartupPath + "\\Config\\UpLoadIP.txt";
             DialogResult result = DialogResult.None;
             try
             {
                 File.Delete(file);
                 CD01_Constant.uploadip = null;
                 Assert.Equal("127.0.0.1:8080", CD01_Constant.uploadip);
-                Directory.CreateDirectory(CD01_Constant.UpLoadIPPath);
-                File.WriteAllText(file, " 10.1.2.3:9000\r\n");
+                Directory.CreateDirectory(Application.StartupPath + "\\Config");
+                File.WriteAllText(file, " 127.0.0.3:9000\r\n");
                 CD01_Constant.uploadip = null;
                 Run(() => { using (FrmUpLoadIP frm = new FrmUpLoadIP()) result = frm.ShowDialog(); }, On<FrmUpLoadIP>(d =>
                 {
-                    Assert.Equal(new[] { "10", "1", "2", "3", "9000" }, new[] { "mtbIP1", "mtbIP2", "mtbIP3", "mtbIP4", "mtbPort" }.Select(n => C<Control>(d, n).Text));
+                    Assert.Equal(new[] { "127", "0", "0", "3", "9000" }, new[] { "mtbIP1", "mtbIP2", "mtbIP3", "mtbIP4", "mtbPort" }.Select(n => C<Control>(d, n).Text));
                     Set(d, "mtbIP4", "7");
                     Press(d, "btnOk");
                 }));
                 Assert.Equal(DialogResult.OK, result);
-                Assert.Equal("10.1.2.7:9000", File.ReadAllText(file));
+                Assert.Equal("127.0.0.7:9000", File.ReadAllText(file));
             }
             finally
             {

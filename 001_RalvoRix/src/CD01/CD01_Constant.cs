@@ -12,13 +12,13 @@ namespace RalvoRix.CD01
         private static string _uploadip = null;
 
         //上传服务器地址文件所在目录.
-        public static string UpLoadIPPath
+        private static string UpLoadIPPath
         {
             get { return Application.StartupPath + "\\Config"; }
         }
 
         //上传服务器地址文件.
-        public static string UpLoadIPFile
+        private static string UpLoadIPFile
         {
             get { return UpLoadIPPath + "\\UpLoadIP.txt"; }
         }
