@@ -1496,6 +1496,7 @@ namespace RalvoRix.CA02
                     frmchild.Text = tag.WinCaption;
                     frmchild.Key = tag.Id;
                     frmchild.__SysID = tag.SysId;
+                    frmchild.winPath = tag.WinPath;
                     frmchild.CustomInfo = tag.CustomInfo;
                     frmchild.Toolbar = tag.BtnInfo;
                     frmchild.ToolBarItemEnable = new ToolBarItemEnableDelegate(ToolBarItemEnable);

@@ -311,8 +311,8 @@ namespace RalvoRix.Tests
             UltraStatusBar status = Client.Field<UltraStatusBar>(main, "uMainStatus");
             Assert.Equal("系统管理员", status.Panels["UserName"].Text);
             Assert.StartsWith("班组：", status.Panels["BC"].Text);
-            DoubleClick(main, "W2001");
-            Assert.Equal("\\质量管理\\质量反馈\\问题处理\\问题反馈", status.Panels["CompanyInfo"].Text);
+            DoubleClick(main, "W1001");
+            Assert.Equal("\\生产管理\\生产查询\\视图与网页\\示例视图", status.Panels["CompanyInfo"].Text);
             Client.Pump(1200);
             Assert.Equal(CoreCheckNetwork.checkNetWork.ConnectionInfo, status.Panels["ConnectionInfo"].Text);
 
