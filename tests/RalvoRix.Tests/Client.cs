@@ -1,4 +1,6 @@
 using System;
+using System.Collections;
+using System.Data;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
@@ -78,6 +80,26 @@ namespace RalvoRix.Tests
                 Application.DoEvents();
                 Thread.Sleep(20);
             }
+        }
+
+        /// <summary>
+        /// 经RalvoRix.Util.CoreDBUtil在默认服务上执行SQL，用于准备与核对测试数据
+        /// </summary>
+        public static CoreClientParam Db(string method, string sql, params object[] values)
+        {
+            Start();
+            OpeBase ob = new OpeBase { MainUrl = new OpeCommunicationConfig().Read()["default"].Url };
+            CoreClientParam ccp = new CoreClientParam { ServerName = "RalvoRix.Util.CoreDBUtil", MethodName = method, ServerParams = new object[] { sql, new ArrayList(values) },
+                IfShowErrMsg = false, SourceDataTable = new DataTable() };
+            return method == "comSelectbySql" ? ob.ExecuteQueryToDataTable(ccp, CoreInvokeType.Internal) : ob.ExecuteNonQuery(ccp, CoreInvokeType.Internal);
+        }
+
+        /// <summary>
+        /// 调用对象的非公开方法（窗口的事件处理等）
+        /// </summary>
+        public static object Invoke(object target, string method, params object[] args)
+        {
+            return target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(target, args);
         }
 
         public static T Field<T>(object target, string name)

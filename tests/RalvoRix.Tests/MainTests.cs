@@ -84,7 +84,7 @@ namespace RalvoRix.Tests
 
         private static void Call(FrmMain main, string method, params object[] args)
         {
-            typeof(FrmMain).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(main, args);
+            Client.Invoke(main, method, args);
             Client.Pump(300);
         }
 
@@ -95,8 +95,7 @@ namespace RalvoRix.Tests
 
         private static IEnumerable<Hashtable> Query(FrmMain main, string sql, params object[] values)
         {
-            CoreClientParam ccp = new CoreClientParam { ServerName = "RalvoRix.Util.CoreDBUtil", MethodName = "comSelectbySql", ServerParams = new object[] { sql, new ArrayList(values) } };
-            return ((ArrayList)main.ob.ExecuteQuery(ccp, CoreInvokeType.Internal).ReturnObject).Cast<Hashtable>();
+            return ((ArrayList)Client.Db("comSelectbySql", sql, values).ReturnObject).Cast<Hashtable>();
         }
 
         private static Hashtable Row(string id, string lvl, string parent, string caption, string type = "", string conname = "")

@@ -49,33 +49,22 @@ namespace RalvoRix.Tests
             public void Dispose() { running = false; }
         }
 
-        internal static object Call(object target, string method, params object[] args)
-        {
-            return target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(target, args);
-        }
-
         private static void ClickTool(UltraToolbarsManager manager, string key)
         {
-            Call(manager, "OnToolClick", manager.Tools[key]);
+            Client.Invoke(manager, "OnToolClick", manager.Tools[key]);
             Client.Pump(300);
         }
 
         internal static void DoubleClick(FrmMainNew main, string id)
         {
             TreeNode node = Client.Field<TreeView>(main, "MainTree").Nodes.Find(id, true).First();
-            Call(main, "MainTree_NodeMouseDoubleClick", null, new TreeNodeMouseClickEventArgs(node, MouseButtons.Left, 2, 0, 0));
+            Client.Invoke(main, "MainTree_NodeMouseDoubleClick", null, new TreeNodeMouseClickEventArgs(node, MouseButtons.Left, 2, 0, 0));
             Client.Pump(500);
-        }
-
-        private static object Db(string method, string sql, params object[] values)
-        {
-            CoreClientParam ccp = new CoreClientParam { ServerName = "RalvoRix.Util.CoreDBUtil", MethodName = method, ServerParams = new object[] { sql, new ArrayList(values) }, IfShowErrMsg = false };
-            return new OpeBase { MainUrl = CoreCommon.coreCommon.UrlList["default"].Url }.ExecuteQuery(ccp, CoreInvokeType.Internal).ReturnObject;
         }
 
         private static ArrayList Rows(string sql, params object[] values)
         {
-            return (ArrayList)Db("comSelectbySql", sql, values);
+            return (ArrayList)Client.Db("comSelectbySql", sql, values).ReturnObject;
         }
 
         /// <summary>测试期间改写的配置文件在结束时复原</summary>
@@ -126,7 +115,7 @@ namespace RalvoRix.Tests
             Assert.Equal("编辑", list.toolMenu.Tools["Edit"].SharedProps.Caption);
 
             string fid = DateTime.Now.ToString("yyMMddHHmmss") + "9";
-            Db("comNonQueryList", "insert into CORE_APP_FeedBack (FID,FSUBJECT,FSTATE) values (?,?,?)", fid, "工具条查询", "未处理");
+            Client.Db("comNonQueryList", "insert into CORE_APP_FeedBack (FID,FSUBJECT,FSTATE) values (?,?,?)", fid, "工具条查询", "未处理");
             try
             {
                 UltraGrid grid = Client.Field<UltraGrid>(list, "ultraGrid1");
@@ -135,7 +124,7 @@ namespace RalvoRix.Tests
                 Assert.Equal(before + 1, grid.Rows.Count);
                 Assert.NotEmpty(Rows("select ID from CORE_APP_OPERATIONRECOR where PWID=? and ASSEMBLYNAME=? and LOGINID=?", "W2001", "Query", CoreUserInfo.UserInfo.GetLoginID()));
             }
-            finally { Db("comNonQueryList", "delete from CORE_APP_FeedBack where FID=?", fid); }
+            finally { Client.Db("comNonQueryList", "delete from CORE_APP_FeedBack where FID=?", fid); }
             main.Hide();
         }
 
@@ -148,7 +137,7 @@ namespace RalvoRix.Tests
                 DoubleClick(main, "W1001");
                 UltraToolbarsManager menu = Client.Field<UltraToolbarsManager>(main, "uMainMenu");
                 Assert.True(menu.Ribbon.ApplicationMenu.ToolAreaRight.Tools.Exists("AppRight_W1001"));
-                Call(main, "SaveAppRightMenu");
+                Client.Invoke(main, "SaveAppRightMenu");
 
                 TreeView tree = Client.Field<TreeView>(main, "MainTree");
                 tree.SelectedNode = tree.Nodes.Find("W2001", true).First();
@@ -162,7 +151,7 @@ namespace RalvoRix.Tests
                 Assert.Contains(again.MdiChildren, f => f is FrmBaseDev);
                 TreeView favourites = Client.Field<TreeView>(again, "tvFavorites");
                 TreeNode favourite = favourites.Nodes.Find("W2001", false).Single();
-                Call(again, "tvFavorites_NodeMouseDoubleClick", null, new TreeNodeMouseClickEventArgs(favourite, MouseButtons.Left, 2, 0, 0));
+                Client.Invoke(again, "tvFavorites_NodeMouseDoubleClick", null, new TreeNodeMouseClickEventArgs(favourite, MouseButtons.Left, 2, 0, 0));
                 Client.Pump(500);
                 Assert.Contains(again.MdiChildren, f => f.GetType().Name == "FrmFeedBack");
                 again.Hide();
@@ -176,7 +165,7 @@ namespace RalvoRix.Tests
             FrmNavigationNew nav = main.MdiChildren.OfType<FrmNavigationNew>().Single();
             NavPanle panel = Client.Field<NavPanle>(nav, "navPanle1");
             Func<string, NavButton> button = key => panel.CusButton.OfType<NavButton>().First(b => b.ItemKey == key);
-            Action<NavButton> click = b => { Call(nav, "navPanle1_MouseClick", panel, new MouseEventArgs(MouseButtons.Left, 1, b.Bounds.X + 5, b.Bounds.Y + 5, 0)); Client.Pump(500); };
+            Action<NavButton> click = b => { Client.Invoke(nav, "navPanle1_MouseClick", panel, new MouseEventArgs(MouseButtons.Left, 1, b.Bounds.X + 5, b.Bounds.Y + 5, 0)); Client.Pump(500); };
 
             Assert.Equal(new[] { "M10", "M20", "M90" }, panel.CusButton.OfType<NavButton>().Select(b => b.ItemKey).OrderBy(k => k));
             Assert.Equal(2, panel.CusModel.Lines.Count);
@@ -189,7 +178,7 @@ namespace RalvoRix.Tests
             Assert.Contains(main.MdiChildren, f => f is FrmBaseDev);
 
             ToolStrip strip = Client.Field<ToolStrip>(nav, "toolStrip1");
-            Call(nav, "toolStrip1_ItemClicked", strip, new ToolStripItemClickedEventArgs(strip.Items["tsbUp"]));
+            Client.Invoke(nav, "toolStrip1_ItemClicked", strip, new ToolStripItemClickedEventArgs(strip.Items["tsbUp"]));
             Client.Pump(300);
             Assert.Contains(panel.CusButton.OfType<NavButton>(), b => b.ItemKey == "M101010");
             main.Hide();
@@ -244,8 +233,8 @@ namespace RalvoRix.Tests
                 option.Show();
                 Client.Pump(300);
                 File.WriteAllText(Path.Combine(Client.Folder, "Config", "RightMenu.xml"), "<RightMenuConfig><Menu>W1001</Menu></RightMenuConfig>");
-                Call(option, "btnClearHisWin_Click", null, EventArgs.Empty);
-                Call(option, "btnClearHisLogin_Click", null, EventArgs.Empty);
+                Client.Invoke(option, "btnClearHisWin_Click", null, EventArgs.Empty);
+                Client.Invoke(option, "btnClearHisLogin_Click", null, EventArgs.Empty);
                 Assert.Equal("", File.ReadAllText(Path.Combine(Client.Folder, "Config", "RightMenu.xml")));
                 Assert.Equal("", File.ReadAllText(Path.Combine(Client.Folder, "Config", "UserNameAutoComplete.txt")));
                 Assert.True(option.isclear);
@@ -268,7 +257,7 @@ namespace RalvoRix.Tests
                 Client.Field<Infragistics.Win.UltraWinEditors.UltraTextEditor>(option, "uteNewPasswd1").Text = pwd;
                 using (Boxes boxes = new Boxes())
                 {
-                    Call(option, "btnEditPasswd_Click", null, EventArgs.Empty);
+                    Client.Invoke(option, "btnEditPasswd_Click", null, EventArgs.Empty);
                     Client.Pump(300);
                     return boxes.Texts;
                 }
@@ -295,7 +284,7 @@ namespace RalvoRix.Tests
             DoubleClick(main, "W9001");
             Assert.Contains(main.MdiChildren, f => f.GetType().Name == "FrmSecurityManage");
             Client.AnswerLoginDialog("user01", "123456");
-            Call(main, "DoAppLeftReLogin");
+            Client.Invoke(main, "DoAppLeftReLogin");
             Client.Pump(800);
             Assert.All(main.MdiChildren, f => Assert.IsType<FrmNavigationNew>(f));
             Assert.False(Client.Field<UltraToolbarsManager>(main, "uMainMenu").Tools.Exists("W9001"));
@@ -316,11 +305,11 @@ namespace RalvoRix.Tests
             Client.Pump(1200);
             Assert.Equal(CoreCheckNetwork.checkNetWork.ConnectionInfo, status.Panels["ConnectionInfo"].Text);
 
-            Call(main, "uMainStatus_ButtonClick", status, new PanelEventArgs(status.Panels["Connection"]));
+            Client.Invoke(main, "uMainStatus_ButtonClick", status, new PanelEventArgs(status.Panels["Connection"]));
             Assert.Contains(Application.OpenForms.Cast<Form>(), f => f is DlgConnectionInfo);
             using (Boxes history = new Boxes(DialogResult.OK, "DlgInfoDetail"))
             {
-                Call(main, "uMainStatus_ButtonClick", status, new PanelEventArgs(status.Panels[4]));
+                Client.Invoke(main, "uMainStatus_ButtonClick", status, new PanelEventArgs(status.Panels[4]));
                 Assert.Contains("消息历史", history.Texts);
             }
             foreach (Form f in Application.OpenForms.OfType<DlgConnectionInfo>().ToArray()) f.Close();

@@ -353,17 +353,8 @@ namespace RalvoRix.Tests
             return main.MdiChildren.OfType<T>().Single();
         }
 
-        private static CoreClientParam Call(string method, string sql, object[] args)
-        {
-            Client.Start();
-            OpeBase ob = new OpeBase { MainUrl = new OpeCommunicationConfig().Read()["default"].Url };
-            CoreClientParam p = new CoreClientParam { ServerName = "RalvoRix.Util.CoreDBUtil", MethodName = method, ServerParams = new object[] { sql, new ArrayList(args) },
-                IfShowErrMsg = false, SourceDataTable = new DataTable() };
-            return method == "comSelectbySql" ? ob.ExecuteQueryToDataTable(p, CoreInvokeType.Internal) : ob.ExecuteNonQuery(p, CoreInvokeType.Internal);
-        }
-
-        private static DataTable Q(string sql, params object[] args) { return Call("comSelectbySql", sql, args).SourceDataTable; }
-        private static void X(string sql, params object[] args) { Assert.Equal("", Call("comNonQueryList", sql, args).ReturnInfo); }
+        private static DataTable Q(string sql, params object[] args) { return Client.Db("comSelectbySql", sql, args).SourceDataTable; }
+        private static void X(string sql, params object[] args) { Assert.Equal("", Client.Db("comNonQueryList", sql, args).ReturnInfo); }
         private static bool Near(object a, object b) { return ((DateTime)a - (DateTime)b).Duration() < TimeSpan.FromSeconds(1); }
 
         /// <summary>新策略：锁定时长、锁定次数、密码最小长度、修改周期、不可重复次数、用户名最小长度为11…16；开关为1 1 0 0 1</summary>
