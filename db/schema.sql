@@ -37,6 +37,13 @@ create table core_app_server (
     idx        integer
 );
 
+-- Server methods called by invoke id (CoreInvokeType.External → MethodHandler).
+create table core_app_invoke (
+    id          varchar(50) primary key,  -- CoreClientParam.InvokeID
+    servicename varchar(200) not null,
+    methodname  varchar(100) not null
+);
+
 create table core_app_function (
     id           varchar(50) primary key,
     key          varchar(200),            -- form type full name / view key / web key / button key

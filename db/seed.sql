@@ -14,6 +14,12 @@ insert into core_app_server (id, conname, servername, idx) values
     ('SYS01', '', '生产系统', 1),
     ('SYS02', '', '质量系统', 2);
 
+-- Invoke ids of the calls by id (OpeBase.ExecuteQuery(ccp) and the other one-argument forms).
+insert into core_app_invoke (id, servicename, methodname) values
+    ('SYS_QUERY',    'RalvoRix.Util.CoreDBUtil', 'comSelectbySql'),
+    ('SYS_XMLQUERY', 'RalvoRix.Util.CoreDBUtil', 'comSelectXmlbySql'),
+    ('SYS_NONQUERY', 'RalvoRix.Util.CoreDBUtil', 'comNonQueryList');
+
 -- Menu functions: LVL '1' tab, '2' group, '3' popup, '4' window, '5' toolbar button of a window.
 -- CYCID = client system id of FrmMain's role-menu SQL; SYSID = CORE_APP_SERVER.ID or '' (all systems).
 insert into core_app_function

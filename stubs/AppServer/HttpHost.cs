@@ -89,7 +89,7 @@ namespace RalvoRix.AppServer
                 if (method == "runActivtity")
                     reply = Dispatcher.Run(cpo, ctx.Request.RemoteEndPoint.Address.ToString());
                 else if (method == "MethodHandler")
-                    reply = Dispatcher.Handle(cpo);
+                    reply = Dispatcher.Handle(cpo, ctx.Request.RemoteEndPoint.Address.ToString());
                 else
                 {
                     status = 500;

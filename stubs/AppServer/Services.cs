@@ -119,12 +119,20 @@ namespace RalvoRix.AppServer
             return cro;
         }
 
-        /// <summary>MethodHandler：按 v_id 分派（代码中未定义任何外部调用ID）</summary>
-        public static CoreReturnObject Handle(CoreParamObject cpo)
+        /// <summary>MethodHandler：按 v_id 从 core_app_invoke 查出服务名与方法名，再同 runActivtity 分派</summary>
+        public static CoreReturnObject Handle(CoreParamObject cpo, string clientAddress)
         {
-            CoreReturnObject cro = new CoreReturnObject();
-            cro.SetErrInfo("调用ID[" + (cpo == null ? "" : cpo.v_id) + "]未定义！");
-            return cro;
+            ArrayList rows = cpo == null ? new ArrayList()
+                : Db.Query("select SERVICENAME, METHODNAME from core_app_invoke where ID=?", new ArrayList { cpo.v_id });
+            if (rows.Count == 0)
+            {
+                CoreReturnObject cro = new CoreReturnObject();
+                cro.SetErrInfo("调用ID[" + (cpo == null ? "" : cpo.v_id) + "]未定义！");
+                return cro;
+            }
+            cpo.v_serviceName = (string)((Hashtable)rows[0])["SERVICENAME"];
+            cpo.v_method = (string)((Hashtable)rows[0])["METHODNAME"];
+            return Run(cpo, clientAddress);
         }
 
         public static string Message(Exception ex)

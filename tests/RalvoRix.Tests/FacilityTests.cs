@@ -112,9 +112,12 @@ namespace RalvoRix.Tests
         public void InvokeTypeChoosesTheServerEntry()
         {
             OpeBase ob = SignIn();
-            CoreClientParam ext = P("", "");
+            CoreClientParam ext = P("", "", SQL, SYS01);
+            ext.InvokeID = "SYS_QUERY";
+            ext.SourceDataTable = new DataTable();
+            Assert.Equal("生产系统", ob.ExecuteQueryToDataTable(ext).SourceDataTable.Rows.Cast<DataRow>().Single()["SERVERNAME"]);
             ext.InvokeID = "CD01_FEEDBACK";
-            Assert.Contains("调用ID[CD01_FEEDBACK]未定义", ob.ExecuteQuery(ext, CoreInvokeType.External).ReturnInfo);
+            Assert.Contains("调用ID[CD01_FEEDBACK]未定义", ob.ExecuteQuery(ext).ReturnInfo);
 
             CoreClientParam ice = P(DB, "comSelectbySql", SQL, SYS01);
             ice.SourceDataTable = new DataTable();
@@ -180,6 +183,7 @@ namespace RalvoRix.Tests
             var rows = json.execute<List<Dictionary<string, object>>>(DB, "comSelectbySql", new object[] { "select USERNAME from core_app_user where USERID=?", new[] { "admin" } });
             Assert.Equal("系统管理员", rows.Single()["USERNAME"]);
             Assert.Throws<RemoteException>(() => json.execute(DB, "noSuchMethod", new object[0]));
+            Assert.Contains("noSuchMethod", Assert.Throws<RemoteException>(() => json.execute<object>(DB, "noSuchMethod", new object[0])).Message);
 
             string sql = "select ID, LVL from CORE_APP_FUNCTION order by ID";
             var page = json.execute<CorePaging<Dictionary<string, object>>>(DB, "comSelectbyPage", new object[] { sql, new object[0], 2, 3 });

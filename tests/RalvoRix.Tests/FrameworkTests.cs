@@ -139,8 +139,8 @@ namespace RalvoRix.Tests
         [Fact]
         public void LogIsWrittenToTheDayFile()
         {
-            string dir = TestPaths.NewFolder();
-            Directory.CreateDirectory(Path.Combine(dir, "log"));
+            // 客户端程序的输出目录（程序启动时的工作目录），其中的log目录由生成过程建立
+            string dir = Path.Combine(Client.Folder, "..", "..", "..", "..", "004_RalvoRixCA02", "bin", "Debug");
             string old = Environment.CurrentDirectory;
             Environment.CurrentDirectory = dir;
             try

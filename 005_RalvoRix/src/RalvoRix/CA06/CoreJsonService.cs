@@ -202,6 +202,10 @@ namespace RalvoRix.CA06
                 
 
             }
+            catch (RemoteException)
+            {
+                throw;
+            }
             catch
             {
                 return "";
