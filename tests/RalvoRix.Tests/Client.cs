@@ -1,12 +1,16 @@
 using System;
 using System.Collections;
 using System.Data;
+using System.Diagnostics;
+using System.Drawing;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
+using Infragistics.Win.UltraWinToolbars;
 using RalvoRix.CA02;
 using RalvoRix.CA06;
+using RalvoRix.SA06;
 
 namespace RalvoRix.Tests
 {
@@ -55,6 +59,22 @@ namespace RalvoRix.Tests
             return main;
         }
 
+        /// <summary>Open用的管理员主窗口</summary>
+        public static FrmMainNew Main;
+
+        /// <summary>像用户一样从管理员主窗口的菜单打开窗口（已开的同类窗口先关掉）</summary>
+        public static T Open<T>(string id) where T : FrmBase
+        {
+            // 其他测试可能已换了登录的用户（CoreUserInfo是静态的）
+            if (Main == null || CoreUserInfo.UserInfo.GetUserID() != "admin")
+                Main = OpenMainNew("admin", "admin");
+            foreach (T old in Main.MdiChildren.OfType<T>())
+                old.Close();
+            Main.OpenFormByNav((CoreMenuTag)Field<UltraToolbarsManager>(Main, "uMainMenu").Tools[id].Tag);
+            Pump(300);
+            return Main.MdiChildren.OfType<T>().Single();
+        }
+
         public static void AnswerLoginDialog(string user, string password)
         {
             new Thread(() =>
@@ -80,6 +100,19 @@ namespace RalvoRix.Tests
                 Application.DoEvents();
                 Thread.Sleep(20);
             }
+        }
+
+        /// <summary>
+        /// 像用户一样按键和拖动鼠标（xdotool，如"key F1"、"click 1 key ctrl+a type 8"）：先把鼠标移到控件中的点where上，
+        /// 因为Xvfb上没有窗口管理器，按键送到鼠标所在的窗口；xdotool运行时处理消息。
+        /// </summary>
+        public static void User(Control c, Point where, string actions)
+        {
+            Point p = c.PointToScreen(where);
+            Process x = Process.Start(new ProcessStartInfo("xdotool", "mousemove " + p.X + " " + p.Y + " " + actions) { UseShellExecute = false });
+            while (!x.HasExited)
+                Pump(20);
+            Pump(300);
         }
 
         /// <summary>

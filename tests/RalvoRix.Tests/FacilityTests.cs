@@ -83,7 +83,7 @@ namespace RalvoRix.Tests
         static void Click(Form f, string button) { Raise(Client.Field<Control>(f, button), "OnClick", EventArgs.Empty); }
         static void Type(Form f, string text) { Client.Field<TextBox>(f, "ultraTextEditor1").Text = text; }
         static UltraGridColumn Col(UltraGrid g, string key) { return g.DisplayLayout.Bands[0].Columns[key]; }
-        static void F1(UltraGrid g) { errors.Clear(); Raise(g, "OnHelpRequested", new HelpEventArgs(Point.Empty)); Assert.Empty(errors); }
+        static void F1(UltraGrid g) { errors.Clear(); g.Focus(); Client.User(g, new Point(5, 5), "key F1"); Assert.Empty(errors); }
 
         [Fact]
         public void WindowCallsByServiceAndMethod()
@@ -202,13 +202,7 @@ namespace RalvoRix.Tests
             Assert.Equal(page.Total, po.getTotalPage());
         }
 
-        static FrmFeedBack Feedback()
-        {
-            FrmFeedBack f = new FrmFeedBack { ob = SignIn() };
-            f.Show();
-            Client.Pump(500);
-            return f;
-        }
+        static FrmFeedBack Feedback() { return Client.Open<FrmFeedBack>("W2001"); }
 
         [Fact]
         public void GridUserViewFromF1IsSavedUsedRestoredAndDeleted()
@@ -309,31 +303,27 @@ namespace RalvoRix.Tests
         }
 
         [Fact]
-        public void F2TogglesTheDragSelectSum()
+        public void F2TogglesTheDragSelectSumOfTheFeedbackList()
         {
-            Win w = new Win();
-            DataTable t = new DataTable();
-            t.Columns.Add("QTY", typeof(decimal));
-            t.Rows.Add(1.5m);
-            t.Rows.Add(2m);
-            w.Grid.DataSource = t;
-            w.Show();
-            Client.Pump(500);
-            Raise(w.Grid, "OnKeyDown", new KeyEventArgs(Keys.F2));
+            FrmFeedBack f = Feedback();
+            UltraGrid g = f.ultraGrid1;
+            DataGridView cells = g;
+            Rectangle a = cells.GetCellDisplayRectangle(0, 0, true), b = cells.GetCellDisplayRectangle(0, 1, true);
+            Activation before = Col(g, "FID").CellActivation;
+            Client.User(g, new Point(b.X + 20, b.Y + 8), "click 1 key F2");
             Assert.Contains(Application.OpenForms.OfType<ShowTip>(), s => s.lbTipTXT.Text == "已开启");
-            Assert.Equal(Activation.Disabled, Col(w.Grid, "QTY").CellActivation);
-            DataGridView cells = w.Grid;
-            cells.Rows[0].Cells[0].Selected = cells.Rows[1].Cells[0].Selected = true;
-            Raise(w.Grid, "OnSelectionChanged", EventArgs.Empty);
-            Control tip = Client.Field<Control>(Client.Field<ToolTip>(w, "t"), "tooltip_window");
-            Assert.Equal("3.5", tip.Text);
+            Assert.Equal(Activation.Disabled, Col(g, "FID").CellActivation);
+            Client.Pump(1500);
+            Client.User(g, new Point(a.X + 20, a.Y + 8), "mousedown 1 sleep 0.2 mousemove_relative -- 0 10 sleep 0.2 mousemove_relative -- 0 " + (b.Y - a.Y - 10) + " sleep 0.2 mouseup 1");
+            Control tip = Client.Field<Control>(Client.Field<ToolTip>(f, "t"), "tooltip_window");
+            Assert.Equal((double.Parse(cells[0, 0].FormattedValue.ToString()) + double.Parse(cells[0, 1].FormattedValue.ToString())).ToString(), tip.Text);
 
             string closed = null;
             When<ShowTip>(s => s.Modal, s => closed = s.lbTipTXT.Text);
-            Raise(w.Grid, "OnKeyDown", new KeyEventArgs(Keys.F2));
+            Client.User(g, new Point(a.X + 20, a.Y + 8), "key F2");
             Assert.Equal("已关闭", closed);
-            Assert.Equal(Activation.AllowEdit, Col(w.Grid, "QTY").CellActivation);
-            w.Close();
+            Assert.Equal(before, Col(g, "FID").CellActivation);
+            f.Close();
         }
 
         [Fact]

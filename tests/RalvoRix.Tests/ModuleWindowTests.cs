@@ -26,14 +26,13 @@ namespace RalvoRix.Tests
     /// </summary>
     public class ModuleWindowTests : IDisposable
     {
-        private static FrmMainNew main;
         private static readonly List<string> said = new List<string>();
 
         public void Dispose()
         {
             X("delete from core_app_security where securityid like 'W7%' or securityname like 'W7%'");
             X("delete from CORE_APP_FeedBack where fid like 'W7%' or fsubject like 'W7%'");
-            if (main != null)
+            if (Client.Main != null)
                 X("delete from CORE_APP_OPERATIONRECOR where loginid=?", CoreUserInfo.UserInfo.GetLoginID());
         }
 
@@ -62,7 +61,7 @@ namespace RalvoRix.Tests
             Click(f, "tspSetup", On<FrmSecurityConfig>(d => Press(d, "btnOk")), Msg(), On<FrmSecurityConfig>(d =>
             {
                 Set(d, "txtSecurityName", "W7新策略");
-                C<NumericUpDown>(d, "nudPassWordMinLength").Value = 8;
+                Client.User(C<NumericUpDown>(d, "nudPassWordMinLength"), new Point(10, 8), "click 1 key ctrl+a type 8");
                 Press(d, "btnOk");
             }));
             Assert.Equal(new[] { "策略名不能为空！" }, said);
@@ -342,17 +341,6 @@ namespace RalvoRix.Tests
             Run(() => m.Invoke(ts, new object[] { new ToolStripItemClickedEventArgs(ts.Items[item]) }), steps);
         }
 
-        /// <summary>像用户一样从主窗口的菜单打开窗口（已开的同类窗口先关掉）</summary>
-        private static T Open<T>(string id) where T : FrmBase
-        {
-            main = main ?? Client.OpenMainNew("admin", "admin");
-            foreach (T old in main.MdiChildren.OfType<T>())
-                old.Close();
-            main.OpenFormByNav((CoreMenuTag)C<UltraToolbarsManager>(main, "uMainMenu").Tools[id].Tag);
-            Client.Pump(300);
-            return main.MdiChildren.OfType<T>().Single();
-        }
-
         private static DataTable Q(string sql, params object[] args) { return Client.Db("comSelectbySql", sql, args).SourceDataTable; }
         private static void X(string sql, params object[] args) { Assert.Equal("", Client.Db("comNonQueryList", sql, args).ReturnInfo); }
         private static bool Near(object a, object b) { return ((DateTime)a - (DateTime)b).Duration() < TimeSpan.FromSeconds(1); }
@@ -368,7 +356,7 @@ namespace RalvoRix.Tests
         /// <summary>从菜单打开安全策略，选中策略id</summary>
         private static FrmSecurityManage Policies(string id)
         {
-            FrmSecurityManage f = Open<FrmSecurityManage>("W9001");
+            FrmSecurityManage f = Client.Open<FrmSecurityManage>("W9001");
             if (id != null)
                 Row(f, id).Selected = true;
             return f;
@@ -392,7 +380,7 @@ namespace RalvoRix.Tests
         /// <summary>从菜单打开问题反馈，选中问题fid</summary>
         private static FrmFeedBack Problems(string fid)
         {
-            FrmFeedBack f = Open<FrmFeedBack>("W2001");
+            FrmFeedBack f = Client.Open<FrmFeedBack>("W2001");
             if (fid != null)
                 f.ultraGrid1.CurrentCell = f.ultraGrid1[0, Problem(f, fid).Index];
             return f;

@@ -110,7 +110,7 @@ namespace RalvoRix.CD01
             // 
             // ultraGrid1
             // 
-            this.ultraGrid1.DisplayLayout.Override.CellClickAction = CellClickAction.RowSelect;
+            this.ultraGrid1.DisplayLayout.Override.CellClickAction = CellClickAction.CellSelect;
             this.ultraGrid1.Dock = DockStyle.Fill;
             this.ultraGrid1.Location = new Point(0, 25);
             this.ultraGrid1.Name = "ultraGrid1";

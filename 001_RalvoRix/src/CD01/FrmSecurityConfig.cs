@@ -389,12 +389,12 @@ namespace RalvoRix.CD01
             s.setDescription(this.txtDescription.Text.Trim());
             s.setCreateTime(this._Operate == FrmOperate.Add || this._Security.getCreateTime() == new DateTime() ? now : this._Security.getCreateTime());
             s.setModifyTime(now);
-            s.setPassWordMinLength((int)this.nudPassWordMinLength.Value);
-            s.setUserNameMinLength((int)this.nudUserNameMinLength.Value);
-            s.setPassWordModifyTime((int)this.nudPassWordModifyTime.Value);
-            s.setPassWordSomeTimes((int)this.nudPassWordSomeTimes.Value);
-            s.setPassWordErrorLockLimit((int)this.nudPassWordErrorLockLimit.Value);
-            s.setPassWordErrorLockCyde((int)this.nudPassWordErrorLockCyde.Value);
+            s.setPassWordMinLength(Num(this.nudPassWordMinLength));
+            s.setUserNameMinLength(Num(this.nudUserNameMinLength));
+            s.setPassWordModifyTime(Num(this.nudPassWordModifyTime));
+            s.setPassWordSomeTimes(Num(this.nudPassWordSomeTimes));
+            s.setPassWordErrorLockLimit(Num(this.nudPassWordErrorLockLimit));
+            s.setPassWordErrorLockCyde(Num(this.nudPassWordErrorLockCyde));
             s.setPassWordFirstLogin(this.chkPassWordFirstLogin.Checked);
             s.setPassWordLifeTime(this.chkPassWordLifeTime.Checked);
             s.setPassWordNumChar(this.chkPassWordNumChar.Checked);
@@ -430,9 +430,16 @@ namespace RalvoRix.CD01
         }
 
         //数值限制在控件的范围内.
-        private static decimal Limit(NumericUpDown nud, int value)
+        private static decimal Limit(NumericUpDown nud, decimal value)
         {
             return Math.Max(nud.Minimum, Math.Min(nud.Maximum, value));
+        }
+
+        //数字框中输入的数（Mono下只按一个键时Value还没有更新，按显示的文字取值）.
+        private static int Num(NumericUpDown nud)
+        {
+            decimal value;
+            return (int)Limit(nud, decimal.TryParse(nud.Text, out value) ? value : nud.Value);
         }
         #endregion
     }

@@ -1,4 +1,5 @@
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace RalvoRix.CA06
@@ -22,6 +23,11 @@ namespace RalvoRix.CA06
             timer = new Timer { Interval = 1200 };
             timer.Tick += delegate { timer.Stop(); Close(); };
             Shown += delegate { timer.Start(); };
+            // 提示关闭后焦点回到原来的控件（Mono下焦点不会自己回去，表格就收不到按键）
+            Control back = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.ContainsFocus);
+            while (back != null && !back.Focused)
+                back = back.Controls.Cast<Control>().FirstOrDefault(c => c.ContainsFocus);
+            FormClosed += delegate { if (back != null && !back.IsDisposed) back.Focus(); };
         }
     }
 }
