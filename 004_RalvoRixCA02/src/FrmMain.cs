@@ -686,7 +686,7 @@ namespace RalvoRix.CA02
             }
         }
 
-        private void OpenChildForm(ToolBase e)
+        internal void OpenChildForm(ToolBase e)
         {
             string ke = "";
 

@@ -1503,8 +1503,12 @@ namespace RalvoRix.CA02
                     frmchild.ToolBarItemCaption = new ToolBarItemCaptionDelegate(ToolBarItemCaption);
                     frmchild.WriteStatus = new WriteStatusDelegate(WriteInfo);
                     WriteInfo("打开界面：" + frmchild.Text);
+                    SetToolBarMenu(frmchild);
                     frmchild.ob = ob;
                     frmchild.Show();
+                    thisform = frmchild;
+                    if (CoreClientOption.StaticCoreClientOption.IsGenerateTb && tag.ShowRibbon && tag.BtnInfo.Count > 0)
+                        GenerateUltraToolBar(frmchild, frmchild.Toolbar);
                 }
                 else if (assemblyName.Equals("WEB"))
                 {

@@ -1,12 +1,13 @@
 using System;
 using System.Windows.Forms;
 using System.Xml;
+using Infragistics.Win.UltraWinToolbars;
 using RalvoRix.CA06;
 
 namespace RalvoRix.CA02
 {
     /// <summary>
-    /// FrmMain的导航窗口：按用户权限列出菜单与窗口，另有登录与退出按钮。
+    /// FrmMain的导航窗口：按用户权限列出菜单与窗口，双击窗口打开它；另有登录与退出按钮。
     /// </summary>
     public class FrmNavigation : FrmBase
     {
@@ -29,6 +30,12 @@ namespace RalvoRix.CA02
             btnLogin.Click += delegate { if (owner.LoginByUser()) RalvoRix_Event(null); };
             btnExit.Click += delegate { owner.Close(); };
             Load += delegate { RalvoRix_Event(null); };
+            tvMenu.NodeMouseDoubleClick += delegate (object sender, TreeNodeMouseClickEventArgs e)
+            {
+                CoreMenuTag cmt = (CoreMenuTag)e.Node.Tag;
+                if (cmt.NodeType == MenuTagNodeType.NODE_WINFUNC)
+                    owner.OpenChildForm(new ButtonTool(cmt.Id));
+            };
         }
 
         /// <summary>
@@ -51,7 +58,7 @@ namespace RalvoRix.CA02
                 if (xn.Name != "Popup" && xn.Name != "Window")
                     continue;
                 TreeNode tn = nodes.Add(xn.Attributes["Id"].Value, xn.Attributes["Caption"].Value.Replace("\\r\\n", ""));
-                tn.Tag = new CoreMenuTag(xn);
+                tn.Tag = new CoreMenuTag(xn) { NodeType = xn.Name == "Popup" ? MenuTagNodeType.NODE_FOLDER1 : MenuTagNodeType.NODE_WINFUNC };
                 if (xn.Name == "Popup")
                     AddNodes(xn, tn.Nodes);
             }

@@ -372,7 +372,12 @@ namespace RalvoRix.CA02
                         {return;}
                         treeView.Select();
                         TreeNode tnBack = FindNode(treeView, backPid);
-                        if (tnBack == null) { return; }
+                        if (tnBack == null)
+                        {
+                            // The earlier level is the top level: it is drawn directly, as tsbUp does.
+                            if (backPid == "") { treeView.SelectedNode = null; InitControl("", treeView.Nodes); }
+                            return;
+                        }
                         treeView.SelectedNode = tnBack;
                         break;
 	            case "tsbUp":

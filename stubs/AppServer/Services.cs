@@ -55,7 +55,8 @@ namespace RalvoRix.AppServer
                 c.Str(0), c.Str(1), c.Str(2), c.Str(3), ""),
             ["RalvoRix.SD01.CoreSystemLogin.loginbyDB"] = c => Login.Check(c.Str(0), c.Str(1), c.Str(2), c.Str(3), c.Str(4), c.Str(5)),
             ["RalvoRix.SD01.CoreSystemLogin.Logoff"] = c =>
-                Db.Execute("update core_app_user set onlineflag='0' where userid=?", new ArrayList { c.Str(0) }),
+                Db.Execute("update core_app_user set onlineflag='0' where userid=?", new ArrayList { c.Str(0) })
+                + Db.Execute("update core_app_loginrecord set edatetime=localtimestamp where userid=? and edatetime is null", new ArrayList { c.Str(0) }),
             ["RalvoRix.SD01.CoreSystemLogin.ChangePasswd"] = c => Login.ChangePasswd(c.Str(0), c.Str(1), c.Str(2)),
             ["RalvoRix.SC01.CorePerformanceMonitor.RefreshLoginTime"] = c =>
                 Db.Execute("update core_app_user set refreshtime=localtimestamp where userid=?", new ArrayList { c.Str(0) }),

@@ -248,6 +248,22 @@ namespace RalvoRix.Tests
         }
 
         [Fact]
+        public void NavigationWindowOpensTheDoubleClickedWindow()
+        {
+            using (new Modal())
+            {
+                FrmMain main = Open("admin", "admin");
+                Click(main, "AppLeftNavigate");
+                TreeView tree = Client.Field<TreeView>(main.MdiChildren.OfType<FrmNavigation>().Single(), "tvMenu");
+                TreeNode node = tree.Nodes.Find("W1001", true).Single();
+                Client.User(tree, new System.Drawing.Point(node.Bounds.X + 5, node.Bounds.Y + 5), "click --repeat 2 --delay 100 1");
+                Assert.Equal("DemoView", main.MdiChildren.OfType<FrmBaseDev>().Single().VIEWKEY);
+                Assert.NotEmpty(Query(main, "select ID from CORE_APP_OPERATIONRECOR where WID=? and LOGINID=?", "W1001", CoreUserInfo.UserInfo.GetLoginID()));
+                main.Hide();
+            }
+        }
+
+        [Fact]
         public void MenuXmlFollowsTheLevelsAndTakesValuesAsTheyAre()
         {
             Client.Start();

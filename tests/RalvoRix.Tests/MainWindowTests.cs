@@ -62,6 +62,8 @@ namespace RalvoRix.Tests
             Client.Pump(500);
         }
 
+        private static System.Drawing.Point Center(System.Drawing.Rectangle r) { return new System.Drawing.Point(r.X + r.Width / 2, r.Y + r.Height / 2); }
+
         private static ArrayList Rows(string sql, params object[] values)
         {
             return (ArrayList)Client.Db("comSelectbySql", sql, values).ReturnObject;
@@ -129,6 +131,32 @@ namespace RalvoRix.Tests
         }
 
         [Fact]
+        public void ConfigWindowGetsItsToolbarAndAnswersIt()
+        {
+            FrmMainNew main = Client.OpenMainNew("admin", "admin");
+            DoubleClick(main, "W1001");
+            FrmBaseDev view = main.MdiChildren.OfType<FrmBaseDev>().Single();
+            Assert.Equal(new[] { "Query", "Save", "Close" }, view.toolMenu.Toolbars[0].Tools.Cast<ToolBase>().Select(t => t.Key));
+            DesignControlBase code = view.MyCoreDesignConfig.MyTopQueryDesign.QueryDesign.First(d => d.ControlType == ControlTypeBase.TextBoxTool);
+            view.PanelTop.Controls[code.ControlName].Text = "A01";
+            ClickTool(view.toolMenu, "Query");
+            Assert.Equal("A01", code.ControlValue);
+            ClickTool(view.toolMenu, "Save");
+            ClickTool(view.toolMenu, "Close");
+            Assert.True(view.IsDisposed);
+            main.Hide();
+        }
+
+        [Fact]
+        public void ExitLogsOffAndEndsTheLoginRecord()
+        {
+            FrmMainNew main = Client.OpenMainNew("admin", "admin");
+            Client.Invoke(main, "Logoff");
+            Assert.NotNull(((Hashtable)Rows("select EDATETIME from CORE_APP_LOGINRECORD where ID=? and USERID=?", CoreUserInfo.UserInfo.GetLoginID(), "admin")[0])["EDATETIME"]);
+            main.Hide();
+        }
+
+        [Fact]
         public void RecentWindowsAndFavouritesSurviveARestart()
         {
             KeepConfig(() =>
@@ -170,6 +198,10 @@ namespace RalvoRix.Tests
             Assert.Equal(new[] { "M10", "M20", "M90" }, panel.CusButton.OfType<NavButton>().Select(b => b.ItemKey).OrderBy(k => k));
             Assert.Equal(2, panel.CusModel.Lines.Count);
             click(button("M10"));
+            ToolStrip strip = Client.Field<ToolStrip>(nav, "toolStrip1");
+            Client.User(strip, Center(strip.Items["tsbBack"].Bounds), "click 1");
+            Assert.Equal("M20", button("M20").ItemKey);
+            click(button("M10"));
             Assert.Equal("M1010", button("M1010").ItemKey);
             click(button("M1010"));
             click(button("M101010"));
@@ -177,7 +209,6 @@ namespace RalvoRix.Tests
             click(button("W1001"));
             Assert.Contains(main.MdiChildren, f => f is FrmBaseDev);
 
-            ToolStrip strip = Client.Field<ToolStrip>(nav, "toolStrip1");
             Client.Invoke(nav, "toolStrip1_ItemClicked", strip, new ToolStripItemClickedEventArgs(strip.Items["tsbUp"]));
             Client.Pump(300);
             Assert.Contains(panel.CusButton.OfType<NavButton>(), b => b.ItemKey == "M101010");
@@ -309,7 +340,8 @@ namespace RalvoRix.Tests
             Assert.Contains(Application.OpenForms.Cast<Form>(), f => f is DlgConnectionInfo);
             using (Boxes history = new Boxes(DialogResult.OK, "DlgInfoDetail"))
             {
-                Client.Invoke(main, "uMainStatus_ButtonClick", status, new PanelEventArgs(status.Panels[4]));
+                ToolStripItem button = Client.Field<ToolStripItem>(status.Panels[4], "item");
+                Client.User(button.Owner, Center(button.Bounds), "click 1");
                 Assert.Contains("消息历史", history.Texts);
             }
             foreach (Form f in Application.OpenForms.OfType<DlgConnectionInfo>().ToArray()) f.Close();

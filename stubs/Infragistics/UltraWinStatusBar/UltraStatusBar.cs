@@ -130,6 +130,7 @@ namespace Infragistics.Win.UltraWinStatusBar
                 strip.Items.AddRange(wanted.ToArray());
                 strip.ResumeLayout(true);
             }
+            else strip.PerformLayout();   // Apply reset the sizes: the spring panel must not cover the panels after it
             clock.Enabled = clockNeeded;
         }
 

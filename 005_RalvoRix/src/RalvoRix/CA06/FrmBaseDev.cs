@@ -95,6 +95,25 @@ namespace RalvoRix.CA06
         }
 
         /// <summary>
+        /// 主窗体生成的工具条按钮：查询取出查询面板的值，保存把设计写回XML，关闭
+        /// </summary>
+        public override void ToolBar_Click(object sender, string ToolbarKey)
+        {
+            switch (ToolbarKey)
+            {
+                case "Query":
+                    GetQueryPanelValue();
+                    break;
+                case "Save":
+                    MyCoreDesignConfig.SaveDBToXml();
+                    break;
+                case "Close":
+                    Close();
+                    break;
+            }
+        }
+
+        /// <summary>
         /// 把查询面板上的当前值写回查询设计器
         /// </summary>
         private void ReadQueryPanel(object sender)
