@@ -21,8 +21,7 @@ create table core_app_user (
     onlineflag  varchar(1) default '0',   -- '1' while logged in (login / Logoff)
     hostname    varchar(100),
     ipaddr      varchar(100),
-    logintime   timestamp,
-    refreshtime timestamp                 -- CorePerformanceMonitor.RefreshLoginTime
+    logintime   timestamp
 );
 
 create table core_app_role (

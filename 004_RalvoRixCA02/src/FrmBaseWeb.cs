@@ -23,20 +23,9 @@ namespace RalvoRix.CA02
 
         private void FrmBaseWeb_Load(object sender, EventArgs e)
         {
-            try
-            {
-                WebBrowser wb = new WebBrowser { Dock = DockStyle.Fill };
-                Controls.Add(wb);
-                wb.Navigate(Url);
-            }
-            catch (Exception)
-            {
-                // 没有浏览器组件时只显示地址
-                Controls.Clear();
-                LinkLabel link = new LinkLabel { Text = Url, Dock = DockStyle.Top };
-                link.LinkClicked += delegate { System.Diagnostics.Process.Start(Url); };
-                Controls.Add(link);
-            }
+            WebBrowser wb = new WebBrowser { Dock = DockStyle.Fill };
+            Controls.Add(wb);
+            wb.Navigate(Url);
         }
     }
 }

@@ -28,13 +28,8 @@ namespace RalvoRix.CA02
             this.font = font;
             Location = location;
             Size = new Size(80, 80);
-            if (!string.IsNullOrEmpty(imageKey))
-            {
-                if (CoreImageList.IL_MAINMENU_IMAGE_LARGE.ContainsKey(imageKey))
-                    ItemImage = CoreImageList.IL_MAINMENU_IMAGE_LARGE[imageKey];
-                else if (CoreImageList.NavDEPART_IMAGE.Images.ContainsKey(imageKey))
-                    ItemImage = CoreImageList.NavDEPART_IMAGE.Images[imageKey];
-            }
+            if (!string.IsNullOrEmpty(imageKey) && CoreImageList.IL_MAINMENU_IMAGE_LARGE.ContainsKey(imageKey))
+                ItemImage = CoreImageList.IL_MAINMENU_IMAGE_LARGE[imageKey];
         }
 
         public string ItemName

@@ -92,11 +92,6 @@ namespace RalvoRix.AppServer
             return null;
         }
 
-        public static IDictionary<string, string> Clients()
-        {
-            lock (clients) return new Dictionary<string, string>(clients);
-        }
-
         public static void Send(string formKey, string text)
         {
             string address;

@@ -4,7 +4,7 @@
 // ListenPrefix, IcePort, PushPort, ConnectionString; overridden by the environment
 // (RALVORIX_LISTEN, RALVORIX_ICE_PORT, RALVORIX_PUSH_PORT, RALVORIX_DB) and by the command line
 // (listen=…, iceport=…, pushport=…, db=…).
-// Console commands: push <formkey> <text>, clients, quit. Without a console it just serves; the
+// Console commands: push <formkey> <text>, quit. Without a console it just serves; the
 // push is also the service method CoreBpm.PushBackRegister.Push(formkey, text).
 using System;
 using System.Collections.Generic;
@@ -76,15 +76,12 @@ namespace RalvoRix.AppServer
                             Push.Send(words[1], words.Length > 2 ? words[2] : "");
                             Log("已推送到 " + words[1]);
                             break;
-                        case "clients":
-                            foreach (KeyValuePair<string, string> kv in Push.Clients()) Log(kv.Key + " → " + kv.Value);
-                            break;
                         case "quit":
                         case "exit":
                             quit.Set();
                             return;
                         default:
-                            Log("命令：push <窗体键> <内容> | clients | quit");
+                            Log("命令：push <窗体键> <内容> | quit");
                             break;
                     }
                 }

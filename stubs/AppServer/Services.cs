@@ -58,8 +58,6 @@ namespace RalvoRix.AppServer
                 Db.Execute("update core_app_user set onlineflag='0' where userid=?", new ArrayList { c.Str(0) })
                 + Db.Execute("update core_app_loginrecord set edatetime=localtimestamp where userid=? and edatetime is null", new ArrayList { c.Str(0) }),
             ["RalvoRix.SD01.CoreSystemLogin.ChangePasswd"] = c => Login.ChangePasswd(c.Str(0), c.Str(1), c.Str(2)),
-            ["RalvoRix.SC01.CorePerformanceMonitor.RefreshLoginTime"] = c =>
-                Db.Execute("update core_app_user set refreshtime=localtimestamp where userid=?", new ArrayList { c.Str(0) }),
             ["RalvoRix.SD01.Security.FindSecurity"] = c => Security.Find(),
             ["RalvoRix.SD01.Security.GetSecurites"] = c => Security.List(c.Str(0)),
             ["RalvoRix.SD01.Security.DeleteSecurity"] = c => Security.Delete(c.Arg(0)),
@@ -212,7 +210,6 @@ namespace RalvoRix.AppServer
             CoreUserInfo info = new CoreUserInfo();
             info.SetUserID(Text(row["USERID"]));
             info.SetUserName(Text(row["USERNAME"]));
-            info.SetDeptID(Text(row["DEPTID"]));
             info.SetRole(Text(row["ROLEID"]));
             info.SetPurviewList(Purview(info.GetRole(), sysId));
             Db.Execute("update core_app_user set onlineflag='1', hostname=?, ipaddr=?, logintime=localtimestamp where userid=?",

@@ -71,12 +71,10 @@ namespace Crainiate.Diagramming
     public class Model
     {
         public List<Link> Lines { get; } = new List<Link>();
-        public Themes Theme { get; private set; }
 
         /// <summary>Restyles the lines: Fancy gives them a dark blue, wider pen.</summary>
         public void ApplyTheme(Themes theme)
         {
-            Theme = theme;
             foreach (Link l in Lines)
             {
                 l.LineColor = theme == Themes.Fancy ? Color.FromArgb(40, 70, 130) : Color.Black;

@@ -1,9 +1,12 @@
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.Data;
 using System.Diagnostics;
 using System.Drawing;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -125,6 +128,86 @@ namespace RalvoRix.Tests
             CoreClientParam ccp = new CoreClientParam { ServerName = "RalvoRix.Util.CoreDBUtil", MethodName = method, ServerParams = new object[] { sql, new ArrayList(values) },
                 IfShowErrMsg = false, SourceDataTable = new DataTable() };
             return method == "comSelectbySql" ? ob.ExecuteQueryToDataTable(ccp, CoreInvokeType.Internal) : ob.ExecuteNonQuery(ccp, CoreInvokeType.Internal);
+        }
+
+        /// <summary>本机上一个空闲的TCP端口</summary>
+        public static int FreePort()
+        {
+            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            return port;
+        }
+
+        /// <summary>应答对话框的一步：Is认得最上层的模态窗口时在其上执行Do</summary>
+        public sealed class Step { public Func<Form, bool> Is; public Action<Form> Do; }
+
+        public static Step On<T>(Action<T> act) where T : Form { return new Step { Is = f => f is T, Do = f => act((T)f) }; }
+
+        /// <summary>消息框以result关闭</summary>
+        public static Step Box(DialogResult result) { return new Step { Is = IsBox, Do = f => f.DialogResult = result }; }
+
+        private static bool IsBox(Form f) { return f.GetType().Name == "MessageBoxForm"; }
+
+        /// <summary>
+        /// 应答测试中弹出的模态窗口（消息框也是）：界面线程上的定时器每当最上层的模态窗口换了（正在应答的除外），
+        /// 就把它交给下一个步骤（步骤按顺序，认不得时不用掉）；没有步骤认得它时，消息框以Box关闭，其他窗口关掉。
+        /// Texts按顺序记下消息框的文字，Forms记下其他窗口的类型名；步骤中的异常关掉窗口，在Dispose时抛出。
+        /// </summary>
+        public sealed class Dialogs : IDisposable
+        {
+            public readonly List<string> Texts = new List<string>(), Forms = new List<string>();
+            public DialogResult Box = DialogResult.OK;
+            private readonly Queue<Step> steps;
+            private readonly System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
+            private readonly HashSet<Form> busy = new HashSet<Form>();
+            private Form last;
+            private Exception error;
+
+            public Dialogs(params Step[] steps)
+            {
+                this.steps = new Queue<Step>(steps);
+                timer.Tick += delegate
+                {
+                    Form top = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible);
+                    if (top == null || top == last || busy.Contains(top))
+                        return;
+                    last = top;
+                    top.BeginInvoke(new MethodInvoker(() => Answer(top)));
+                };
+                timer.Start();
+            }
+
+            /// <summary>还没用上的步骤数</summary>
+            public int Left { get { return steps.Count; } }
+
+            private void Answer(Form f)
+            {
+                bool box = IsBox(f);
+                if (box) Texts.Add(Field<string>(f, "msgbox_text"));
+                else Forms.Add(f.GetType().Name);
+                busy.Add(f);
+                try
+                {
+                    if (steps.Count > 0 && steps.Peek().Is(f)) steps.Dequeue().Do(f);
+                    else if (box) f.DialogResult = Box;
+                    else f.Close();
+                }
+                catch (Exception ex)
+                {
+                    error = error ?? ex;
+                    f.Close();
+                }
+                busy.Remove(f);
+            }
+
+            public void Dispose()
+            {
+                timer.Dispose();
+                if (error != null)
+                    throw new InvalidOperationException("对话框应答出错", error);
+            }
         }
 
         /// <summary>

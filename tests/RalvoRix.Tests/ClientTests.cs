@@ -50,10 +50,10 @@ namespace RalvoRix.Tests
                 TreeNode refused = tree.Nodes.Find("W9001", true).Single();
                 Assert.True(((CoreMenuTag)permitted.Tag).DisableWin);
                 Assert.False(((CoreMenuTag)refused.Tag).DisableWin);
-                using (MainWindowTests.Boxes boxes = new MainWindowTests.Boxes())
+                using (var dialogs = new Client.Dialogs())
                 {
                     MainWindowTests.DoubleClick(main, "W9001");
-                    Assert.Contains(boxes.Texts, t => t.StartsWith("无权限操作功能界面"));
+                    Assert.Contains(dialogs.Texts, t => t.StartsWith("无权限操作功能界面"));
                 }
                 Assert.DoesNotContain(main.MdiChildren, f => f.GetType().Name == "FrmSecurityManage");
                 main.Hide();

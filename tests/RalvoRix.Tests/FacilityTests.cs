@@ -54,36 +54,19 @@ namespace RalvoRix.Tests
             for (DateTime end = DateTime.Now.AddMilliseconds(ms); !done() && DateTime.Now < end; ) Client.Pump(50);
         }
 
-        static readonly List<Exception> errors = new List<Exception>();
-
-        /// <summary>窗体出现时（在模态循环里）对它执行act；异常记入errors</summary>
-        static void When<T>(Func<T, bool> which, Action<T> act) where T : Form
-        {
-            var timer = new System.Windows.Forms.Timer { Interval = 150 };
-            timer.Tick += delegate
-            {
-                T f = Application.OpenForms.OfType<T>().FirstOrDefault(x => x.Visible && which(x));
-                if (f == null) return;
-                timer.Stop();
-                try { act(f); } catch (Exception ex) { errors.Add(ex); f.Close(); }
-            };
-            timer.Start();
-        }
-
-        static void Answer(string button)
-        {
-            When<Form>(f => f.GetType().Name == "MessageBoxForm", f => f.Controls.OfType<Button>().First(b => b.Text == button).PerformClick());
-        }
-
-        static void Raise(Control c, string method, EventArgs e)
-        {
-            c.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { e.GetType() }, null).Invoke(c, new object[] { e });
-        }
-
-        static void Click(Form f, string button) { Raise(Client.Field<Control>(f, button), "OnClick", EventArgs.Empty); }
+        static void Click(Form f, string button) { Client.Invoke(Client.Field<Control>(f, button), "OnClick", EventArgs.Empty); }
         static void Type(Form f, string text) { Client.Field<TextBox>(f, "ultraTextEditor1").Text = text; }
         static UltraGridColumn Col(UltraGrid g, string key) { return g.DisplayLayout.Bands[0].Columns[key]; }
-        static void F1(UltraGrid g) { errors.Clear(); g.Focus(); Client.User(g, new Point(5, 5), "key F1"); Assert.Empty(errors); }
+        /// <summary>在表格上按F1，steps应答弹出的对话框</summary>
+        static void F1(UltraGrid g, params Client.Step[] steps)
+        {
+            using (var dialogs = new Client.Dialogs(steps))
+            {
+                g.Focus();
+                Client.User(g, new Point(5, 5), "key F1");
+                Assert.Equal(0, dialogs.Left);
+            }
+        }
 
         [Fact]
         public void WindowCallsByServiceAndMethod()
@@ -212,7 +195,7 @@ namespace RalvoRix.Tests
             FrmFeedBack f = Feedback();
             try
             {
-                When<ChangeGridLayout>(c => true, c =>
+                F1(f.ultraGrid1, Client.On<ChangeGridLayout>(c =>
                 {
                     Type(c, "admin");
                     seen.Add(Client.Field<Control>(c, "ultraExpandableGroupBox3").Visible);
@@ -226,14 +209,11 @@ namespace RalvoRix.Tests
                     Click(c, "btnHideSelectedColumn");
                     Type(c, name);
                     Click(c, "btnSaveView");
-                    Answer("Yes");
                     Click(c, "btnSaveView");
                     seen.Add(Client.Field<ListBox>(c, "listBox1").Items.Cast<object>().Count(i => i.ToString() == name));
                     Click(c, "btnOpenView");
                     Click(c, "btnUseThisView");
-                });
-                When<RuntimeModifyIdentify>(r => true, r => { r.Controls.OfType<TextBox>().Single().Text = "admin"; r.AcceptButton.PerformClick(); });
-                F1(f.ultraGrid1);
+                }), Client.On<RuntimeModifyIdentify>(r => { r.Controls.OfType<TextBox>().Single().Text = "admin"; r.AcceptButton.PerformClick(); }), Client.Box(DialogResult.Yes));
                 Assert.Equal(new object[] { true, false, 1 }, seen);
                 Assert.True(Col(f.ultraGrid1, "FCONTENT").Hidden);
                 f.Close();
@@ -243,15 +223,13 @@ namespace RalvoRix.Tests
                 Assert.True(Col(f.ultraGrid1, "FCONTENT").Hidden);
                 Assert.False(Col(f.ultraGrid1, "FNAME").Hidden);
 
-                When<ChangeGridLayout>(c => true, c =>
+                F1(f.ultraGrid1, Client.On<ChangeGridLayout>(c =>
                 {
                     Type(c, name);
-                    Answer("OK");
                     Click(c, "btnDeleteView");
                     seen.Add(Client.Field<ListBox>(c, "listBox1").Items.Contains(name));
                     c.Close();
-                });
-                F1(f.ultraGrid1);
+                }), Client.Box(DialogResult.OK));
                 Assert.False((bool)seen.Last());
             }
             finally
@@ -283,7 +261,7 @@ namespace RalvoRix.Tests
                 Assert.True(Col(w.Grid, "NOTE").Hidden);
 
                 var seen = new List<bool>();
-                When<ChangeGridLayout>(c => true, c =>
+                F1(w.Grid, Client.On<ChangeGridLayout>(c =>
                 {
                     Click(c, "btnShowAllColumn");
                     seen.Add(Col(c.ultraGrid1, "NOTE").Hidden);
@@ -291,8 +269,7 @@ namespace RalvoRix.Tests
                     Click(c, "btnOpenView");
                     seen.Add(Col(c.ultraGrid1, "NOTE").Hidden);
                     c.Close();
-                });
-                F1(w.Grid);
+                }));
                 Assert.Equal(new[] { false, true }, seen);
             }
             finally
@@ -319,8 +296,8 @@ namespace RalvoRix.Tests
             Assert.Equal((double.Parse(cells[0, 0].FormattedValue.ToString()) + double.Parse(cells[0, 1].FormattedValue.ToString())).ToString(), tip.Text);
 
             string closed = null;
-            When<ShowTip>(s => s.Modal, s => closed = s.lbTipTXT.Text);
-            Client.User(g, new Point(a.X + 20, a.Y + 8), "key F2");
+            using (new Client.Dialogs(Client.On<ShowTip>(s => closed = s.lbTipTXT.Text)))
+                Client.User(g, new Point(a.X + 20, a.Y + 8), "key F2");
             Assert.Equal("已关闭", closed);
             Assert.Equal(before, Col(g, "FID").CellActivation);
             f.Close();
@@ -400,10 +377,10 @@ namespace RalvoRix.Tests
         {
             Point s = c.PointToScreen(from), to = new Point(from.X + by.X, from.Y + by.Y);
             Cursor.Position = s;
-            Raise(c, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, from.X, from.Y, 0));
-            Raise(c, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, from.X, from.Y, 0));
+            Client.Invoke(c, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, from.X, from.Y, 0));
+            Client.Invoke(c, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, from.X, from.Y, 0));
             Cursor.Position = new Point(s.X + by.X, s.Y + by.Y);
-            foreach (string m in new[] { "OnMouseMove", "OnMouseUp" }) Raise(c, m, new MouseEventArgs(MouseButtons.Left, 1, to.X, to.Y, 0));
+            foreach (string m in new[] { "OnMouseMove", "OnMouseUp" }) Client.Invoke(c, m, new MouseEventArgs(MouseButtons.Left, 1, to.X, to.Y, 0));
         }
 
         [Fact]
@@ -428,11 +405,7 @@ namespace RalvoRix.Tests
         [Fact]
         public void VpnLoginHelperPostsTheUserAndReadsTheReply()
         {
-            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            string url = "http://127.0.0.1:" + port + "/vpn/";
+            string url = "http://127.0.0.1:" + Client.FreePort() + "/vpn/";
             HttpListener vpn = new HttpListener { Prefixes = { url } };
             vpn.Start();
             string posted = null;

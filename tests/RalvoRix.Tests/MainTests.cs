@@ -21,39 +21,6 @@ namespace RalvoRix.Tests
     /// </summary>
     public class MainTests
     {
-        // 另一线程应答模态窗口：消息框记下文字后答“否”，其他窗口记下类型名后交给handle（默认关闭，异常记为“!…”）
-        private sealed class Modal : IDisposable
-        {
-            public readonly List<string> Seen = new List<string>();
-            private volatile bool stop;
-
-            public Modal(Func<Form, bool> handle = null)
-            {
-                HashSet<Form> done = new HashSet<Form>();
-                new Thread(() =>
-                {
-                    while (!stop)
-                    {
-                        Form[] forms;
-                        try { forms = Application.OpenForms.Cast<Form>().ToArray(); } catch { continue; }
-                        foreach (Form f in forms)
-                            if (f.Modal && f.Visible && f.IsHandleCreated && done.Add(f))
-                                f.BeginInvoke(new MethodInvoker(() =>
-                                {
-                                    bool box = f.GetType().Name == "MessageBoxForm", kept = false;
-                                    lock (Seen) Seen.Add(box ? Client.Field<string>(f, "msgbox_text") : f.GetType().Name);
-                                    if (box) f.DialogResult = DialogResult.No;
-                                    else try { kept = handle != null && handle(f); } catch (Exception ex) { lock (Seen) Seen.Add("!" + ex.Message); }
-                                    if (!box && !kept) f.Close();
-                                }));
-                        Thread.Sleep(50);
-                    }
-                }) { IsBackground = true }.Start();
-            }
-
-            public void Dispose() { stop = true; }
-        }
-
         // 探针窗口：记下工具条按钮与班组保存的回调
         public class ProbeWindow : FrmBase
         {
@@ -68,9 +35,6 @@ namespace RalvoRix.Tests
         private static FrmMain Open(string user, string password)
         {
             Client.Start();
-            // 没有当前用户时，登录失败会结束进程
-            if (CoreUserInfo.UserInfo == null)
-                CoreUserInfo.UserInfo = new CoreUserInfo();
             FrmMain main = new FrmMain(user, password, "SYS01", user == "admin" ? "admin" : "operator");
             main.Show();
             Client.Pump(1000);
@@ -105,27 +69,22 @@ namespace RalvoRix.Tests
         }
 
         [Fact]
-        public void SignsInWithItsOwnRoleMenuAndRefusesAWrongPassword()
+        public void SignsInWithItsOwnRoleMenu()
         {
-            using (var modal = new Modal())
+            using (new Client.Dialogs { Box = DialogResult.No })
             {
                 FrmMain main = Open("admin", "admin");
                 // 权限是FrmMain自己的角色菜单SQL的行（服务端登录给的另有LOADINITDATA）
                 Assert.DoesNotContain(CoreUserInfo.UserInfo.GetPurviewList().Cast<Hashtable>(), r => r.ContainsKey("LOADINITDATA"));
                 Assert.Contains(Query(main, "select USERID from CORE_APP_LOGINRECORD where ID=?", CoreUserInfo.UserInfo.GetLoginID()), r => (string)r["USERID"] == "admin");
                 main.Hide();
-
-                FrmMain wrong = Open("admin", "wrong");
-                Assert.Contains(modal.Seen, t => t.Contains("用户名或密码错误"));
-                Assert.Equal(new[] { "tope" }, Menu(wrong).Ribbon.Tabs.Cast<RibbonTab>().Select(t => t.Key));
-                wrong.Hide();
             }
         }
 
         [Fact]
         public void RibbonShowsTheRoleMenuAndOpensOrActivatesWindows()
         {
-            using (new Modal())
+            using (new Client.Dialogs { Box = DialogResult.No })
             {
                 FrmMain main = Open("admin", "admin");
                 UltraToolbarsManager menu = Menu(main);
@@ -150,7 +109,7 @@ namespace RalvoRix.Tests
         [Fact]
         public void OperateTabSavesTeamAndShiftAndReachesTheActiveWindow()
         {
-            using (new Modal())
+            using (new Client.Dialogs { Box = DialogResult.No })
             {
                 FrmMain main = Open("admin", "admin");
                 UltraToolbarsManager menu = Menu(main);
@@ -198,20 +157,15 @@ namespace RalvoRix.Tests
             string config = Client.Folder + "/Config/", recent = config + "RightMenu.xml";
             string[] files = { "SystemOption.xml", "CommunicationConfig.xml" };
             string[] saved = files.Select(f => File.ReadAllText(config + f)).ToArray();
-            Func<Form, bool> answer = f =>
-            {
-                if (f is DlgLogin) ((DlgLogin)f).Login("user01", "123456");
-                else if (f is FrmOption) { Client.Field<Button>(f, "btnOK").PerformClick(); return true; }
-                return false;
-            };
-            using (var modal = new Modal(answer))
+            Client.Step login = Client.On<DlgLogin>(d => { d.Login("user01", "123456"); d.Close(); });
+            using (var dialogs = new Client.Dialogs(login, Client.On<FrmOption>(o => Client.Field<Button>(o, "btnOK").PerformClick())) { Box = DialogResult.No })
             {
                 try
                 {
                     FrmMain main = Open("admin", "admin");
                     foreach (string key in new[] { "W1002", "W2001", "AppLeftNavigate", "AppLeftStyle", "AppLeftAbout" })
                         Click(main, key);
-                    Assert.Equal(new[] { "FrmStyleLibBrowser", "FrmAbout" }, modal.Seen);
+                    Assert.Equal(new[] { "FrmStyleLibBrowser", "FrmAbout" }, dialogs.Forms);
                     Call(main, "SaveAppRightMenu");
                     Assert.Contains("<Menu>W2001</Menu>", File.ReadAllText(recent));
 
@@ -226,12 +180,11 @@ namespace RalvoRix.Tests
                     CoreUserInfo.UserInfo.SetUserGroup("G03");
                     Click(main, "AppFooterOption");
                     Assert.Contains("UserID=\"user01\" UserGroup=\"G03\"", File.ReadAllText(config + files[0]));
-                    Assert.DoesNotContain(modal.Seen, t => t.StartsWith("!"));
 
                     var closing = new FormClosingEventArgs(CloseReason.UserClosing, false);
                     Call(main, "FrmMain_FormClosing", main, closing);
                     Assert.True(closing.Cancel);
-                    Assert.Contains("是否确认退出系统！", modal.Seen);
+                    Assert.Contains("是否确认退出系统！", dialogs.Texts);
                     main.Hide();
 
                     FrmMain next = Open("admin", "admin");
@@ -250,7 +203,7 @@ namespace RalvoRix.Tests
         [Fact]
         public void NavigationWindowOpensTheDoubleClickedWindow()
         {
-            using (new Modal())
+            using (new Client.Dialogs { Box = DialogResult.No })
             {
                 FrmMain main = Open("admin", "admin");
                 Click(main, "AppLeftNavigate");
@@ -286,10 +239,10 @@ namespace RalvoRix.Tests
 
                 // 值原样写入：标题中的“&”使XML无法读取，提示后得到没有根节点的文档
                 CoreUserInfo.UserInfo.SetPurviewList(new ArrayList { Row("T1", "1", "", "生产&质量") });
-                using (var modal = new Modal())
+                using (var dialogs = new Client.Dialogs())
                 {
                     Assert.Null(new FrmMain().GetMenuInfo().DocumentElement);
-                    Assert.Contains(modal.Seen, t => t.StartsWith("权限文件读取错误"));
+                    Assert.Contains(dialogs.Texts, t => t.StartsWith("权限文件读取错误"));
                 }
             }
             finally

@@ -22,33 +22,6 @@ namespace RalvoRix.Tests
     public class MainWindowTests
     {
         #region 辅助
-        /// <summary>自动回答弹出的消息框并记下其文字</summary>
-        internal sealed class Boxes : IDisposable
-        {
-            public readonly List<string> Texts = new List<string>();
-            private volatile bool running = true;
-
-            public Boxes(DialogResult answer = DialogResult.OK, string formType = "MessageBoxForm")
-            {
-                new Thread(() =>
-                {
-                    while (running)
-                    {
-                        foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
-                        {
-                            if (f.GetType().Name != formType || !f.Visible) continue;
-                            FieldInfo fi = f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
-                            lock (Texts) Texts.Add(fi == null ? f.Text : (string)fi.GetValue(f));
-                            f.Invoke(new MethodInvoker(() => { f.DialogResult = answer; f.Close(); }));
-                        }
-                        Thread.Sleep(50);
-                    }
-                }) { IsBackground = true }.Start();
-            }
-
-            public void Dispose() { running = false; }
-        }
-
         private static void ClickTool(UltraToolbarsManager manager, string key)
         {
             Client.Invoke(manager, "OnToolClick", manager.Tools[key]);
@@ -286,11 +259,11 @@ namespace RalvoRix.Tests
                 Client.Field<Infragistics.Win.UltraWinEditors.UltraTextEditor>(option, "uteCurrPasswd").Text = "123456";
                 Client.Field<Infragistics.Win.UltraWinEditors.UltraTextEditor>(option, "uteNewPasswd").Text = pwd;
                 Client.Field<Infragistics.Win.UltraWinEditors.UltraTextEditor>(option, "uteNewPasswd1").Text = pwd;
-                using (Boxes boxes = new Boxes())
+                using (var dialogs = new Client.Dialogs())
                 {
                     Client.Invoke(option, "btnEditPasswd_Click", null, EventArgs.Empty);
                     Client.Pump(300);
-                    return boxes.Texts;
+                    return dialogs.Texts;
                 }
             };
             try
@@ -338,12 +311,13 @@ namespace RalvoRix.Tests
 
             Client.Invoke(main, "uMainStatus_ButtonClick", status, new PanelEventArgs(status.Panels["Connection"]));
             Assert.Contains(Application.OpenForms.Cast<Form>(), f => f is DlgConnectionInfo);
-            using (Boxes history = new Boxes(DialogResult.OK, "DlgInfoDetail"))
+            var history = new List<string>();
+            using (new Client.Dialogs(Client.On<DlgInfoDetail>(d => { history.AddRange(Client.Field<ListView>(d, "lvInfo").Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text)); d.Close(); })))
             {
                 ToolStripItem button = Client.Field<ToolStripItem>(status.Panels[4], "item");
                 Client.User(button.Owner, Center(button.Bounds), "click 1");
-                Assert.Contains("消息历史", history.Texts);
             }
+            Assert.Contains("打开界面：示例视图", history);
             foreach (Form f in Application.OpenForms.OfType<DlgConnectionInfo>().ToArray()) f.Close();
             main.Hide();
         }

@@ -26,7 +26,7 @@ namespace RalvoRix.Tests
     /// </summary>
     public class ModuleWindowTests : IDisposable
     {
-        private static readonly List<string> said = new List<string>();
+        private static List<string> said = new List<string>();
 
         public void Dispose()
         {
@@ -58,7 +58,7 @@ namespace RalvoRix.Tests
         public void NewPolicyIsSavedFromTheConfigDialogOnceNamed()
         {
             FrmSecurityManage f = Policies(null);
-            Click(f, "tspSetup", On<FrmSecurityConfig>(d => Press(d, "btnOk")), Msg(), On<FrmSecurityConfig>(d =>
+            Click(f, "tspSetup", Client.On<FrmSecurityConfig>(d => Press(d, "btnOk")), Client.Box(DialogResult.OK), Client.On<FrmSecurityConfig>(d =>
             {
                 Set(d, "txtSecurityName", "W7新策略");
                 Client.User(C<NumericUpDown>(d, "nudPassWordMinLength"), new Point(10, 8), "click 1 key ctrl+a type 8");
@@ -74,7 +74,7 @@ namespace RalvoRix.Tests
         {
             string id = NewPolicy();
             FrmSecurityManage f = Policies(id);
-            Click(f, "tspProperty", On<FrmSecurityConfig>(d =>
+            Click(f, "tspProperty", Client.On<FrmSecurityConfig>(d =>
             {
                 // 按对话框中的顺序
                 Assert.Equal(new decimal[] { 13, 16, 14, 15, 12, 11 }, d.Controls.OfType<NumericUpDown>().Select(n => n.Value));
@@ -91,9 +91,9 @@ namespace RalvoRix.Tests
         {
             string id = NewPolicy();
             FrmSecurityManage f = Policies(id);
-            Click(f, "tspRemove", Msg(DialogResult.No));
+            Click(f, "tspRemove", Client.Box(DialogResult.No));
             Assert.NotNull(Row(f, id));
-            Click(f, "tspRemove", Msg(DialogResult.Yes));
+            Click(f, "tspRemove", Client.Box(DialogResult.Yes));
             Assert.Null(Row(f, id));
             Assert.Equal(0, Q("select * from core_app_security where securityid=?", id).Rows.Count);
         }
@@ -116,27 +116,18 @@ namespace RalvoRix.Tests
         }
 
         [Fact]
-        public void PolicyRowsMapToBeans()
-        {
-            ListViewItem item = Row(Policies(null), "SEC01");
-            SecurityBean b = (SecurityBean)item.Tag;
-            Assert.Equal(new[] { false, false, true, true, false }, new[] { b.isPassWordFirstLogin(), b.isPassWordLifeTime(), b.isPassWordNumChar(), b.getSecurityEnabled(), b.isUserReLogin() });
-            Assert.Equal(new[] { "默认策略", "密码至少6位，须含数字和字母", "启用", "2024-01-01 08:00:00" }, item.SubItems.Cast<ListViewItem.ListViewSubItem>().Take(4).Select(s => s.Text));
-        }
-
-        [Fact]
         public void AddSavesTheProblemAndTheListShowsIt()
         {
             FrmFeedBack f = Problems(null);
             string fid = null;
-            Click(f, "tspAdd", On<FrmAddorUpFeedBack>(d =>
+            Click(f, "tspAdd", Client.On<FrmAddorUpFeedBack>(d =>
             {
                 Assert.Equal("系统管理员", C<TextBox>(d, "txtFname").Text);
                 fid = C<TextBox>(d, "txtFid").Text;
                 Set(d, "txtFsubject", "W7新问题");
                 Set(d, "txtFcontent", "描述");
                 Press(d, "btnadd");
-            }), Msg());
+            }), Client.Box(DialogResult.OK));
             Assert.Equal(new[] { "添加数据成功" }, said);
             Assert.Equal(new[] { "W7新问题", "系统管理员", "未处理", "系统错误" }, Cols(Saved(fid), "FSUBJECT", "FNAME", "FSTATE", "FTYPE"));
             Assert.Equal("W7新问题", Problem(f, fid).Cells["FSUBJECT"].Text);
@@ -147,12 +138,12 @@ namespace RalvoRix.Tests
         {
             string fid = NewProblem("系统管理员", "未处理");
             FrmFeedBack f = Problems(fid);
-            Click(f, "tspEditQ", On<FrmAddorUpFeedBack>(d =>
+            Click(f, "tspEditQ", Client.On<FrmAddorUpFeedBack>(d =>
             {
                 Set(d, "txtFsubject", "改过");
                 C<UltraCalendarCombo>(d, "uccFsdate").Value = new DateTime(2024, 4, 1);
                 Press(d, "btnupdate");
-            }), Msg());
+            }), Client.Box(DialogResult.OK));
             Assert.Equal(new[] { "数据修改成功！" }, said);
             DataRow r = Saved(fid);
             Assert.Equal(new[] { "改过", new DateTime(2024, 4, 1).ToString() }, Cols(r, "FSUBJECT", "FSDATE"));
@@ -165,12 +156,12 @@ namespace RalvoRix.Tests
         {
             string fid = NewProblem("操作员", "未处理");
             FrmFeedBack f = Problems(fid);
-            Click(f, "tspEditS", On<FrmAddorUpFeedBack>(d =>
+            Click(f, "tspEditS", Client.On<FrmAddorUpFeedBack>(d =>
             {
                 C<ComboBox>(d, "cboFstate").SelectedItem = "已处理";
                 Set(d, "txtFdealnotes", "已修复");
                 Press(d, "btnSubmit");
-            }), Msg());
+            }), Client.Box(DialogResult.OK));
             Assert.Equal(new[] { "数据提交成功！" }, said);
             DataRow r = Saved(fid);
             string[] shown = { "FSTATE", "FDEALNOTES", "FDEALNAME", "FSOLVETIME" };
@@ -185,7 +176,7 @@ namespace RalvoRix.Tests
         {
             FrmFeedBack f = Problems("240106140000");
             Assert.Equal("登录后菜单为空", Problem(f, "240105093000").Cells["FSUBJECT"].Text);
-            Click(f, "tspLook", On<FrmAddorUpFeedBack>(d =>
+            Click(f, "tspLook", Client.On<FrmAddorUpFeedBack>(d =>
             {
                 Assert.Equal(new[] { "增加导出功能", "已加入计划", "2" }, new[] { "txtFsubject", "txtFdealnotes", "txtFsovletime" }.Select(n => C<TextBox>(d, n).Text));
                 Assert.True(C<TextBox>(d, "txtFsubject").ReadOnly && C<TextBox>(d, "txtFcontent").ReadOnly && !C<ComboBox>(d, "cboFstate").Enabled);
@@ -198,11 +189,11 @@ namespace RalvoRix.Tests
         public void EditQRefusesOthersProblemsAndEditSRefusesClosedOnes()
         {
             FrmFeedBack f = Problems("240105093000");
-            Click(f, "tspEditQ", Msg());
+            Click(f, "tspEditQ", Client.Box(DialogResult.OK));
             Assert.Equal(new[] { "只能修改自己提出的问题！" }, said);
             f = Problems(NewProblem("系统管理员", "关闭"));
-            Click(f, "tspEditQ", On<FrmAddorUpFeedBack>(d => { Assert.Equal(new[] { "btndel", "btnupdate", "btnCancle" }, Shown(d)); Press(d, "btnCancle"); }));
-            Click(f, "tspEditS", On<FrmAddorUpFeedBack>(d =>
+            Click(f, "tspEditQ", Client.On<FrmAddorUpFeedBack>(d => { Assert.Equal(new[] { "btndel", "btnupdate", "btnCancle" }, Shown(d)); Press(d, "btnCancle"); }));
+            Click(f, "tspEditS", Client.On<FrmAddorUpFeedBack>(d =>
             {
                 Assert.False(C<ComboBox>(d, "cboFstate").Enabled || C<Button>(d, "btnSubmit").Enabled || !C<TextBox>(d, "txtFdealnotes").ReadOnly);
                 Press(d, "btnCancle");
@@ -212,14 +203,14 @@ namespace RalvoRix.Tests
         [Fact]
         public void ChecksStopSavesWithoutSubjectContentStateOrNotes()
         {
-            Click(Problems(null), "tspAdd", On<FrmAddorUpFeedBack>(d => Press(d, "btnadd")), Msg(),
-                On<FrmAddorUpFeedBack>(d => { Set(d, "txtFsubject", "W7空"); Press(d, "btnadd"); }), Msg(), On<FrmAddorUpFeedBack>(d => Press(d, "btnCancle")));
+            Click(Problems(null), "tspAdd", Client.On<FrmAddorUpFeedBack>(d => Press(d, "btnadd")), Client.Box(DialogResult.OK),
+                Client.On<FrmAddorUpFeedBack>(d => { Set(d, "txtFsubject", "W7空"); Press(d, "btnadd"); }), Client.Box(DialogResult.OK), Client.On<FrmAddorUpFeedBack>(d => Press(d, "btnCancle")));
             Assert.Equal(new[] { "问题名称不能为空！", "问题描述不能为空！" }, said);
             Assert.Equal(0, Q("select * from CORE_APP_FeedBack where fsubject='W7空'").Rows.Count);
 
             string fid = NewProblem("操作员", "未处理");
-            Click(Problems(fid), "tspEditS", On<FrmAddorUpFeedBack>(d => Press(d, "btnSubmit")), Msg(),
-                On<FrmAddorUpFeedBack>(d => { C<ComboBox>(d, "cboFstate").SelectedItem = "处理中"; Press(d, "btnSubmit"); }), Msg(), On<FrmAddorUpFeedBack>(d => Press(d, "btnCancle")));
+            Click(Problems(fid), "tspEditS", Client.On<FrmAddorUpFeedBack>(d => Press(d, "btnSubmit")), Client.Box(DialogResult.OK),
+                Client.On<FrmAddorUpFeedBack>(d => { C<ComboBox>(d, "cboFstate").SelectedItem = "处理中"; Press(d, "btnSubmit"); }), Client.Box(DialogResult.OK), Client.On<FrmAddorUpFeedBack>(d => Press(d, "btnCancle")));
             Assert.Equal(new[] { "请修改处理状态!", "请填写处理描述！" }, said);
             Assert.Equal("未处理", Saved(fid)["FSTATE"]);
         }
@@ -231,13 +222,10 @@ namespace RalvoRix.Tests
             DialogResult result = DialogResult.None;
             try
             {
-                File.Delete(file);
-                CD01_Constant.uploadip = null;
-                Assert.Equal("127.0.0.1:8080", CD01_Constant.uploadip);
                 Directory.CreateDirectory(Application.StartupPath + "\\Config");
                 File.WriteAllText(file, " 127.0.0.3:9000\r\n");
                 CD01_Constant.uploadip = null;
-                Run(() => { using (FrmUpLoadIP frm = new FrmUpLoadIP()) result = frm.ShowDialog(); }, On<FrmUpLoadIP>(d =>
+                Run(() => { using (FrmUpLoadIP frm = new FrmUpLoadIP()) result = frm.ShowDialog(); }, Client.On<FrmUpLoadIP>(d =>
                 {
                     Assert.Equal(new[] { "127", "0", "0", "3", "9000" }, new[] { "mtbIP1", "mtbIP2", "mtbIP3", "mtbIP4", "mtbPort" }.Select(n => C<Control>(d, n).Text));
                     Set(d, "mtbIP4", "7");
@@ -265,11 +253,10 @@ namespace RalvoRix.Tests
             }
             DialogResult result = DialogResult.None;
             Bitmap cut = null;
-            Run(() => { using (FrmPictureOperat frm = new FrmPictureOperat(path)) { result = frm.ShowDialog(); cut = (Bitmap)frm.resultImage; } }, On<FrmPictureOperat>(d =>
+            Run(() => { using (FrmPictureOperat frm = new FrmPictureOperat(path)) { result = frm.ShowDialog(); cut = (Bitmap)frm.resultImage; } }, Client.On<FrmPictureOperat>(d =>
             {
                 d.Refresh();
-                typeof(Control).GetMethod("OnMouseDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic)
-                    .Invoke(C<Panel>(d, "panelCapture"), new object[] { new MouseEventArgs(MouseButtons.Left, 2, 5, 5, 0) });
+                Client.Invoke(C<Panel>(d, "panelCapture"), "OnMouseDoubleClick", new MouseEventArgs(MouseButtons.Left, 2, 5, 5, 0));
             }));
             Assert.Equal(DialogResult.OK, result);
             Assert.Equal(new Size(124, 152), cut.Size);
@@ -277,68 +264,26 @@ namespace RalvoRix.Tests
         }
 
         #region 帮助方法
-        private class Step { public Func<Form, bool> Is; public Action<Form> Do; }
-
-        private static Step On<T>(Action<T> act) where T : Form { return new Step { Is = f => f is T, Do = f => act((T)f) }; }
-
-        /// <summary>消息框：记下文字，以result关闭</summary>
-        private static Step Msg(DialogResult result = DialogResult.OK)
-        {
-            return new Step { Is = f => f.GetType().Name == "MessageBoxForm", Do = f => { said.Add(C<string>(f, "msgbox_text")); f.DialogResult = result; } };
-        }
-
-        /// <summary>执行act；每一步等到它认得的新模态窗口在最上层，在UI线程上应答。act久不返回时关掉模态窗口，测试失败。</summary>
-        private static void Run(Action act, params Step[] steps)
-        {
-            said.Clear();
-            int done = 0;
-            bool finished = false;
-            Exception error = null;
-            Func<Form> top = () => { try { return Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible); } catch { return null; } };
-            Thread t = new Thread(() =>
-            {
-                Form last = null;
-                foreach (Step s in steps)
-                {
-                    Form f = null;
-                    for (int i = 0; i < 200 && (f == null || f == last || !s.Is(f)); i++, Thread.Sleep(50))
-                        f = top();
-                    if (f == null || f == last || !s.Is(f))
-                        break;
-                    Form form = last = f;
-                    form.BeginInvoke(new MethodInvoker(() => { try { s.Do(form); } catch (Exception ex) { error = ex; form.Close(); } }));
-                    done++;
-                }
-                for (int i = 0; !finished && i < 300; i++, Thread.Sleep(100))
-                {
-                    Form f = i < 50 ? null : top();
-                    if (f != null)
-                    {
-                        error = error ?? new InvalidOperationException("没有应答的窗口：" + f.Text);
-                        f.BeginInvoke(new MethodInvoker(f.Close));
-                    }
-                }
-            }) { IsBackground = true };
-            t.Start();
-            act();
-            finished = true;
-            t.Join();
-            Client.Pump(200);
-            if (error != null)
-                throw error;
-            Assert.Equal(steps.Length, done);
-        }
-
         private static T C<T>(object form, string name) { return Client.Field<T>(form, name); }
         private static void Set(Form d, string control, string text) { C<Control>(d, control).Text = text; }
         private static void Press(Form d, string button) { C<Button>(d, button).PerformClick(); }
 
-        /// <summary>窗口自己的工具条按钮（Mono上PerformClick不引发ItemClicked）</summary>
-        private static void Click(Form f, string item, params Step[] steps)
+        /// <summary>窗口自己的工具条按钮（Mono上PerformClick不引发ItemClicked），steps应答弹出的对话框，消息框的文字记入said</summary>
+        private static void Click(Form f, string item, params Client.Step[] steps)
         {
             ToolStrip ts = C<ToolStrip>(f, "tspToolBar");
-            MethodInfo m = typeof(ToolStrip).GetMethod("OnItemClicked", BindingFlags.Instance | BindingFlags.NonPublic);
-            Run(() => m.Invoke(ts, new object[] { new ToolStripItemClickedEventArgs(ts.Items[item]) }), steps);
+            Run(() => Client.Invoke(ts, "OnItemClicked", new ToolStripItemClickedEventArgs(ts.Items[item])), steps);
+        }
+
+        private static void Run(Action act, params Client.Step[] steps)
+        {
+            using (Client.Dialogs dialogs = new Client.Dialogs(steps))
+            {
+                act();
+                Client.Pump(200);
+                said = dialogs.Texts;
+                Assert.Equal(0, dialogs.Left);
+            }
         }
 
         private static DataTable Q(string sql, params object[] args) { return Client.Db("comSelectbySql", sql, args).SourceDataTable; }

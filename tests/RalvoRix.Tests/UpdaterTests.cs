@@ -29,11 +29,7 @@ namespace RalvoRix.Tests
 
             public StaticServer()
             {
-                TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-                probe.Start();
-                int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-                probe.Stop();
-                Url = "http://127.0.0.1:" + port + "/";
+                Url = "http://127.0.0.1:" + Client.FreePort() + "/";
                 listener.Prefixes.Add(Url);
                 listener.Start();
                 new Thread(() =>
@@ -111,7 +107,7 @@ namespace RalvoRix.Tests
             {
                 string dir = TestPaths.NewFolder();
                 srv.Files["downfilelist.xml"] = List("<file filename=\"evil.txt\" var=\"1\" path=\"..\" />");
-                srv.Files["../evil.txt"] = "evil";
+                srv.Files["../evil.txt"] = srv.Files["evil.txt"] = "evil";   // .NET asks for …/../evil.txt as /evil.txt
                 Process p = StartUpdater(dir, srv.Url);
                 // 拒绝时弹出错误信息并停在那里
                 Thread.Sleep(6000);

@@ -35,7 +35,6 @@ namespace RalvoRix.SD01
         public void setFSDATE(DateTime value) { fsdate = value; }
         public string getFURGENCY() { return furgency; }
         public void setFURGENCY(string value) { furgency = value; }
-        public string getFDEALNOTES() { return fdealnotes; }
         public void setFDEALNOTES(string value) { fdealnotes = value; }
         public string getFSOLVETIME() { return fsolvetime; }
         public void setFSOLVETIME(string value) { fsolvetime = value; }

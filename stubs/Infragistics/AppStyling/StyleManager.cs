@@ -6,18 +6,15 @@ namespace Infragistics.Win.AppStyling
 {
     /// <summary>
     /// Loads an application style library (.isl). The stand-in controls draw with the plain
-    /// WinForms look, so the library's text is only read and kept.
+    /// WinForms look, so the library is only checked to be there.
     /// </summary>
     public static class StyleManager
     {
-        static string library;
-
-        /// <summary>Reads the style library; a missing file throws FileNotFoundException.</summary>
+        /// <summary>A missing style library throws FileNotFoundException.</summary>
         public static void Load(string fileName)
         {
             if (fileName == null) throw new ArgumentNullException("fileName");
             if (!File.Exists(fileName)) throw new FileNotFoundException("Style library not found: " + fileName, fileName);
-            library = File.ReadAllText(fileName);
         }
     }
 }

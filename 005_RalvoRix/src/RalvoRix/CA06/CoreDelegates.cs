@@ -49,9 +49,5 @@ namespace RalvoRix.CA06
     /// </summary>
     public interface ILogService
     {
-        void WriteLog(string message);
-        void WriteLog(string message, LogInfoLevel level);
-        void WriteLog(string message, string UserID, string codeInfo);
-        void WriteLog(string message, LogInfoLevel level, string UserID, string codeInfo);
     }
 }

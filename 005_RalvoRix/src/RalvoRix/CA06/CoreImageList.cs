@@ -30,9 +30,6 @@ namespace RalvoRix.CA06
             Fill(IL_MAINTOOL_IMAGE_LARGE, Files(root, "ToolLarge"));
             Fill(IL_MAINTOOL_IMAGE_SMALL, Files(root, "ToolSmall"));
             Fill(IL_MAINMENU_IMAGE_LARGE, Files(root, "MenuLarge"));
-            NavDEPART_IMAGE.ImageSize = new Size(48, 48);
-            foreach (string file in Files(root, "Navigation"))
-                NavDEPART_IMAGE.Images.Add(Path.GetFileName(file), ReadImage(file));
         }
 
         private static string[] Files(string root, string folder)

@@ -1,4 +1,4 @@
-﻿using System.Windows.Forms;
+using System.Windows.Forms;
 using System.Collections;
 using System.Data;
 using RalvoRix.CA04;

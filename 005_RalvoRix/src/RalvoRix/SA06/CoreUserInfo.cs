@@ -16,7 +16,6 @@ namespace RalvoRix.SA06
 
         private string userID = "";
         private string userName = "";
-        private string deptID = "";
         private string role = "";
         private string userGroup = "";
         private string userOrder = "";
@@ -27,8 +26,6 @@ namespace RalvoRix.SA06
         public void SetUserID(string value) { userID = value; }
         public string GetUserName() { return userName; }
         public void SetUserName(string value) { userName = value; }
-        public string GetDeptID() { return deptID; }
-        public void SetDeptID(string value) { deptID = value; }
         public string GetRole() { return role; }
         public void SetRole(string value) { role = value; }
         public string GetUserGroup() { return userGroup; }

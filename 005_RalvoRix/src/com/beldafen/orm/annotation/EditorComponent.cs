@@ -5,9 +5,5 @@ namespace com.beldafen.orm.annotation
     /// </summary>
     public enum EditorComponent
     {
-        TextBox,
-        ComboBox,
-        CheckBox,
-        DateTime
     }
 }
