@@ -29,7 +29,6 @@ insert into core_app_function
     ('M101010',  'M101010',  '视图与网页', 'View',     '',              '3', 'M1010',   'True', '', 'Menu',   'SYS01', '', 'False', 12, 'SYS01'),
     ('W1001',    'DemoView', '示例视图',   'DemoView', 'Config',        '4', 'M101010', 'True', '', 'Window', 'SYS01', '', 'False', 13, 'SYS01'),
     ('W1001B01', 'Query',    '查询',       'Query',    '',              '5', 'W1001',   'True', '', 'Button', 'SYS01', '', 'False', 14, 'SYS01'),
-    ('W1001B02', 'Save',     '保存',       'Save',     '',              '5', 'W1001',   'True', '', 'Button', 'SYS01', '', 'False', 15, 'SYS01'),
     ('W1001B03', 'Close',    '关闭',       'Close',    '',              '5', 'W1001',   'True', '', 'Button', 'SYS01', '', 'False', 16, 'SYS01'),
     ('W1002',    'ORD01',    '订单查询',   'Web',      'WEB',           '4', 'M101010', 'True', 'sid', 'Window', 'SYS01', '', 'False', 17, 'SYS01'),
     ('W1002B01', 'Close',    '关闭',       'Close',    '',              '5', 'W1002',   'True', '', 'Button', 'SYS01', '', 'False', 18, 'SYS01'),

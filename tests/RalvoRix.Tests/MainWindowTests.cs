@@ -109,12 +109,11 @@ namespace RalvoRix.Tests
             FrmMainNew main = Client.OpenMainNew("admin", "admin");
             DoubleClick(main, "W1001");
             FrmBaseDev view = main.MdiChildren.OfType<FrmBaseDev>().Single();
-            Assert.Equal(new[] { "Query", "Save", "Close" }, view.toolMenu.Toolbars[0].Tools.Cast<ToolBase>().Select(t => t.Key));
+            Assert.Equal(new[] { "Query", "Close" }, view.toolMenu.Toolbars[0].Tools.Cast<ToolBase>().Select(t => t.Key));
             DesignControlBase code = view.MyCoreDesignConfig.MyTopQueryDesign.QueryDesign.First(d => d.ControlType == ControlTypeBase.TextBoxTool);
             view.PanelTop.Controls[code.ControlName].Text = "A01";
             ClickTool(view.toolMenu, "Query");
             Assert.Equal("A01", code.ControlValue);
-            ClickTool(view.toolMenu, "Save");
             ClickTool(view.toolMenu, "Close");
             Assert.True(view.IsDisposed);
             main.Hide();

@@ -95,7 +95,7 @@ namespace RalvoRix.CA06
         }
 
         /// <summary>
-        /// 主窗体生成的工具条按钮：查询取出查询面板的值，保存把设计写回XML，关闭
+        /// 主窗体生成的工具条按钮：查询取出查询面板的值，关闭
         /// </summary>
         public override void ToolBar_Click(object sender, string ToolbarKey)
         {
@@ -103,9 +103,6 @@ namespace RalvoRix.CA06
             {
                 case "Query":
                     GetQueryPanelValue();
-                    break;
-                case "Save":
-                    MyCoreDesignConfig.SaveDBToXml();
                     break;
                 case "Close":
                     Close();
