@@ -2751,10 +2751,10 @@ namespace RalvoRix.CA02
                 // 
                 // toolbarPanel
                 // 
-                toolbarPanel.Controls.Add(this._FrmBase_Toolbars_Dock_Area_Left);
-                toolbarPanel.Controls.Add(this._FrmBase_Toolbars_Dock_Area_Right);
-                toolbarPanel.Controls.Add(this._FrmBase_Toolbars_Dock_Area_Top);
-                toolbarPanel.Controls.Add(this._FrmBase_Toolbars_Dock_Area_Bottom);
+                toolbarPanel.Controls.Add(ultraToolbarsDockArea1);
+                toolbarPanel.Controls.Add(ultraToolbarsDockArea2);
+                toolbarPanel.Controls.Add(ultraToolbarsDockArea3);
+                toolbarPanel.Controls.Add(ultraToolbarsDockArea4);
 
                 toolbarPanel.Cursor = System.Windows.Forms.Cursors.Default;
                 toolbarPanel.Dock = System.Windows.Forms.DockStyle.Fill;

@@ -84,6 +84,9 @@ namespace RalvoRix.Tests
             DoubleClick(main, "W2001");
             FrmBase list = (FrmBase)main.MdiChildren.First(f => f.GetType().Name == "FrmFeedBack");
             Assert.Equal(new[] { "Query", "Add", "Edit", "Close" }, list.toolMenu.Toolbars[0].Tools.Cast<ToolBase>().Select(t => t.Key));
+            // 主窗口自己的停靠区留在原处，不被子窗口的工具条面板拿走
+            foreach (string side in new[] { "Left", "Right", "Top", "Bottom" })
+                Assert.Null(Client.Field<Control>(main, "_FrmBase_Toolbars_Dock_Area_" + side).Parent);
             list.ToolBarItemEnable(list, "Add", false);
             list.ToolBarItemCaption(list, "Edit", "编辑");
             Assert.False(list.toolMenu.Tools["Add"].SharedProps.Enabled);
