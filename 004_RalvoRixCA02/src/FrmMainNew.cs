@@ -609,7 +609,7 @@ namespace RalvoRix.CA02
             {
                 if (item2.Name == "Config")
                 {
-                    styleFile = item2.FirstChild.Value;
+                    styleFile = item2.InnerText;
                 }
             }
             // A Config value of "Reset" or an empty one keeps the default style. Any other value
@@ -1707,7 +1707,6 @@ namespace RalvoRix.CA02
             try
             {
                 System.Diagnostics.Debug.Assert(type.IsSubclassOf(typeof(Core.Mes.ClientFrameWork.FrmBase)));
-                Activator.CreateInstance(type);
                 Core.Mes.ClientFrameWork.FrmBase frmchild = Activator.CreateInstance(type, true) as Core.Mes.ClientFrameWork.FrmBase;
                 frmchild.MdiParent = this;
                 frmchild.Text = tag.WinCaption;
@@ -2389,8 +2388,8 @@ namespace RalvoRix.CA02
             cp.ServerName = "RalvoRix.SC01.CorePerformanceMonitor";
             cp.MethodName = "RefreshLoginTime";
             cp.ServerParams = new object[] { UserInfo.GetUserID() };
-            base.ExecuteNonQuery(cp, CoreInvokeType.Internal);
             cp.IfShowErrMsg = false;
+            base.ExecuteNonQuery(cp, CoreInvokeType.Internal);
         }
         #endregion
 
