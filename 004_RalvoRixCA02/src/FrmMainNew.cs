@@ -1707,6 +1707,7 @@ namespace RalvoRix.CA02
             try
             {
                 System.Diagnostics.Debug.Assert(type.IsSubclassOf(typeof(Core.Mes.ClientFrameWork.FrmBase)));
+                Activator.CreateInstance(type);
                 Core.Mes.ClientFrameWork.FrmBase frmchild = Activator.CreateInstance(type, true) as Core.Mes.ClientFrameWork.FrmBase;
                 frmchild.MdiParent = this;
                 frmchild.Text = tag.WinCaption;
