@@ -6,6 +6,7 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinGrid;
@@ -247,20 +248,33 @@ namespace RalvoRix.Tests
             string path = Path.Combine(TestPaths.NewFolder(), "p.png");
             using (Bitmap b = new Bitmap(300, 400))
             {
-                using (Graphics g = Graphics.FromImage(b))
-                    g.Clear(Color.Red);
+                for (int x = 0; x < 300; x++)
+                    for (int y = 0; y < 400; y++)
+                        b.SetPixel(x, y, Color.FromArgb(x % 256, y % 256, 128));
                 b.Save(path);
             }
             DialogResult result = DialogResult.None;
             Bitmap cut = null;
+            Point at = Point.Empty;
             Run(() => { using (FrmPictureOperat frm = new FrmPictureOperat(path)) { result = frm.ShowDialog(); cut = (Bitmap)frm.resultImage; } }, Client.On<FrmPictureOperat>(d =>
             {
                 d.Refresh();
-                Client.Invoke(C<Panel>(d, "panelCapture"), "OnMouseDoubleClick", new MouseEventArgs(MouseButtons.Left, 2, 5, 5, 0));
+                at = C<Panel>(d, "panelCapture").Location;
+                Client.User(C<Panel>(d, "panelCapture"), new Point(5, 5), "click --repeat 2 --delay 80 1");
             }));
             Assert.Equal(DialogResult.OK, result);
             Assert.Equal(new Size(124, 152), cut.Size);
-            Assert.Equal(Color.Red.ToArgb(), cut.GetPixel(62, 76).ToArgb());
+            // 裁下的是框内（边框1像素）的图，没有框的像素
+            for (int x = 0; x < 124; x++)
+                for (int y = 0; y < 152; y++)
+                    Assert.Equal(Color.FromArgb((at.X + 1 + x) % 256, (at.Y + 1 + y) % 256, 128).ToArgb(), cut.GetPixel(x, y).ToArgb());
+        }
+
+        [Fact]
+        public void FileInfoHasTheShellsLayout()
+        {
+            // 图标句柄之后是32位的图标索引，再是属性
+            Assert.Equal(IntPtr.Size + 4, (int)Marshal.OffsetOf(typeof(SHFILEINFO), "dwAttributes"));
         }
 
         #region 帮助方法

@@ -13,6 +13,10 @@ namespace RalvoRix.CD01
             {
                 components.Dispose();
             }
+            if (disposing && picHead.Image != null)
+            {
+                picHead.Image.Dispose();
+            }
             base.Dispose(disposing);
         }
 

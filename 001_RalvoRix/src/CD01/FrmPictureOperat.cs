@@ -86,7 +86,7 @@ namespace RalvoRix.CD01
             }
             if (flag)
             {
-                panelCapture.Location = picHead.Location;
+                panelCapture.Location = Point.Empty;
             }
         }
 
@@ -125,8 +125,9 @@ namespace RalvoRix.CD01
         {
             //裁剪窗体时隐藏裁刀
             panelCapture.Visible = false;
-            // The frame is hidden before capture so its border is not copied into the result; the
-            // finally block shows it again on failure too.
+            // The frame is hidden and the picture under it repainted before capture so the frame
+            // is not copied into the result; the finally block shows it again on failure too.
+            picHead.Update();
             CaptureHead();
         }
 
@@ -136,26 +137,23 @@ namespace RalvoRix.CD01
             try
             {
                 // The bitmap keeps the configured 124x152 size even when the frame was shrunk for
-                // a small image.
+                // a small image; then only the inside of the shrunk frame is copied into it.
                 Bitmap bmpImage = new Bitmap(imgHeadWidth, imgHeadHeight);
 
-                Graphics g = Graphics.FromImage(bmpImage);
+                using (Graphics g = Graphics.FromImage(bmpImage))
+                {
+                    // The capture reads screen pixels, so the source point is the screen position of
+                    // the inside of the frame, whatever the window's border, title bar and scrolling.
+                    Point pointImgSize = panelCapture.PointToScreen(Point.Empty); //图像位置
+                    Point pointSoureSize = new Point(0, 0); //目标起点
+                    Size sizeOfBmp = panelCapture.ClientSize; //图片尺寸
 
-                int yPlus = 28;
-                int xPuis = 4;
+                    //复制屏幕上的位图
+                    g.CopyFromScreen(pointImgSize, pointSoureSize, sizeOfBmp);
 
-                // The capture reads screen pixels, so the source point is the form's screen origin
-                // plus the picture's and the frame's offsets; 4 and 28 stand in for the window
-                // border and title bar, so the result shifts if the border style or theme changes.
-                Point pointImgSize = new Point(xPuis + this.Location.X + picHead.Left + panelCapture.Location.X, yPlus + this.Location.Y + picHead.Top + panelCapture.Location.Y); //图像位置
-                Point pointSoureSize = new Point(0, 0); //目标起点
-                Size sizeOfBmp = new Size(imgHeadWidth, imgHeadHeight); //图片尺寸
-
-                //复制屏幕上的位图
-                g.CopyFromScreen(pointImgSize, pointSoureSize, sizeOfBmp);
-
-                IntPtr ptr = g.GetHdc();
-                g.ReleaseHdc(ptr);
+                    IntPtr ptr = g.GetHdc();
+                    g.ReleaseHdc(ptr);
+                }
                 this.resultImage = bmpImage;
 
                 this.DialogResult = DialogResult.OK;

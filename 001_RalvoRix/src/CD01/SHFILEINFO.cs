@@ -11,7 +11,7 @@ namespace RalvoRix.CD01
     public struct SHFILEINFO
     {
         public IntPtr hIcon;       // 图标句柄
-        public IntPtr iIcon;       // 系统图标列表索引
+        public int iIcon;          // 系统图标列表索引
         public uint dwAttributes;  // 文件属性
         [MarshalAs(UnmanagedType.ByValTStr, SizeConst=260)]
         public string szDisplayName; // 文件名称
