@@ -71,7 +71,8 @@ namespace RalvoRix.Tests
             string built = Path.Combine(Client.Folder, "..", "..", "..", "..", "004_RalvoRixCA02", "bin", "Debug", "RalvoRix.AutoUpdate.exe");
             File.Copy(built, Path.Combine(dir, "RalvoRix.AutoUpdate.exe"));
             File.WriteAllText(Path.Combine(dir, "RalvoRix.AutoUpdate.exe.config"), Config(url, "/bin/true"));
-            ProcessStartInfo psi = new ProcessStartInfo("mono", "RalvoRix.AutoUpdate.exe") { WorkingDirectory = dir, UseShellExecute = false };
+            // 从另一个文件夹启动：更新程序的路径都以它自己的文件夹为准
+            ProcessStartInfo psi = new ProcessStartInfo("mono", Path.Combine(dir, "RalvoRix.AutoUpdate.exe")) { WorkingDirectory = TestPaths.NewFolder(), UseShellExecute = false };
             psi.EnvironmentVariables["MONO_IOMAP"] = "all";
             return Process.Start(psi);
         }

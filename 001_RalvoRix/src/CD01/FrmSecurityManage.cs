@@ -229,8 +229,9 @@ namespace RalvoRix.CD01
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show("查询失败! \n" + ex.Message);
             }
         }
 

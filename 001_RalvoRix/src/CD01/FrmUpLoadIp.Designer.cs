@@ -157,8 +157,8 @@ namespace RalvoRix.CD01
             // 
             this.mtbPort.DisplayStyle = Infragistics.Win.EmbeddableElementDisplayStyle.Office2007;
             this.mtbPort.Location = new System.Drawing.Point(268, 34);
-            this.mtbPort.MaskInput = "nnnn";
-            this.mtbPort.MaxValue = 9999;
+            this.mtbPort.MaskInput = "nnnnn";
+            this.mtbPort.MaxValue = 65535;
             this.mtbPort.MinValue = 0;
             this.mtbPort.Name = "mtbPort";
             this.mtbPort.PromptChar = ' ';
