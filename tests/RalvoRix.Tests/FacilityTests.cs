@@ -399,6 +399,17 @@ namespace RalvoRix.Tests
             Assert.Equal(75, tile.Width);
             Drag(info.picbox, new Point(30, 30), new Point(-40, 25));
             Assert.Equal(new Point(260, 125), info.Location);
+
+            // 单击不拖动之后再拉边框：只改大小，从当前大小算起，之后单击也不移动
+            Client.User(tile, new Point(30, 30), "click 1");
+            Drag(tile, new Point(tile.Width - 1, 30), new Point(10, 0));
+            Client.User(tile, new Point(30, 30), "click 1");
+            Assert.Equal(new Rectangle(120, 110, 85, 60), tile.Bounds);
+            Client.User(info.picbox, new Point(30, 30), "click 1");
+            Drag(info.picbox, new Point(info.picbox.Width - 1, 30), new Point(15, 0));
+            Drag(info.picbox, new Point(30, info.picbox.Height - 1), new Point(0, 20));
+            Client.User(info.picbox, new Point(30, 30), "click 1");
+            Assert.Equal(new Rectangle(260, 125, 95, 100), info.Bounds);
             host.Close();
         }
 

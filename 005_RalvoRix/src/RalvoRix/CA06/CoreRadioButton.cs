@@ -78,7 +78,7 @@ namespace RalvoRix.CA06
                     x = 1;
 
                 }
-                Point q = new Point(x, y);
+                Point q = new Point(x * 60, y * 60 + 25);
                 if (this.Location == q)
                 {
                     return;
@@ -138,8 +138,8 @@ namespace RalvoRix.CA06
             public ControlMoveResize(CoreRadioButton c,CoreRadioButton parentContain)
             {
                 ctrl = c;
-                // The size is captured once here. Each resize adds the drag delta to these values,
-                // not to the size at mouse-down.
+                // Each press takes the size again, so a resize adds the drag delta to the size at
+                // mouse-down.
                 this.width = c.Width;
                 this.height = c.Height;
                 Containe = parentContain;
@@ -166,6 +166,8 @@ namespace RalvoRix.CA06
                     this.pCtrlLastCoordinate.Y = this.ctrl.Top;
                     this.pCursorLastCoordinate.X = Cursor.Position.X;
                     this.pCursorLastCoordinate.Y = Cursor.Position.Y;
+                    this.width = ctrl.Width;
+                    this.height = ctrl.Height;
 
                     // The cursor set in MouseMove decides between resizing and moving. Edges are
                     // tested left, then right, then bottom, so a bottom corner pixel counts as a
@@ -238,7 +240,7 @@ namespace RalvoRix.CA06
                 if (this.IsMoving == true)
                 {
                     // A press with no drag leaves the position as it is.
-                    if (this.pCursorOffset.X == 0 && this.pCursorOffset.Y == 0) return;
+                    if (this.pCursorOffset.X == 0 && this.pCursorOffset.Y == 0) { IsMoving = false; return; }
                     // The control is pulled back to 0 only when it would end wholly past the left
                     // or top edge. For example, Left 10, offset -80 and width 60 give -10, so Left
                     // becomes 0.
@@ -257,6 +259,8 @@ namespace RalvoRix.CA06
                 }
                 if (IsChangeSize == true)
                 {
+                    this.pCursorOffset.X = 0;
+                    this.pCursorOffset.Y = 0;
                     IsChangeSize = false;
                     XL = false;
                     XR = false;

@@ -83,7 +83,7 @@ namespace RalvoRix.CA06
                     x = 1;
 
                 }
-                Point q = new Point(x, y);
+                Point q = new Point(x * 48, y * 32 + 25);
                 if (this.Location == q)
                 {
                     return;
@@ -142,8 +142,8 @@ namespace RalvoRix.CA06
             public ControlMoveResize(PictureBox c, CoreShowInfo parentContain)
             {
                 this.ctrl = c.Parent;
-                // The starting size is the picture box's, which is docked Fill and so leaves out
-                // the caption label. Resizing applies its deltas from this size to the whole tile.
+                // Each press takes the tile's size again, so a resize adds the drag delta to the
+                // size of the whole tile at mouse-down.
                 this.width = c.Width;
                 this.height = c.Height;
                 Containe = parentContain;
@@ -168,15 +168,17 @@ namespace RalvoRix.CA06
                     this.pCtrlLastCoordinate.Y = this.ctrl.Top;
                     this.pCursorLastCoordinate.X = Cursor.Position.X;
                     this.pCursorLastCoordinate.Y = Cursor.Position.Y;
+                    this.width = ctrl.Width;
+                    this.height = ctrl.Height;
 
                     if (ctrl.Cursor == Cursors.Cross)
                     {
                         this.IsChangeSize = true;
                         if (e.X == 0)
                         { this.XL = true; return; }
-                        if (e.X == ctrl.Width - 1)
+                        if (e.X == ((Control)sender).Width - 1)
                         { this.XR = true; return; }
-                        if (e.Y == ctrl.Height - 1)
+                        if (e.Y == ((Control)sender).Height - 1)
                         { this.YD = true; return; }
                     }
                     else
@@ -188,7 +190,7 @@ namespace RalvoRix.CA06
 
             private void MouseMove(object sender, MouseEventArgs e)
             {
-                if (e.X == 0 || e.X == ctrl.Width - 1 || e.Y == ctrl.Height - 1)
+                if (e.X == 0 || e.X == ((Control)sender).Width - 1 || e.Y == ((Control)sender).Height - 1)
                 {
                     ctrl.Cursor = Cursors.Cross;
                 }
@@ -234,7 +236,7 @@ namespace RalvoRix.CA06
                 if (this.IsMoving == true)
                 {
                     // A press with no drag leaves the tile where it is.
-                    if (this.pCursorOffset.X == 0 && this.pCursorOffset.Y == 0) return;
+                    if (this.pCursorOffset.X == 0 && this.pCursorOffset.Y == 0) { IsMoving = false; return; }
                     // The tile is reset to 0 only when it would end wholly past the left or top
                     // edge of its container.
                     if (this.pCtrlLastCoordinate.X + this.pCursorOffset.X + ctrl.Width > 0)
@@ -252,6 +254,8 @@ namespace RalvoRix.CA06
                 }
                 if (IsChangeSize == true)
                 {
+                    this.pCursorOffset.X = 0;
+                    this.pCursorOffset.Y = 0;
                     IsChangeSize = false;
                     XL = false;
                     XR = false;
