@@ -167,6 +167,8 @@ namespace RalvoRix.Tests
             Assert.Equal("系统管理员", rows.Single()["USERNAME"]);
             Assert.Throws<RemoteException>(() => json.execute(DB, "noSuchMethod", new object[0]));
             Assert.Contains("noSuchMethod", Assert.Throws<RemoteException>(() => json.execute<object>(DB, "noSuchMethod", new object[0])).Message);
+            CoreJsonService down = new CoreJsonService("http://127.0.0.1:" + Client.FreePort() + "/app/service/");
+            Assert.Throws<WebException>(() => down.execute<List<Dictionary<string, object>>>(DB, "comSelectbySql", new object[] { "select 1", new object[0] }));
 
             string sql = "select ID, LVL from CORE_APP_FUNCTION order by ID";
             var page = json.execute<CorePaging<Dictionary<string, object>>>(DB, "comSelectbyPage", new object[] { sql, new object[0], 2, 3 });

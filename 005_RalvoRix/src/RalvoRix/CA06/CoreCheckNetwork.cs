@@ -56,6 +56,7 @@ namespace RalvoRix.CA06
             // Timeout in milliseconds, so a reply slower than 120 ms counts as unreachable.
             int timeout = 120;
             PingReply reply = pingSender.Send(ipaddr, timeout, buffer, options);
+            pingSender.Dispose();
             if (reply.Status == IPStatus.Success)
                 return true;
             return false;

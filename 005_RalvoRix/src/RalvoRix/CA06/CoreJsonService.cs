@@ -71,8 +71,8 @@ namespace RalvoRix.CA06
 
             
             String result = GetPostData(url, paramBuffer.ToString());
-            // An empty JSON array or object, or the empty string returned after a failed call,
-            // counts as no result and gives default(T).
+            // An empty JSON array or object counts as no result and gives default(T); a failed
+            // call throws instead.
             if (result.Equals("[]") || result.Equals("{}"))
             {
                 return default(T);
@@ -167,8 +167,9 @@ namespace RalvoRix.CA06
                 catch (WebException ex)
                 {
                     // Error statuses raise WebException; the attached response is kept so a 500
-                    // body can still be read. Without a response, res stays null.
+                    // body can still be read. Without a response the error goes to the caller.
                     res = ex.Response as HttpWebResponse;
+                    if (res == null) throw;
                 };
 
 
@@ -202,13 +203,9 @@ namespace RalvoRix.CA06
                 
 
             }
-            catch (RemoteException)
-            {
-                throw;
-            }
             catch
             {
-                return "";
+                throw;
             }
            
             
@@ -253,6 +250,7 @@ namespace RalvoRix.CA06
                 catch (WebException ex)
                 {
                     res =  ex.Response as HttpWebResponse;
+                    if (res == null) throw;
                 };
 
                 // Here a 500 reply does reach the caller as RemoteException; any other status

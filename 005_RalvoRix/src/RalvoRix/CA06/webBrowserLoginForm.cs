@@ -95,6 +95,11 @@ namespace RalvoRix.CA06
                         browser.DocumentCompleted += webBrowser_Navigate_DocumentCompleted_Logined;
                     }
                 }
+                else
+                {
+                    browser.DocumentCompleted -= webBrowser_Navigate_DocumentCompleted;
+                    loading = false;
+                }
             }
         }
 
