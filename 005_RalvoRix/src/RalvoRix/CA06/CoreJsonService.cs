@@ -203,6 +203,10 @@ namespace RalvoRix.CA06
                 
 
             }
+            catch (RemoteException)
+            {
+                throw;
+            }
             catch
             {
                 throw;
