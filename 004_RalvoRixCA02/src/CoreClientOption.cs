@@ -719,7 +719,7 @@ namespace RalvoRix.CA02
             string communicationConfig = CoreClientOption.Application_Path + CoreResConfig.SYSTEM_COMMCONFIG;
             XmlDocument commNote = new XmlDocument();
             commNote.Load(communicationConfig);
-            foreach (XmlNode node in commNote.FirstChild.FirstChild.ChildNodes)
+            foreach (XmlNode node in commNote.DocumentElement.FirstChild.ChildNodes)
             {
                 switch (node.Name)
                 {
@@ -962,7 +962,7 @@ namespace RalvoRix.CA02
             string communicationConfig = CoreClientOption.Application_Path + CoreResConfig.SYSTEM_COMMCONFIG;
             XmlDocument commNote = new XmlDocument();
             commNote.Load(communicationConfig);
-            foreach (XmlNode node in commNote.FirstChild.FirstChild.ChildNodes)
+            foreach (XmlNode node in commNote.DocumentElement.FirstChild.ChildNodes)
             {
                 switch (node.Name)
                 {

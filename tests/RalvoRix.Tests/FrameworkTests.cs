@@ -117,8 +117,8 @@ namespace RalvoRix.Tests
             string dir = TestPaths.NewFolder();
             Directory.CreateDirectory(Path.Combine(dir, "Config"));
             File.WriteAllText(Path.Combine(dir, "Config", "CommunicationConfig.xml"),
-                "<Communication><Config><type>hessian</type><url>http://127.0.0.1:8080/app/remoting/HessianRemoting</url><mid>K1</mid><isLoginServer>true</isLoginServer></Config>" +
-                "<Config name=\"Plant2\"><url>http://127.0.0.1:8081/app2/remoting/HessianRemoting</url><isLoginServer>false</isLoginServer></Config>" +
+                "<?xml version=\"1.0\" encoding=\"utf-8\"?>\n<Communication><Config><type>hessian</type><url>http://127.0.0.1:8080/app/remoting/HessianRemoting</url><mid>K1</mid><isLoginServer>true</isLoginServer></Config>" +
+                "<!-- 第二工厂 --><Config name=\"Plant2\"><url>http://127.0.0.1:8081/app2/remoting/HessianRemoting</url><isLoginServer>false</isLoginServer></Config>" +
                 "<WebConfig><url>http://127.0.0.1/web</url><dir>" + dir + "/session.ini</dir></WebConfig></Communication>");
             string old = OpeCommunicationConfig.Application_Path;
             OpeCommunicationConfig.Application_Path = dir;

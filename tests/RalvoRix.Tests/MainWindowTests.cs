@@ -215,6 +215,10 @@ namespace RalvoRix.Tests
             KeepConfig(() =>
             {
                 FrmMainNew main = Client.OpenMainNew("admin", "admin");
+                string comm = Path.Combine(Client.Folder, "Config", "CommunicationConfig.xml");
+                File.WriteAllText(comm, "<?xml version=\"1.0\" encoding=\"utf-8\"?>\n" + File.ReadAllText(comm));
+                CoreClientOption.StaticCoreClientOption.Load();
+                Assert.Equal("127.0.0.1", CoreClientOption.StaticCoreClientOption.CommIP);
                 FrmOption option = new FrmOption(main.ob) { uegMenuTree = Client.Field<Infragistics.Win.Misc.UltraExpandableGroupBox>(main, "ultraExpandableGroupBox1") };
                 option.Show();
                 Client.Pump(300);

@@ -45,8 +45,10 @@ namespace RalvoRix.CA06
 
             // Type, url and the CoreMes2 values (but not the CoreMes2 flag) persist across nodes,
             // so a later node inherits values from earlier nodes it does not set.
-            foreach (XmlNode node in doc.ChildNodes[0].ChildNodes)
+            foreach (XmlNode node in doc.DocumentElement.ChildNodes)
             {
+                if (node.NodeType != XmlNodeType.Element)
+                    continue;
                 if (node.Name == "WebConfig")
                 {
                     foreach (XmlNode n in node.ChildNodes)
@@ -63,7 +65,7 @@ namespace RalvoRix.CA06
                     }
                     continue;
                 }
-                // WebConfig nodes skip this reset and never create an entry; every other node,
+                // WebConfig nodes skip this reset and never create an entry; every other element,
                 // whatever its name, creates one.
                 isLogin = false;
                 IsCoreMes2 = false;

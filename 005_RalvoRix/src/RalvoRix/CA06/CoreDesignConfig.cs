@@ -72,8 +72,9 @@ namespace RalvoRix.CA06
         /// <param name="sender"></param>
         public virtual void RaiseGetQueryPanelData(object sender)
         {
-            // Throws NullReferenceException when no handler is subscribed.
-            h(sender);
+            // Does nothing when no handler is subscribed.
+            if (h != null)
+                h(sender);
         }
 
         /// <summary>
@@ -197,9 +198,9 @@ namespace RalvoRix.CA06
         {
             MyTopQueryDesign = new TopQueryDesign();
             DesignControlBase controlDB;
-            // Only direct children of the first node are scanned; several QueryPanel nodes are
+            // Only direct children of the root element are scanned; several QueryPanel nodes are
             // merged into one list in document order.
-            foreach (XmlNode xn in xml.FirstChild.ChildNodes)
+            foreach (XmlNode xn in xml.DocumentElement.ChildNodes)
             {
                 if (xn.Name != "QueryPanel")
                 {
@@ -222,7 +223,7 @@ namespace RalvoRix.CA06
         {
             MyFillGridDesign = new FillGridDesign();
             DesignGridBase gridDesignBase;
-            foreach (XmlNode xn in xml.FirstChild.ChildNodes)
+            foreach (XmlNode xn in xml.DocumentElement.ChildNodes)
             {
                 if (xn.Name != "MainGrid")
                 {
@@ -297,7 +298,7 @@ namespace RalvoRix.CA06
             // EditPanel controls use the same attribute rules as query controls.
             MyButtEditDesign = new ButtEditDesign();
             DesignControlBase controlDB;
-            foreach (XmlNode xn in xml.FirstChild.ChildNodes)
+            foreach (XmlNode xn in xml.DocumentElement.ChildNodes)
             {
                 if (xn.Name != "EditPanel")
                 {
