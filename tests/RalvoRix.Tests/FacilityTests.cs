@@ -280,6 +280,46 @@ namespace RalvoRix.Tests
         }
 
         [Fact]
+        public void GridsAddedOneByOneUnderAWindowIdGetTheirViewsAlsoAfterF1()
+        {
+            Win w = new Win();
+            UltraGrid other = new UltraGrid { Name = "grid2", Dock = DockStyle.Top };
+            w.Controls.Add(other);
+            DataTable t = new DataTable("T");
+            t.Columns.Add("QTY");
+            t.Columns.Add("NOTE");
+            w.Grid.DataSource = t;
+            other.DataSource = t.Copy();
+            string file = Path.GetTempFileName(), window = "W" + Guid.NewGuid().ToString("N").Substring(0, 6), err;
+            Col(w.Grid, "NOTE").Hidden = true;
+            w.Grid.DisplayLayout.SaveAsXml(file);
+            Col(w.Grid, "NOTE").Hidden = false;
+            foreach (string grid in new[] { "grid1", "grid2" })
+                w.ExecuteNonQuery(P(DB, "comNonQueryForBlobBysql", "insert into core_app_userview (ID,userid,windowid,gridname,viewname,designdetail) values ((select nvl(max(to_number(id)),0)+1 from core_app_userview),?,?,?,?,?)",
+                    new ArrayList { "1", window, grid, "www.beldafen.com", w.Compress(File.ReadAllText(file)) }), In);
+            try
+            {
+                w.Show();
+                Until(() => !Client.Field<System.ComponentModel.BackgroundWorker>(w, "bk").IsBusy);
+                w.AllowUserView(new[] { w.Grid }, window);
+                w.AllowUserView(new[] { other }, window);
+                Until(() => Col(w.Grid, "NOTE").Hidden && Col(other, "NOTE").Hidden);
+                Assert.Equal(new[] { true, true }, new[] { Col(w.Grid, "NOTE").Hidden, Col(other, "NOTE").Hidden });
+
+                // 对话框不选视图就关掉：按这个窗口编号重新取回视图
+                Col(other, "NOTE").Hidden = false;
+                F1(other, Client.On<ChangeGridLayout>(c => c.Close()));
+                Until(() => Col(other, "NOTE").Hidden);
+                Assert.True(Col(other, "NOTE").Hidden);
+            }
+            finally
+            {
+                w.ExecuteNoQuery(DB, "comNonQueryList", "delete from core_app_userview where windowid={" + window + "}", out err);
+                w.Close();
+            }
+        }
+
+        [Fact]
         public void F2TogglesTheDragSelectSumOfTheFeedbackList()
         {
             FrmFeedBack f = Feedback();
@@ -370,6 +410,14 @@ namespace RalvoRix.Tests
             Assert.Equal(Infragistics.Win.UltraWinGrid.ColumnStyle.CheckBox, dc.MyFillGridDesign.GridDesign[2].ColumnCtlType);
             Assert.Equal(typeof(bool), dc.MyFillGridDesign.MyDataSet.Tables[0].Columns["OK"].DataType);
             Assert.Equal("CODE", dc.MyButtEditDesign.EditDesign.Single().ColumnKey);
+
+            // 通常的XML声明开头的设计器文件读出同样的面板与列
+            string design = Path.Combine(Client.Folder, "Design");
+            File.WriteAllText(Path.Combine(design, "DeclaredView.xml"), "<?xml version=\"1.0\" encoding=\"utf-8\"?>\n" + File.ReadAllText(Path.Combine(design, "DemoView.xml")));
+            CoreDesignConfig declared = new CoreDesignConfig("DeclaredView.xml");
+            Assert.Equal(dc.MyTopQueryDesign.QueryDesign.Count, declared.MyTopQueryDesign.QueryDesign.Count);
+            Assert.Equal(dc.MyFillGridDesign.GridDesign.Count, declared.MyFillGridDesign.GridDesign.Count);
+            Assert.Equal("CODE", declared.MyButtEditDesign.EditDesign.Single().ColumnKey);
         }
 
         /// <summary>按下、移到、松开：光标在屏幕上的位置随之移动</summary>

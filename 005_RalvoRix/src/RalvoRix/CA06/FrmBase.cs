@@ -709,7 +709,6 @@ namespace RalvoRix.CA06
                 //重新获取已保存的布局
 
                 string userID = UserInfo.GetUserID();
-                windowsID = this.GetType().ToString();
 
 
 
@@ -730,6 +729,7 @@ namespace RalvoRix.CA06
         {
             try
             {
+                bk = new BackgroundWorker();
                 bk.DoWork += new DoWorkEventHandler(bk_DoWork);
                 bk.RunWorkerCompleted += new RunWorkerCompletedEventHandler(bk_RunWorkerCompleted);
 
