@@ -68,8 +68,9 @@ namespace RalvoRix.CA06
                 _OrigionHeaderMove.Clear();
                 this.InitializeGridSelect();
             }
-            catch
+            catch (Exception ex)
             {
+                System.Windows.Forms.MessageBox.Show(ex.Message, "提示");
             }
         }
         #endregion
@@ -449,7 +450,10 @@ namespace RalvoRix.CA06
                     SetUserView(ultraGrid1, _path, "");
                 }
             }
-            catch { }
+            catch (Exception ex)
+            {
+                System.Windows.Forms.MessageBox.Show("打开方案失败：" + ex.Message, "提示");
+            }
 
         }
 
@@ -513,7 +517,7 @@ namespace RalvoRix.CA06
         {
             if (_UserCode != "1" && ultraTextEditor1.Text.Trim() == "www.beldafen.com")
             {
-                System.Windows.Forms.MessageBox.Show("请注意", "a ，请用管理员账号登陆", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                System.Windows.Forms.MessageBox.Show("只有管理员才有删除该视图的权限，请用管理员账号登陆！", "请注意", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 return;
             }
             if (ultraTextEditor1.Text.Trim() == "")
