@@ -709,6 +709,7 @@ namespace RalvoRix.CA06
                 //重新获取已保存的布局
 
                 string userID = UserInfo.GetUserID();
+                windowsID = cl._WindowsID;
 
 
 
