@@ -322,11 +322,17 @@ namespace RalvoRix.CA02
         {
             // Replaces the shared instance before reading, so every setting not present in the
             // file keeps its field default. Any exception in Load1 or Load2 is swallowed, which
-            // leaves a partly filled instance and skips Load2 if Load1 fails.
+            // leaves a partly filled instance; Load2 runs even if Load1 fails.
             StaticCoreClientOption = new CoreClientOption();
             try
             {
                 Load1();
+            }
+            catch
+            {
+            }
+            try
+            {
                 Load2();
             }
             catch
@@ -728,7 +734,8 @@ namespace RalvoRix.CA02
                         string url1 = url.Substring(7);
                         url = url1.Split('/')[0];
                         CoreClientOption.StaticCoreClientOption.commIP = url.Split(':')[0];
-                        CoreClientOption.StaticCoreClientOption.commPort = url.Split(':')[1];
+                        // Without a port in the url the http default applies.
+                        CoreClientOption.StaticCoreClientOption.commPort = url.Contains(":") ? url.Split(':')[1] : "80";
                         CoreClientOption.StaticCoreClientOption.commServer = url1.Split('/')[1];
                         break;
                 }
@@ -846,38 +853,38 @@ namespace RalvoRix.CA02
             string systemOptionUrl = CoreClientOption.Application_Path + CoreResConfig.SYSTEM_OPTION;
             XmlDocument xmlNote = new XmlDocument();
             xmlNote.Load(systemOptionUrl);
-            // Index 1 assumes the file begins with an XML declaration followed by the root. This
-            // differs from Load1, which accepts either layout.
-            foreach (XmlNode node in xmlNote.ChildNodes[1].ChildNodes)
+            // The root element is taken with or without an XML declaration, as in Load1. A value
+            // is written as the element's text, so an empty element (which Load1 accepts) gets one.
+            foreach (XmlNode node in xmlNote.DocumentElement.ChildNodes)
             {
                 switch (node.Name)
                 {
                     case "AppRightMenuFlag":
-                        node.FirstChild.Value = CoreClientOption.StaticCoreClientOption.AppRightMenuFlag.ToString();
+                        node.InnerText = CoreClientOption.StaticCoreClientOption.AppRightMenuFlag.ToString();
                         break;
                     case "AppRightMenuNum":
-                        node.FirstChild.Value = CoreClientOption.StaticCoreClientOption.AppRightMenuNum.ToString();
+                        node.InnerText = CoreClientOption.StaticCoreClientOption.AppRightMenuNum.ToString();
                         break;
                     case "IF_Online":
-                        node.FirstChild.Value = CoreClientOption.StaticCoreClientOption.IF_Online.ToString();
+                        node.InnerText = CoreClientOption.StaticCoreClientOption.IF_Online.ToString();
                         break;
                     case "IF_SavePasswd":
-                        node.FirstChild.Value = CoreClientOption.StaticCoreClientOption.IF_SavePasswd.ToString();
+                        node.InnerText = CoreClientOption.StaticCoreClientOption.IF_SavePasswd.ToString();
                         break;
                     case "IF_OrgTree":
-                        node.FirstChild.Value = CoreClientOption.StaticCoreClientOption.IF_OrgTree.ToString();
+                        node.InnerText = CoreClientOption.StaticCoreClientOption.IF_OrgTree.ToString();
                         break;
                     case "IF_Schedule":
-                        node.FirstChild.Value = CoreClientOption.StaticCoreClientOption.IF_Schedule.ToString();
+                        node.InnerText = CoreClientOption.StaticCoreClientOption.IF_Schedule.ToString();
                         break;
                     case "IF_Title":
-                        node.FirstChild.Value = CoreClientOption.StaticCoreClientOption.IF_Title.ToString();
+                        node.InnerText = CoreClientOption.StaticCoreClientOption.IF_Title.ToString();
                         break;
                     case "ScheHisDay":
-                        node.FirstChild.Value = CoreClientOption.StaticCoreClientOption.ScheHisDay.ToString();
+                        node.InnerText = CoreClientOption.StaticCoreClientOption.ScheHisDay.ToString();
                         break;
                     case "IF_ShowUserInfo":
-                        node.FirstChild.Value = CoreClientOption.StaticCoreClientOption.IF_ShowUserInfo.ToString();
+                        node.InnerText = CoreClientOption.StaticCoreClientOption.IF_ShowUserInfo.ToString();
                         break;
                     case "UserGroup":
                         // Updates the matching UserID entry in place, otherwise appends a new one.
@@ -926,28 +933,28 @@ namespace RalvoRix.CA02
                         }
                         break;
                     case "LoginPage":
-                        node.FirstChild.Value = CoreClientOption.StaticCoreClientOption.LoginPage;
+                        node.InnerText = CoreClientOption.StaticCoreClientOption.LoginPage;
                         break;
                     case "SystemId":
-                        node.FirstChild.Value = CoreClientOption.StaticCoreClientOption.SystemId;
+                        node.InnerText = CoreClientOption.StaticCoreClientOption.SystemId;
                         break;
                     case "Systemdate":
-                        node.FirstChild.Value = CoreClientOption.StaticCoreClientOption.Systemdate.ToString();
+                        node.InnerText = CoreClientOption.StaticCoreClientOption.Systemdate.ToString();
                         break;
                     case "ISTreeMenu":
-                        node.FirstChild.Value = CoreClientOption.StaticCoreClientOption.isTreeMenu.ToString();
+                        node.InnerText = CoreClientOption.StaticCoreClientOption.isTreeMenu.ToString();
                         break;
                     case "IsMultiSystem":
-                        node.FirstChild.Value = CoreClientOption.StaticCoreClientOption.IsMultiSystem.ToString();
+                        node.InnerText = CoreClientOption.StaticCoreClientOption.IsMultiSystem.ToString();
                         break;
                     case "MainPicLayout":
-                        node.FirstChild.Value = CoreClientOption.StaticCoreClientOption.MainPicLayout.ToString();
+                        node.InnerText = CoreClientOption.StaticCoreClientOption.MainPicLayout.ToString();
                         break;
                     case "IsTreeFunMenu":
-                        node.FirstChild.Value = CoreClientOption.StaticCoreClientOption.IsTreeFunMenu.ToString();
+                        node.InnerText = CoreClientOption.StaticCoreClientOption.IsTreeFunMenu.ToString();
                         break;
                     case "ShowTreeLevel":
-                        node.FirstChild.Value = CoreClientOption.StaticCoreClientOption.ShowTreeLevel.ToString();
+                        node.InnerText = CoreClientOption.StaticCoreClientOption.ShowTreeLevel.ToString();
                         break;
                 }
             }

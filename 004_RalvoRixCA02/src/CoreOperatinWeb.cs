@@ -76,15 +76,16 @@ namespace RalvoRix.CA02
                     }
                     else
                     {
-                        // A line with no '=' (such as a blank line) throws here. The exception is
-                        // caught and only logged, leaving the file truncated at that point.
-                        File.AppendAllText(path, tmp.Split('=')[0] + "=" + tmp.Split('=')[1] + Environment.NewLine);
+                        // Other lines are kept as they are, including blank lines and values
+                        // that hold '=' themselves.
+                        File.AppendAllText(path, tmp + Environment.NewLine);
                     }
                 }
             }
             catch (Exception ex)
             {
                 System.Diagnostics.Debug.WriteLine(ex.ToString());
+                System.Windows.Forms.MessageBox.Show("配置文件写入失败！\n" + ex.Message);
             }
         }
     }

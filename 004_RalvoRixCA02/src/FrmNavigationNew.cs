@@ -114,7 +114,7 @@ namespace RalvoRix.CA02
 
                 if (cmt == null)
                 {
-                    return;
+                    continue;
                 }
 
                 int endx = startx;
@@ -300,7 +300,7 @@ namespace RalvoRix.CA02
         {
             NavButton nb = new NavButton(cmt.WinCaption , imageKey, new Point(x, y), new Pen(Color.Gray), this.Font);
             nb.IsAllowMove = false;
-            nb.ItemSize = new Size(80, 80);
+            nb.ItemSize = new Size(width, height);
             nb.ItemType = "Window";
             // The button's enabled state comes straight from DisableWin. Clicking a disabled
             // button shows the no-permission message.

@@ -73,14 +73,14 @@ namespace RalvoRix.CA02
                 foreach (string rightkey in favoritesList)
                 {
                     xmlStr += "<Menu>";
-                    xmlStr += rightkey;
+                    xmlStr += System.Security.SecurityElement.Escape(rightkey);
                     xmlStr += "</Menu>";
                 }
             }
 
             xmlStr += "</RightMenuConfig>";
-            // LoadXml throws on a string that is not well-formed, before Save runs, leaving the
-            // file unchanged.
+            // Entries are escaped above, so an entry read from an entity (such as "&amp;") is
+            // written back the same way.
             moduleDoc.LoadXml(xmlStr);
             moduleDoc.Save(smoduleFilePath);
         }

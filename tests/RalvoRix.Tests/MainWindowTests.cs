@@ -184,6 +184,14 @@ namespace RalvoRix.Tests
             Client.Invoke(nav, "toolStrip1_ItemClicked", strip, new ToolStripItemClickedEventArgs(strip.Items["tsbUp"]));
             Client.Pump(300);
             Assert.Contains(panel.CusButton.OfType<NavButton>(), b => b.ItemKey == "M101010");
+
+            // 没有菜单标签的节点不画，其后的节点与连线照常画出
+            TreeView level = new TreeView();
+            level.Nodes.Add("X", "无标签");
+            level.Nodes.Add(new TreeNode("示例视图") { Name = "W1001", Tag = new CoreMenuTag { Id = "W1001", WinCaption = "示例视图", DisableWin = true } });
+            nav.InitControl("M101010", level.Nodes);
+            Assert.Equal("Window", button("W1001").ItemType);
+            Assert.Single(panel.CusModel.Lines);
             main.Hide();
         }
         [Fact]
@@ -243,6 +251,46 @@ namespace RalvoRix.Tests
                 Assert.True(option.isclear);
                 option.Dispose();
                 main.Hide();
+            });
+        }
+
+        [Fact]
+        public void ConfigFilesKeepWhatASaveDoesNotChange()
+        {
+            Client.Start();
+            KeepConfig(() =>
+            {
+                string config = Path.Combine(Client.Folder, "Config");
+                // 网页会话文件：空行与值中含“=”的行原样保留
+                new OpeCommunicationConfig().Read();
+                File.WriteAllText(CoreWebConfig.coreWebConfig.WebDir, "[session1]\n\nconn=a=b\n");
+                CoreOperatinWeb.WriteCondition("sid", "ORD01");
+                Assert.Equal(new[] { "[session1]", "", "conn=a=b", "sid=ORD01" }, File.ReadAllLines(CoreWebConfig.coreWebConfig.WebDir));
+
+                // 收藏：由实体读出的“&”写回后仍能读出
+                File.WriteAllText(Path.Combine(config, "Favorites.xml"), "<RightMenuConfig><Menu>A&amp;B</Menu></RightMenuConfig>");
+                CoreAppFavorites.favoritesList.Clear();
+                try
+                {
+                    CoreAppFavorites.LoadFromXml();
+                    CoreAppFavorites.SaveToXml();
+                    CoreAppFavorites.favoritesList.Clear();
+                    CoreAppFavorites.LoadFromXml();
+                    Assert.Equal(new[] { "A&B" }, CoreAppFavorites.favoritesList.Cast<string>());
+                }
+                finally { CoreAppFavorites.favoritesList.Clear(); }
+
+                // 选项：读取时取默认值的空元素，保存时写入值
+                string options = Path.Combine(config, "SystemOption.xml");
+                File.WriteAllText(options, File.ReadAllText(options).Replace("<IF_Title>True</IF_Title>", "<IF_Title />"));
+                CoreClientOption.StaticCoreClientOption.Load();
+                CoreClientOption.StaticCoreClientOption.IF_Title = false;
+                using (var dialogs = new Client.Dialogs())
+                {
+                    CoreClientOption.StaticCoreClientOption.Save();
+                    Assert.Empty(dialogs.Texts);
+                }
+                Assert.Contains("<IF_Title>False</IF_Title>", File.ReadAllText(options));
             });
         }
 
