@@ -430,7 +430,7 @@ namespace RalvoRix.CA02
             }
             catch (Exception ex)
             {
-                MessageBox.Show("权限文件读取错误，请与管理员联系！/n" + ex.Message);
+                MessageBox.Show("权限文件读取错误，请与管理员联系！\n" + ex.Message);
             }
 
 
@@ -1243,8 +1243,12 @@ namespace RalvoRix.CA02
                     }
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                // A failure of the window's own handler is shown; with no such window active
+                // the click does nothing.
+                if (MainTab.ActiveTab != null && MainTab.ActiveTab.Form is FrmBase)
+                    MessageBox.Show(ex.Message);
             }
         }
 

@@ -416,8 +416,8 @@ namespace RalvoRix.CA02
             // 
             this.mtbPort.DisplayStyle = Infragistics.Win.EmbeddableElementDisplayStyle.Office2007;
             this.mtbPort.Location = new System.Drawing.Point(260, 88);
-            this.mtbPort.MaskInput = "nnnn";
-            this.mtbPort.MaxValue = 9999;
+            this.mtbPort.MaskInput = "nnnnn";
+            this.mtbPort.MaxValue = 65535;
             this.mtbPort.MinValue = 0;
             this.mtbPort.Name = "mtbPort";
             this.mtbPort.PromptChar = ' ';
