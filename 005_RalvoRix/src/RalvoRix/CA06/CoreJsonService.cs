@@ -207,10 +207,6 @@ namespace RalvoRix.CA06
             {
                 throw;
             }
-            catch
-            {
-                throw;
-            }
            
             
             return re;
