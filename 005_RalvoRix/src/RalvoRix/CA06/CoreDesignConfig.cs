@@ -27,44 +27,9 @@ namespace RalvoRix.CA06
         public delegate void GetQueryPanelDataHandler(object sender);
 
         /// <summary>
-        /// 取出查询界面数据的委托。
-        /// </summary>
-        private GetQueryPanelDataHandler h;
-
-        /// <summary>
         /// 取出查询界面数据事件。
         /// </summary>
-        public event GetQueryPanelDataHandler GetQueryPanelData
-        {
-            // Lock-free subscribe: retries Combine until no other thread replaced the handler
-            // between read and swap.
-            add
-            {
-                GetQueryPanelDataHandler temp = h;
-
-                GetQueryPanelDataHandler t2;
-                do
-                {
-                    t2 = temp;
-                    GetQueryPanelDataHandler t3 = (GetQueryPanelDataHandler)System.Delegate.Combine(t2, value);
-                    temp = System.Threading.Interlocked.CompareExchange<GetQueryPanelDataHandler>(ref h, t3, t2);
-                }
-                while (temp != t2);
-            }
-            remove
-            {
-                GetQueryPanelDataHandler temp = h;
-
-                GetQueryPanelDataHandler t2;
-                do
-                {
-                    t2 = temp;
-                    GetQueryPanelDataHandler t3 = (GetQueryPanelDataHandler)System.Delegate.Remove(t2, value);
-                    temp = System.Threading.Interlocked.CompareExchange<GetQueryPanelDataHandler>(ref h, t3, t2);
-                }
-                while (temp != t2);
-            }
-        }
+        public event GetQueryPanelDataHandler GetQueryPanelData;
 
         /// <summary>
         /// 取出查询界面数据。
@@ -73,8 +38,8 @@ namespace RalvoRix.CA06
         public virtual void RaiseGetQueryPanelData(object sender)
         {
             // Does nothing when no handler is subscribed.
-            if (h != null)
-                h(sender);
+            if (GetQueryPanelData != null)
+                GetQueryPanelData(sender);
         }
 
         /// <summary>
