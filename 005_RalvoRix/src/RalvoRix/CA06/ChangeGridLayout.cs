@@ -715,7 +715,7 @@ namespace RalvoRix.CA06
         private void ChangeGridLayout_KeyDown(object sender, KeyEventArgs e)
         {
 
-            if (e.KeyValue == 16)
+            if (e.KeyCode == Keys.ShiftKey)
             {
                 _shiftpresseed = true;
                 this.Text = "当按下左shift键配置显示某个字段时，可以让它排列到表格最后";
@@ -724,7 +724,7 @@ namespace RalvoRix.CA06
 
         private void ChangeGridLayout_KeyUp(object sender, KeyEventArgs e)
         {
-            if (e.KeyValue == 16)
+            if (e.KeyCode == Keys.ShiftKey)
             {
                 _shiftpresseed = false;
                 this.Text = "配置我的表格方案";
