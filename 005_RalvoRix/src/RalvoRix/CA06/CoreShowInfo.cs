@@ -59,7 +59,7 @@ namespace RalvoRix.CA06
             }
         }
 
-        public virtual void CoreRadioButton_MouseDown(object sender, MouseEventArgs e)
+        public virtual void CoreShowInfo_MouseDown(object sender, MouseEventArgs e)
         {
             mouse_offset = new Point(-e.X, -e.Y);
         }
@@ -69,7 +69,7 @@ namespace RalvoRix.CA06
         /// Snaps the tile to a grid of 48 by 32 pixel cells in the parent's client coordinates.
         /// Example: a cursor at (100, 70) gives cell (2, 2) and location (96, 89).
         /// </summary>
-        public virtual void CoreRadioButton_MouseUp(object sender, MouseEventArgs e)
+        public virtual void CoreShowInfo_MouseUp(object sender, MouseEventArgs e)
         {
             if (e.Button == MouseButtons.Left)
             {

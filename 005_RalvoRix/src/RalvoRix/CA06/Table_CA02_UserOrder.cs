@@ -62,28 +62,26 @@ namespace RalvoRix.CA06
             try
             {
                 xml.Load(strTable);
-                XmlNode xn;
-                foreach (XmlNode xmlnode in xml.FirstChild.ChildNodes)
+                foreach (XmlNode xn in xml.FirstChild.ChildNodes)
                 {
-                    xn = xmlnode;
                     switch (xn.Attributes["name"].Value)
                     {
                         case "CA02_UserOrder":
                             foreach (XmlNode xnd in xn.ChildNodes)
                             {
-                                string str3 = "";
+                                string orderTime = "";
                                 // Attribute c3 is optional; when absent the indexer returns null
                                 // and the exception is swallowed, leaving an empty string.
                                 try
                                 {
-                                    str3 = xnd.Attributes["c3"].Value;
+                                    orderTime = xnd.Attributes["c3"].Value;
                                 }
                                 catch
                                 {
                                 }
                                 // c1 and c2 remain required; a missing one aborts the rest of the
                                 // section.
-                                OptionUserOrderInfo ougInfo = new OptionUserOrderInfo("", "", xnd.Attributes["c1"].Value, xnd.Attributes["c2"].Value, str3);
+                                OptionUserOrderInfo ougInfo = new OptionUserOrderInfo("", "", xnd.Attributes["c1"].Value, xnd.Attributes["c2"].Value, orderTime);
                                 UserOrder.Add(ougInfo);
                             }
                             break;
