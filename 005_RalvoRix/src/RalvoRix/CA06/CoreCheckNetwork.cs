@@ -97,16 +97,13 @@ namespace RalvoRix.CA06
             // Needs an explicit port: with no colon after the scheme, IndexOf returns -1 and
             // Substring throws.
             string ipaddr = url.Substring(7).Substring(0, url.Substring(7).IndexOf(":"));
-            bool bl = CheckLocalConnection();
-            if (bl)
+            if (CheckLocalConnection())
             {
                 isConnection = true;
-                bool bl1 = CheckNetwork(ipaddr);
-                if (bl1)
+                if (CheckNetwork(ipaddr))
                 {
                     isConnection = true;
-                    bool bl2 = checkNetWork.CheckTomcat(tomcaturl);
-                    if (bl2)
+                    if (checkNetWork.CheckTomcat(tomcaturl))
                     {
                         isConnection = true;
                     }

@@ -19,8 +19,7 @@ namespace RalvoRix.CA06
         {
             err = "";
             // Connection errors come back through err and a null result rather than an exception.
-            RalvoRix.SA06.CoreICommunicationService coreicomm = BuildHessianConnection(out err);
-            return coreicomm;
+            return BuildHessianConnection(out err);
         }
 
         public RalvoRix.SA06.CoreICommunicationService BuildHessianConnection(out string err)

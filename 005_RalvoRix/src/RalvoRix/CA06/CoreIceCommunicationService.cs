@@ -40,9 +40,9 @@ namespace RalvoRix.CA06
                 Ice.InitializationData init = new Ice.InitializationData();
                 init.properties = prop;
                 communicator = Ice.Util.initialize(init);
-                Ice.ObjectPrx basee = communicator.stringToProxy("SimplePrinter:tcp -h " + IPOnly + " -p 10001");
-                basee = basee.ice_twoway().ice_timeout(100000).ice_secure(false);
-                CoreIceServicePrx twoway = CoreIceServicePrxHelper.checkedCast(basee);
+                Ice.ObjectPrx baseProxy = communicator.stringToProxy("SimplePrinter:tcp -h " + IPOnly + " -p 10001");
+                baseProxy = baseProxy.ice_twoway().ice_timeout(100000).ice_secure(false);
+                CoreIceServicePrx twoway = CoreIceServicePrxHelper.checkedCast(baseProxy);
                 if (twoway == null)
                 {
                     throw new System.ApplicationException("Invalid proxy");
@@ -79,25 +79,23 @@ namespace RalvoRix.CA06
         {
             int iExecThread;
             MethodDelegate method = new MethodDelegate(this.RunIceServer);
-            AsyncCallback asyncCallback = new AsyncCallback(AsyncCallback1);
             //不需要阻塞，回调方法：AsyncCallback 用来接收异步方法的返回值；
-            IAsyncResult iar = method.BeginInvoke(cpo, out iExecThread, new AsyncCallback(AsyncCallback1), method);
+            method.BeginInvoke(cpo, out iExecThread, new AsyncCallback(RunIceServerCallback), method);
 
             return crro;
         }
 
         //异步回调方法 获取异步执行情况
-        public void AsyncCallback1(IAsyncResult iAsyncResult)
+        public void RunIceServerCallback(IAsyncResult iAsyncResult)
         {
             //每次异步方法调用获得返回值都会来回调
-            CoreReturnObject result = new CoreReturnObject();
             int iexec;
             MethodDelegate md = (MethodDelegate)iAsyncResult.AsyncState;/*异步操作对象，以实现调用*/
             /*执行后返回结果*/
             crro = md.EndInvoke(out iexec, iAsyncResult);
 
             cc.SetReturnInfo(crro);
-            DataTable dtresultDB = ob.ConvertToDataTable((IList)(cc.ReturnObject as ArrayList));
+            DataTable dtresultDB = ob.ConvertToDataTable(cc.ReturnObject as ArrayList);
             dtresultDB.TableName = cc.SourceDataTable.TableName;
 
             cc.SourceDataTable.Clear();

@@ -81,8 +81,7 @@ namespace RalvoRix.CA06
             {
                 // Only the date converter is passed here, so property names are matched by
                 // Json.NET's default case-insensitive lookup rather than the camelCase resolver.
-                T re = JsonConvert.DeserializeObject<T>(result, timeFormat);
-                return re;
+                return JsonConvert.DeserializeObject<T>(result, timeFormat);
             }
         }
 

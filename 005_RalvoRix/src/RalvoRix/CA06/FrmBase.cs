@@ -1063,11 +1063,8 @@ namespace RalvoRix.CA06
         {
             try
             {
-                string key1, Caption;
-                key1 = key;
-                Caption = caption;
                 FrmBaseDev childForm = new FrmBaseDev(ob, key);
-                if (Caption.Length > 0) { childForm.Text = Caption; }
+                if (caption.Length > 0) { childForm.Text = caption; }
                 childForm.Key = key;
                 childForm.VIEWKEY = key;
                 childForm.ob = ob;
@@ -1085,7 +1082,7 @@ namespace RalvoRix.CA06
                 System.Windows.Forms.MessageBox.Show(ex.Message);
 
             }
-            return (FrmBaseDev)null;
+            return null;
         }
 
         private void getInstance()

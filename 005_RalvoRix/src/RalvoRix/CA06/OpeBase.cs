@@ -80,7 +80,6 @@ namespace RalvoRix.CA06
             else
             {
                 CoreClientParam ccp = new CoreClientParam();
-                CoreServerConfigBean cscb = new CoreServerConfigBean();
                 // An unknown method id returns ReturnCode -1 without calling the server; callers
                 // must check ReturnCode rather than expect an exception.
                 if (!CoreServerConfigBean.serverConllection.ContainsKey(methodId))
@@ -89,7 +88,7 @@ namespace RalvoRix.CA06
                     ccp.ReturnInfo = "方法ID:" + methodId + " 没有找到，请确认是否配置好！";
                     return ccp;
                 }
-                cscb = CoreServerConfigBean.serverConllection[methodId] as CoreServerConfigBean;
+                CoreServerConfigBean cscb = CoreServerConfigBean.serverConllection[methodId] as CoreServerConfigBean;
 
                 // If either name is null the names stay unset on ccp, and ExecuteMethod then
                 // checks them against the empty string only.
@@ -118,14 +117,13 @@ namespace RalvoRix.CA06
         public CoreClientParam CoreServerQuery(string methodId, object[] param)
         {
             CoreClientParam ccp = new CoreClientParam();
-            CoreServerConfigBean cscb = new CoreServerConfigBean();
             if (!CoreServerConfigBean.serverConllection.ContainsKey(methodId))
             {
                 ccp.ReturnCode = -1;
                 ccp.ReturnInfo = "方法ID:" + methodId + " 没有找到，请确认是否配置好！";
                 return ccp;
             }            
-            cscb = CoreServerConfigBean.serverConllection[methodId] as CoreServerConfigBean;
+            CoreServerConfigBean cscb = CoreServerConfigBean.serverConllection[methodId] as CoreServerConfigBean;
 
             if (cscb.ServerName != null && cscb.MethodName != null)
             {
@@ -149,14 +147,13 @@ namespace RalvoRix.CA06
         public CoreClientParam CoreServerNonQuery(string methodId, object[] param)
         {
             CoreClientParam ccp = new CoreClientParam();
-            CoreServerConfigBean cscb = new CoreServerConfigBean();
             if (!CoreServerConfigBean.serverConllection.ContainsKey(methodId))
             {
                 ccp.ReturnCode = -1;
                 ccp.ReturnInfo = "方法ID:" + methodId + " 没有找到，请确认是否配置好！";
                 return ccp;
             }
-            cscb = CoreServerConfigBean.serverConllection[methodId] as CoreServerConfigBean;
+            CoreServerConfigBean cscb = CoreServerConfigBean.serverConllection[methodId] as CoreServerConfigBean;
 
             if (cscb.ServerName != null && cscb.MethodName != null)
             {
@@ -481,7 +478,7 @@ namespace RalvoRix.CA06
             return cro;
         }
         public delegate void FillData(string title, string content);
-        TaskbarNotifier taskbarNotifier3;
+        TaskbarNotifier taskbarNotifier;
         #region 设置托盘提示
         /// <summary>
         /// 设置托盘提示
@@ -497,39 +494,39 @@ namespace RalvoRix.CA06
         public void SetTaskWnd(string title, string content, bool isKeepTaskBar, string mainPic, string closePic)
         {
             // Every call creates a new notifier, so a notice already shown is not reused.
-            taskbarNotifier3 = new TaskbarNotifier();
+            taskbarNotifier = new TaskbarNotifier();
             //设置托盘通知图片
             if (CoreImageList.IL_MAINTOOL_IMAGE_LARGE.ContainsKey(mainPic))
-                taskbarNotifier3.SetBackgroundBitmap((Image)new Bitmap(CoreImageList.IL_MAINTOOL_IMAGE_LARGE[mainPic] as Image)
+                taskbarNotifier.SetBackgroundBitmap(new Bitmap(CoreImageList.IL_MAINTOOL_IMAGE_LARGE[mainPic])
                     , Color.FromArgb(255, 0, 255));
             else
-                taskbarNotifier3.SetBackgroundBitmap((Image)new Bitmap(CoreResConfig.skin3)
+                taskbarNotifier.SetBackgroundBitmap(new Bitmap(CoreResConfig.skin3)
                     , Color.FromArgb(255, 0, 255));
             //设置关闭按钮
             if (CoreImageList.IL_MAINTOOL_IMAGE_LARGE.ContainsKey(closePic))
-                taskbarNotifier3.SetCloseBitmap((Image)new Bitmap(CoreImageList.IL_MAINTOOL_IMAGE_LARGE[closePic] as Image)
+                taskbarNotifier.SetCloseBitmap(new Bitmap(CoreImageList.IL_MAINTOOL_IMAGE_LARGE[closePic])
                     , Color.FromArgb(255, 0, 255), new Point(280, 57));
             else
-                taskbarNotifier3.SetCloseBitmap((Image)new Bitmap(CoreResConfig.close)
+                taskbarNotifier.SetCloseBitmap(new Bitmap(CoreResConfig.close)
                     , Color.FromArgb(255, 0, 255), new Point(280, 57));
 
 
             //参数：1.起点x坐标 2.起点Y坐标 3.宽度 4.高度
-            taskbarNotifier3.TitleRectangle = new Rectangle(150, 57, 125, 28);
-            taskbarNotifier3.ContentRectangle = new Rectangle(75, 92, 215, 55);
+            taskbarNotifier.TitleRectangle = new Rectangle(150, 57, 125, 28);
+            taskbarNotifier.ContentRectangle = new Rectangle(75, 92, 215, 55);
             //设置右下角点击按钮是否有作用
-            taskbarNotifier3.CloseClickable = true;
+            taskbarNotifier.CloseClickable = true;
             //点击标题是否有响应
-            taskbarNotifier3.TitleClickable = false;
-            taskbarNotifier3.ContentClickable = false;
+            taskbarNotifier.TitleClickable = false;
+            taskbarNotifier.ContentClickable = false;
             //设置鼠标拖动图片后弹出方框
-            taskbarNotifier3.EnableSelectionRectangle = false;
+            taskbarNotifier.EnableSelectionRectangle = false;
             //设置鼠标悬停时一直显示不停止
-            taskbarNotifier3.KeepVisibleOnMousOver = isKeepTaskBar;
-            taskbarNotifier3.IsIsMouseOverPopup = isKeepTaskBar;
-            taskbarNotifier3.ReShowOnMouseOver = false;
+            taskbarNotifier.KeepVisibleOnMousOver = isKeepTaskBar;
+            taskbarNotifier.IsIsMouseOverPopup = isKeepTaskBar;
+            taskbarNotifier.ReShowOnMouseOver = false;
             // Show timings are in milliseconds: 500 to appear, 10000 to stay, 500 to hide.
-            taskbarNotifier3.Show(title, content, 500, 10000, 500);
+            taskbarNotifier.Show(title, content, 500, 10000, 500);
         }
         #endregion
 

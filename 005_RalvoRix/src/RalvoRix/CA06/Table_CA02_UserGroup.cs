@@ -64,12 +64,10 @@ namespace RalvoRix.CA06
             try
             {
                 xml.Load(strTable);
-                XmlNode xn;
                 // Each child of the document's first node must carry a "name" attribute; a missing
                 // one throws and ends the whole load through the catch below.
-                foreach (XmlNode xmlnode in xml.FirstChild.ChildNodes)
+                foreach (XmlNode xn in xml.FirstChild.ChildNodes)
                 {
-                    xn = xmlnode;
                     switch (xn.Attributes["name"].Value)
                     {
                         case "CA02_UserGroup":
