@@ -229,7 +229,7 @@ namespace RalvoRix.CA02
         }
         /// <summary>
         /// Held in milliseconds: 10 * 60 * 1000 = 600000 ms, which is ten minutes. The file stores
-        /// minutes, and Load1 multiplies them out.
+        /// minutes, and LoadSystemOption multiplies them out.
         /// </summary>
         private int detTime = 10 * 60 * 1000;
 
@@ -321,19 +321,20 @@ namespace RalvoRix.CA02
         public void Load()
         {
             // Replaces the shared instance before reading, so every setting not present in the
-            // file keeps its field default. Any exception in Load1 or Load2 is swallowed, which
-            // leaves a partly filled instance; Load2 runs even if Load1 fails.
+            // file keeps its field default. Any exception in LoadSystemOption or
+            // LoadCommunicationConfig is swallowed, which leaves a partly filled instance;
+            // LoadCommunicationConfig runs even if LoadSystemOption fails.
             StaticCoreClientOption = new CoreClientOption();
             try
             {
-                Load1();
+                LoadSystemOption();
             }
             catch
             {
             }
             try
             {
-                Load2();
+                LoadCommunicationConfig();
             }
             catch
             {
@@ -342,7 +343,7 @@ namespace RalvoRix.CA02
         /// <summary>
         /// IE相关信息配置
         /// </summary>
-        private void Load1()
+        private void LoadSystemOption()
         {
             // Application_Path is prefixed directly with no separator, so it must already end in
             // one, or SYSTEM_OPTION must start with one.
@@ -498,8 +499,7 @@ namespace RalvoRix.CA02
                             {
                                 // Text that is not an integer falls back to 3 here instead of
                                 // aborting the load.
-                                int recordLevel = int.Parse(node.FirstChild.Value);
-                                CoreClientOption.StaticCoreClientOption.RecoreLevel = recordLevel;
+                                CoreClientOption.StaticCoreClientOption.RecoreLevel = int.Parse(node.FirstChild.Value);
                             }
                             catch
                             {
@@ -718,7 +718,7 @@ namespace RalvoRix.CA02
         /// <summary>
         /// 通讯相关信息配置
         /// </summary>
-        private void Load2()
+        private void LoadCommunicationConfig()
         {
             // Expects the root's first child to contain the url nodes, that is, a root, then a
             // container, then the nodes.
@@ -834,10 +834,10 @@ namespace RalvoRix.CA02
         {
             try
             {
-                // Both saves run in one try. If Save1 fails, Save2 is skipped and the error is
-                // shown in a message box.
-                Save1();
-                Save2();
+                // Both saves run in one try. If SaveSystemOption fails, SaveCommunicationConfig is
+                // skipped and the error is shown in a message box.
+                SaveSystemOption();
+                SaveCommunicationConfig();
             }
             catch (Exception e)
             {
@@ -847,14 +847,15 @@ namespace RalvoRix.CA02
         /// <summary>
         /// 保存客户端系统配置信息
         /// </summary>
-        private void Save1()
+        private void SaveSystemOption()
         {
             if (StaticCoreClientOption == null) return;
             string systemOptionUrl = CoreClientOption.Application_Path + CoreResConfig.SYSTEM_OPTION;
             XmlDocument xmlNote = new XmlDocument();
             xmlNote.Load(systemOptionUrl);
-            // The root element is taken with or without an XML declaration, as in Load1. A value
-            // is written as the element's text, so an empty element (which Load1 accepts) gets one.
+            // The root element is taken with or without an XML declaration, as in
+            // LoadSystemOption. A value is written as the element's text, so an empty element
+            // (which LoadSystemOption accepts) gets one.
             foreach (XmlNode node in xmlNote.DocumentElement.ChildNodes)
             {
                 switch (node.Name)
@@ -926,7 +927,7 @@ namespace RalvoRix.CA02
                             if (!userOrderHave)
                             {
                                 // New order entries are written as <Group> elements, the same tag
-                                // used for UserGroup. Load1 accepts any child name.
+                                // used for UserGroup. LoadSystemOption accepts any child name.
                                 node.InnerXml += string.Format("<Group UserID=\"{0}\" UserOrder=\"{1}\" />",
                                     userOrder.UserID, userOrder.UserOrder);
                             }
@@ -963,7 +964,7 @@ namespace RalvoRix.CA02
         /// <summary>
         /// 保存客户端通讯配置信息
         /// </summary>
-        private void Save2()
+        private void SaveCommunicationConfig()
         {
             if (StaticCoreClientOption == null) return;
             string communicationConfig = CoreClientOption.Application_Path + CoreResConfig.SYSTEM_COMMCONFIG;
@@ -975,8 +976,8 @@ namespace RalvoRix.CA02
                 {
                     case "url":
                         // Rebuilds the url by substituting into COMM_STRING's "IP" and
-                        // "ServerName" placeholders, so the text saved is whatever Load2's parse
-                        // would split back apart.
+                        // "ServerName" placeholders, so the text saved is whatever
+                        // LoadCommunicationConfig's parse would split back apart.
                         string url = CoreResConfig.COMM_STRING.Replace("IP",
                             CoreClientOption.StaticCoreClientOption.CommIP
                             + ":" + CoreClientOption.StaticCoreClientOption.CommPort);
