@@ -35,7 +35,7 @@ namespace RalvoRix.CA02
         /// <summary>
         /// true：用户有权限打开
         /// </summary>
-        public bool DisableWin;
+        public bool EnableWin;
         public MenuTagNodeType NodeType = MenuTagNodeType.NODE_WINFUNC;
         public List<structButton> BtnInfo = new List<structButton>();
 
@@ -58,7 +58,7 @@ namespace RalvoRix.CA02
             bool showRibbon;
             if (bool.TryParse(Attr(xn, "ShowRibbon"), out showRibbon))
                 ShowRibbon = showRibbon;
-            DisableWin = true;
+            EnableWin = true;
             foreach (XmlNode child in xn.ChildNodes)
             {
                 if (child.Name != "Button")

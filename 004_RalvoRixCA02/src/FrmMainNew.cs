@@ -1017,7 +1017,7 @@ namespace RalvoRix.CA02
                 }
                 path += winpath + "\\" + fCaption;
                 // i counts this function's rows in the user's permission table dt. When it is 0,
-                // the node gets a grey background and DisableWin is set false. DisableWin true
+                // the node gets a grey background and EnableWin is set false. EnableWin true
                 // marks a function the user may open.
                 int i = dt.Select("ID='" + fid + "'").Length;
 
@@ -1092,11 +1092,11 @@ namespace RalvoRix.CA02
                         tnc1.Tag = tag;
                         if (i != 0)
                         {
-                            tag.DisableWin = true;
+                            tag.EnableWin = true;
                         }
                         else
                         {
-                            tag.DisableWin = false;
+                            tag.EnableWin = false;
                         }
                         // Favourites are filled while the tree is built, with one clone for each
                         // level-4 node whose ID is in favoritesList.
@@ -1336,8 +1336,8 @@ namespace RalvoRix.CA02
             CoreMenuTag tag = e.Node.Tag as CoreMenuTag;
             if (tag.NodeType != MenuTagNodeType.NODE_WINFUNC)
                 return;
-            // DisableWin true means permitted. Only then does the window open.
-            if (!tag.DisableWin)
+            // EnableWin true means permitted. Only then does the window open.
+            if (!tag.EnableWin)
             {
                 MessageBox.Show("无权限操作功能界面[ " + e.Node.Text + " ]，请与管理员联系！", "提示",
                                  MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -2512,7 +2512,7 @@ namespace RalvoRix.CA02
                     if (tag.NodeType != MenuTagNodeType.NODE_WINFUNC)
                         return;
 
-                    if (!tag.DisableWin)
+                    if (!tag.EnableWin)
                     {
                         MessageBox.Show("无权限操作的界面不能添加到我的收藏！", "提示");
                         return;
@@ -2561,7 +2561,7 @@ namespace RalvoRix.CA02
                         tag = node.Tag as CoreMenuTag;
                         if (tag.NodeType != MenuTagNodeType.NODE_WINFUNC)
                             return;
-                        if (!tag.DisableWin)
+                        if (!tag.EnableWin)
                         {
                             MessageBox.Show("无权限操作功能界面[ " + node.Text + " ]，请与管理员联系！", "提示",
                                              MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -2577,7 +2577,7 @@ namespace RalvoRix.CA02
                         tag = node2.Tag as CoreMenuTag;
                         if (tag.NodeType != MenuTagNodeType.NODE_WINFUNC)
                             return;
-                        if (!tag.DisableWin)
+                        if (!tag.EnableWin)
                         {
                             MessageBox.Show("无权限操作功能界面[ " + node2.Text + " ]，请与管理员联系！", "提示",
                                              MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -2871,7 +2871,7 @@ namespace RalvoRix.CA02
                 }
                 path += winpath + "\\" + fCaption;
                 // Same permission test as in AddPurViewToTree. A zero count greys the node and
-                // sets DisableWin false.
+                // sets EnableWin false.
                 int i = dt.Select("ID='" + fid + "'").Length;
 
                 TreeNode tnc1 = new TreeNode();
@@ -2935,11 +2935,11 @@ namespace RalvoRix.CA02
                         tnc1.Tag = tag;
                         if (i != 0)
                         {
-                            tag.DisableWin = true;
+                            tag.EnableWin = true;
                         }
                         else
                         {
-                            tag.DisableWin = false;
+                            tag.EnableWin = false;
                         }
                         break;
                     default:

@@ -302,9 +302,9 @@ namespace RalvoRix.CA02
             nb.IsAllowMove = false;
             nb.ItemSize = new Size(width, height);
             nb.ItemType = "Window";
-            // The button's enabled state comes straight from DisableWin. Clicking a disabled
+            // The button's enabled state comes straight from EnableWin. Clicking a disabled
             // button shows the no-permission message.
-            nb.Enable = cmt.DisableWin;
+            nb.Enable = cmt.EnableWin;
             if (imageKey == "")
             {
                 int imgIndex = imageList1.Images.IndexOfKey("050.png");

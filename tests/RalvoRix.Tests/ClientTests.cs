@@ -48,8 +48,8 @@ namespace RalvoRix.Tests
                 TreeView tree = Client.Field<TreeView>(main, "MainTree");
                 TreeNode permitted = tree.Nodes.Find("W2001", true).Single();
                 TreeNode refused = tree.Nodes.Find("W9001", true).Single();
-                Assert.True(((CoreMenuTag)permitted.Tag).DisableWin);
-                Assert.False(((CoreMenuTag)refused.Tag).DisableWin);
+                Assert.True(((CoreMenuTag)permitted.Tag).EnableWin);
+                Assert.False(((CoreMenuTag)refused.Tag).EnableWin);
                 using (var dialogs = new Client.Dialogs())
                 {
                     MainWindowTests.DoubleClick(main, "W9001");

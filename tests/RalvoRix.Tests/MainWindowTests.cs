@@ -191,7 +191,7 @@ namespace RalvoRix.Tests
             // 没有菜单标签的节点不画，其后的节点与连线照常画出
             TreeView level = new TreeView();
             level.Nodes.Add("X", "无标签");
-            level.Nodes.Add(new TreeNode("示例视图") { Name = "W1001", Tag = new CoreMenuTag { Id = "W1001", WinCaption = "示例视图", DisableWin = true } });
+            level.Nodes.Add(new TreeNode("示例视图") { Name = "W1001", Tag = new CoreMenuTag { Id = "W1001", WinCaption = "示例视图", EnableWin = true } });
             nav.InitControl("M101010", level.Nodes);
             Assert.Equal("Window", button("W1001").ItemType);
             Assert.Single(panel.CusModel.Lines);
