@@ -12,18 +12,18 @@ namespace RalvoRix.CA02
         /// </summary>
         private static string ReadCondition(string conStr)
         {
-            string user = "";
-            string pwd = null;
+            string line = "";
+            string value = null;
             try
             {
                 string path = CoreWebConfig.coreWebConfig.WebDir;
                 string[] lines = System.IO.File.ReadAllLines(path);      //按行将数据存入集合  
                 for (int i = 0; i < lines.Length; i++)
                 {
-                    user = lines[i];
-                    if (user.Split('=')[0] == conStr)
+                    line = lines[i];
+                    if (line.Split('=')[0] == conStr)
                     {
-                        pwd = user.Split('=')[1];
+                        value = line.Split('=')[1];
                         break;
                     }
                 }
@@ -32,7 +32,7 @@ namespace RalvoRix.CA02
             {
                 System.Diagnostics.Debug.WriteLine(ex.ToString());
             }
-            return pwd;
+            return value;
         }
         public static void WriteCondition(string conStr, string value)
         {

@@ -211,8 +211,8 @@ namespace RalvoRix.CA02
             CoreClientOption.StaticCoreClientOption.AppRightMenuFlag = uceAppRightMenuFlag.Checked;
             CoreClientOption.StaticCoreClientOption.AppRightMenuNum = Convert.ToInt32(uneAppRightMenuNum.Value);
             CoreClientOption.StaticCoreClientOption.CommIP = mtbIP1.Value.ToString() + "." + mtbIP2.Value.ToString() + "." + mtbIP3.Value.ToString() + "." + mtbIP4.Value.ToString();
-            // The port is stored as trimmed text, limited by its editor to at most four digits
-            // (0–9999).
+            // The port is stored as trimmed text, limited by its editor to at most five digits
+            // (0–65535).
             CoreClientOption.StaticCoreClientOption.CommPort = mtbPort.Text.Trim();
             CoreClientOption.StaticCoreClientOption.CommServer = txtServerName.Text; //服务名
             //系统设置
@@ -274,13 +274,13 @@ namespace RalvoRix.CA02
         /// </summary>
         private void SaveUserInfo()
         {
-            bool b2;
+            bool found;
             int i;
             // Skipped when no user is logged in or no group is selected. The list keeps one entry
             // per user ID: a match is updated, otherwise a new entry is appended.
             if (RalvoRix.SA06.CoreUserInfo.UserInfo.GetUserID() != "" && uceUserGroup.Value != null)
             {
-                b2 = false;
+                found = false;
                 for (i = 0; i < CoreClientOption.StaticCoreClientOption.UserGroup.Count; i++)
                 {
                     if (RalvoRix.SA06.CoreUserInfo.UserInfo.GetUserID() == CoreClientOption.StaticCoreClientOption.UserGroup[i].UserID)
@@ -292,11 +292,11 @@ namespace RalvoRix.CA02
                         CoreClientOption.StaticCoreClientOption.UserGroup.Remove(usergroup);
                         usergroup.UserGroup = uceUserGroup.Value.ToString();
                         CoreClientOption.StaticCoreClientOption.UserGroup.Add(usergroup);
-                        b2 = true;
+                        found = true;
                         break;
                     }
                 }
-                if (!b2)
+                if (!found)
                 {
                     OptionUserGroupInfo newusergroup = new OptionUserGroupInfo();
                     newusergroup.UserID = RalvoRix.SA06.CoreUserInfo.UserInfo.GetUserID();
@@ -308,7 +308,7 @@ namespace RalvoRix.CA02
             }
             if (RalvoRix.SA06.CoreUserInfo.UserInfo.GetUserID() != "" && uceUserOrder.Value != null)
             {
-                b2 = false;
+                found = false;
                 for (i = 0; i < CoreClientOption.StaticCoreClientOption.UserOrder.Count; i++)
                 {
                     if (RalvoRix.SA06.CoreUserInfo.UserInfo.GetUserID() == CoreClientOption.StaticCoreClientOption.UserOrder[i].UserID)
@@ -318,11 +318,11 @@ namespace RalvoRix.CA02
                         CoreClientOption.StaticCoreClientOption.UserOrder.Remove(userorder);
                         userorder.UserOrder = uceUserOrder.Value.ToString();
                         CoreClientOption.StaticCoreClientOption.UserOrder.Add(userorder);
-                        b2 = true;
+                        found = true;
                         break;
                     }
                 }
-                if (!b2)
+                if (!found)
                 {
                     OptionUserOrderInfo neworder = new OptionUserOrderInfo();
                     neworder.UserID = RalvoRix.SA06.CoreUserInfo.UserInfo.GetUserID();

@@ -36,19 +36,19 @@ namespace RalvoRix.CA02
                 moduleDoc.Load(smoduleFilePath);
                 // FirstChild is treated as the root; only its direct children are read, and names
                 // other than Menu are ignored.
-                foreach (XmlNode childNode1 in moduleDoc.FirstChild.ChildNodes)
+                foreach (XmlNode childNode in moduleDoc.FirstChild.ChildNodes)
                 {
-                    switch (childNode1.Name)
+                    switch (childNode.Name)
                     {
                         case "Menu":
-                            if (childNode1.ChildNodes.Count > 0)
+                            if (childNode.ChildNodes.Count > 0)
                             {
                                 // Only the first child's Value is stored, which for a text node is
                                 // the entry text; duplicates are skipped, so reloading the file
                                 // does not grow the list.
-                                if (!favoritesList.Contains(childNode1.FirstChild.Value))
+                                if (!favoritesList.Contains(childNode.FirstChild.Value))
                                 {
-                                    favoritesList.Add(childNode1.FirstChild.Value);
+                                    favoritesList.Add(childNode.FirstChild.Value);
                                 }
                             }
                             break;
@@ -65,7 +65,6 @@ namespace RalvoRix.CA02
             XmlDocument moduleDoc = new XmlDocument();
 
             string xmlStr = "<RightMenuConfig>";
-            int index = 1; 
             // With the flag off, the file is rewritten with only the empty root, so a later load
             // adds nothing.
             if (CoreClientOption.StaticCoreClientOption.AppRightMenuFlag)
