@@ -233,7 +233,7 @@ namespace RalvoRix.CA02
 
             if (CoreImageList.IL_MAINTOOL_IMAGE_SMALL.ContainsKey("Save"))
             {
-                ui_BB_Save.SharedProps.AppearancesSmall.Appearance.Image = CoreImageList.IL_MAINTOOL_IMAGE_SMALL["Save"] as Image;
+                ui_BB_Save.SharedProps.AppearancesSmall.Appearance.Image = CoreImageList.IL_MAINTOOL_IMAGE_SMALL["Save"];
             }
 
             ui_BB_Save.SharedProps.Category = "UserInfo";
@@ -1289,7 +1289,7 @@ namespace RalvoRix.CA02
         {
             foreach (Form mdiChild in this.MdiChildren)
             {
-                if ((mdiChild as FrmBase)?.Key == "RalvoRix.CA02.FrmNavigation")
+                if ((mdiChild as FrmBase)?.Key == CoreResConfig.FORM_NAVIGATION_KEY)
                 {
                     // 子窗体设置置顶
                     mdiChild.Activate();
@@ -1359,7 +1359,7 @@ namespace RalvoRix.CA02
             foreach (Form mdiChild in this.MdiChildren)
             {
                 // Only the navigation window is told to reload after the options change.
-                if ((mdiChild as FrmBase)?.Key == "RalvoRix.CA02.FrmNavigation")
+                if ((mdiChild as FrmBase)?.Key == CoreResConfig.FORM_NAVIGATION_KEY)
                 {
                     (mdiChild as FrmBase).RalvoRix_Event(null);
                     break;
@@ -1433,8 +1433,6 @@ namespace RalvoRix.CA02
                     SetFormThread(mdiChild, false);
                 }
             }
-
-            Infragistics.Win.UltraWinTabbedMdi.UltraTabbedMdiManager tab = MainTab;
 
             if (e.Tab.Form.GetType().IsSubclassOf(typeof(FrmBase)))
             {
@@ -1756,7 +1754,7 @@ namespace RalvoRix.CA02
                             ccb.ControlText = (tb as ComboBoxTool).SelectedText;
                             // A combo box with no selection has a null SelectedItem, which throws
                             // here.
-                            ccb.ControlValue = (tb as ComboBoxTool).SelectedItem.ToString(); ;
+                            ccb.ControlValue = (tb as ComboBoxTool).SelectedItem.ToString();
                             break;
                         case ControlTypeBase.StateButtonTool:
                             ccb.ControlText = (tb as StateButtonTool).Checked.ToString();
@@ -1896,9 +1894,6 @@ namespace RalvoRix.CA02
         private void LoginHandler(string userid, string pwd)
         {
 
-            string UserID = userid;
-            string Passwd = pwd;
-
             string hostName="";
             string strAddr="";
 
@@ -1936,14 +1931,14 @@ namespace RalvoRix.CA02
                     ccp.ServerName = "RalvoRix.SD01.CoreSystemLogin";
                     ccp.MethodName = "loginbyDB";
                     ccp.IfShowErrMsg = false;
-                    ccp.ServerParams = new object[] { strSql, UserID, Passwd, hostName, strAddr ,csysid};
+                    ccp.ServerParams = new object[] { strSql, userid, pwd, hostName, strAddr ,csysid};
                 }
                 else
                 {
                     ccp.ServerName = "RalvoRix.SD01.CoreSystemLogin";
                     ccp.MethodName = "login";
                     ccp.IfShowErrMsg = false;
-                    ccp.ServerParams = new object[] { UserID, Passwd, hostName, strAddr };
+                    ccp.ServerParams = new object[] { userid, pwd, hostName, strAddr };
                 }
 
                 // 执行登录验证
@@ -1968,7 +1963,6 @@ namespace RalvoRix.CA02
 
                         try
                         {
-                        RalvoRix.SA06.CoreUserInfo.UserInfo = ccp.ReturnObject as RalvoRix.SA06.CoreUserInfo;
                         // 保存登录记录
                         if (CoreClientOption.StaticCoreClientOption.RecoreLevel > 0)
                         {
@@ -2538,8 +2532,6 @@ namespace RalvoRix.CA02
             gridCustomizer.SetCustomizedString("RowFilterDropDownBlanksItem", "空");
             gridCustomizer.SetCustomizedString("RowFilterDropDownCustomItem", "自定义");
             gridCustomizer.SetCustomizedString("RowFilterDropDownNonBlanksItem", "非空");
-            // The same key is set again with the same text, so this line changes nothing.
-            gridCustomizer.SetCustomizedString("RowFilterDropDownAllItem", "所有");
             // 弹出按钮
             gridCustomizer.SetCustomizedString("RowFilterDialogTitlePrefix", "输入过滤准则为");
             gridCustomizer.SetCustomizedString("FilterDialogAndRadioText", "并且");

@@ -429,7 +429,7 @@ namespace RalvoRix.CA02
                             // The first comma-separated part of the assembly full name is the
                             // simple name. For example, "Foo.Bar, Version=..." gives "Foo.Bar",
                             // and ".dll" is appended for the lookup.
-                            string childFile = mdiChild.GetType().Assembly.FullName.ToString();
+                            string childFile = mdiChild.GetType().Assembly.FullName;
                             string[] arr = childFile.Split(new char[] { ',' });
 
                             DataRow[] drs1 = dtremote.Select("filename='" + arr[0] + ".dll'");
@@ -515,8 +515,6 @@ namespace RalvoRix.CA02
             DataSet ds = new DataSet();
             try
             {
-                System.Xml.XmlDocument xmlDoc = new XmlDocument();
-                string path = AppDomain.CurrentDomain.SetupInformation.ConfigurationFile;
                 ds.ReadXml(autoupdConfig);
                 // Reads the second table of the config file by position. Row 0 gives the base URL,
                 // row 1 the remote list file name and row 2 the local list file name. Changing the
@@ -574,7 +572,7 @@ namespace RalvoRix.CA02
                 {
                     // Only an MdiClient survives the cast. The other controls throw and are
                     // skipped, and the MDI area takes the form's back colour.
-                    MdiClient client = (MdiClient)(object)con;
+                    MdiClient client = (MdiClient)con;
                     client.BackColor = this.BackColor;                    
                 }
                 catch (InvalidCastException ex)
@@ -1343,7 +1341,7 @@ namespace RalvoRix.CA02
                                  MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
             else
-                this.OpenChildForm((CoreMenuTag)e.Node.Tag);
+                this.OpenChildForm(tag);
         }
 
         private void MainTree_AfterSelect(object sender, TreeViewEventArgs e)
@@ -1361,7 +1359,7 @@ namespace RalvoRix.CA02
                         uMainMenu.EndUpdate();
                         return;
                     }
-                    RibbonMenuClearAll1();
+                    RibbonMenuClearAllButApp();
                     AddPurViewToMenu(drsb, null, "");
 
 
@@ -1431,7 +1429,7 @@ namespace RalvoRix.CA02
             }
             return clone;
         }
-        private void RibbonMenuClearAll1()
+        private void RibbonMenuClearAllButApp()
         {
             // Same backward walk as RibbonMenuClearAll, but it keeps every tool whose category
             // contains "App" ("AppMenu", "AppRightMenu"). The application menu and its right-hand
@@ -1725,8 +1723,7 @@ namespace RalvoRix.CA02
         {
             Core.Mes.ClientFrameWork.FrmBase frm = (mdiChild as Core.Mes.ClientFrameWork.FrmBase);
             CoreMenuTag ct = (frm.Tag as CoreMenuTag);
-            string id = ct.Id;
-            return id;
+            return ct.Id;
 
         }
         private void UltraToolBarItemVisible(FrmBase fb, UltraToolbarsManager toolstrip)
@@ -1908,7 +1905,7 @@ namespace RalvoRix.CA02
             {
                 // Clicking inside a child form selects the ribbon tab "tope". A missing tab is
                 // ignored.
-                this.uMainMenu.Ribbon.SelectedTab = this.uMainMenu.Ribbon.Tabs["tope"] as RibbonTab;
+                this.uMainMenu.Ribbon.SelectedTab = this.uMainMenu.Ribbon.Tabs["tope"];
             }
             catch
             {
@@ -1930,7 +1927,6 @@ namespace RalvoRix.CA02
             {
                 try
                 {
-                    ToolBase muenTool = uMainMenu.Tools[key];
                     this.OpenChildForm((CoreMenuTag)(e.Tool.ToolbarsManager.Tools[key].Tag));
                 }
                 catch
@@ -2136,8 +2132,7 @@ namespace RalvoRix.CA02
         {
             if (CoreClientOption.StaticCoreClientOption.Systemdate)
             {
-                string dtString = "";
-                DateTime dt = DateTime.Now;
+                DateTime requestTime = DateTime.Now;
                 try
                 {
                     DataTable dtTime = new DataTable();
@@ -2153,10 +2148,10 @@ namespace RalvoRix.CA02
                     // culture. A value it cannot parse throws, and the clock stays as it is.
                     DateTime serverdate = Convert.ToDateTime(dtTime.Rows[0][0].ToString());
                     DateTime nowdate = DateTime.Now;
-                    // dt was taken before the server call, so the time spent on the call is added
+                    // requestTime was taken before the server call, so the time spent on the call is added
                     // to the server time. For example, a server time of 10:00:00.000 and a 300 ms
                     // round trip set the clock to 10:00:00.300.
-                    serverdate = serverdate.Add(nowdate - dt);
+                    serverdate = serverdate.Add(nowdate - requestTime);
                     // Sets the system date first and then the time of day through the Visual Basic
                     // DateAndTime properties. Any failure, including missing rights to change the
                     // clock, is swallowed by the catch below.
@@ -2211,7 +2206,6 @@ namespace RalvoRix.CA02
             rc.SetCustomizedString("RowFilterDropDownBlanksItem", "空");
             rc.SetCustomizedString("RowFilterDropDownCustomItem", "自定义");
             rc.SetCustomizedString("RowFilterDropDownNonBlanksItem", "非空");
-            rc.SetCustomizedString("RowFilterDropDownAllItem", "所有");
            
             rc.SetCustomizedString("RowFilterDialogTitlePrefix", "输入过滤准则为");
 
@@ -2671,15 +2665,13 @@ namespace RalvoRix.CA02
                 ((System.ComponentModel.ISupportInitialize)(this.ultraToolbarsManager)).BeginInit();
                 foreach (structButton sb in list)
                 {
-                    string fKey;
-                    fKey = sb.Key;
-                    ButtonTool btn = new ButtonTool(fKey);
+                    ButtonTool btn = new ButtonTool(sb.Key);
                     btn.SharedProps.Caption = sb.Caption;
                     btn.SharedProps.Enabled = sb.Enable;
                     btn.SharedProps.DisplayStyle = ToolDisplayStyle.ImageAndText;
                     if (CoreImageList.IL_MAINTOOL_IMAGE_LARGE.ContainsKey(sb.ImageKey))
                     {
-                        btn.CustomizedImage = CoreImageList.IL_MAINTOOL_IMAGE_LARGE[sb.ImageKey] as Image;
+                        btn.CustomizedImage = CoreImageList.IL_MAINTOOL_IMAGE_LARGE[sb.ImageKey];
                     }
                     // Each button starts its own group, so a separator sits between every pair.
                     btn.InstanceProps.IsFirstInGroup = true;

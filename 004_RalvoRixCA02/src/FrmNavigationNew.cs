@@ -345,7 +345,7 @@ namespace RalvoRix.CA02
                 TreeNode[] tns = currentNodes.Find(nb.ItemKey, false);
                 if (tns.Length > 0)
                 {
-                    TreeNode tn = (TreeNode)tns[0];
+                    TreeNode tn = tns[0];
                     treeView.Select();
                     treeView.SelectedNode = tn;
                 }
