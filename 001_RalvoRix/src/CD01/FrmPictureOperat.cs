@@ -70,21 +70,21 @@ namespace RalvoRix.CD01
             picHead.Image = image;
             picHead.SendToBack();
 
-            bool flag = false;
+            bool frameShrunk = false;
             //如果原图高度宽度小于裁刀，设置高度
             if (picHead.Height <= this.panelCapture.Height)
             {
                 // Shrinks the frame to one pixel less than a small image, e.g. a 100-pixel-high
                 // image gives a 99-pixel frame and moves it to the picture's origin.
                 this.panelCapture.Height = picHead.Height - 1;
-                flag = true;
+                frameShrunk = true;
             }
             if (picHead.Width <= panelCapture.Width)
             {
                 panelCapture.Width = picHead.Width - 1;
-                flag = true;
+                frameShrunk = true;
             }
-            if (flag)
+            if (frameShrunk)
             {
                 panelCapture.Location = Point.Empty;
             }

@@ -117,7 +117,7 @@ namespace RalvoRix.CD01
         {
             get
             {
-                SecurityBean b = new SecurityBean(); ;
+                SecurityBean b = new SecurityBean();
 
                 if (this.lvSecurity.SelectedItems.Count > 0)
                 {
@@ -216,14 +216,14 @@ namespace RalvoRix.CD01
                         ListViewItem item = new ListViewItem();
                         item.Text = s.getSecurityName();
                         item.Tag = s;
-                        string safe = s.getSecurityEnabled() ? "启用" : "禁用";
+                        string state = s.getSecurityEnabled() ? "启用" : "禁用";
                         // An unset modify time is shown blank. An unset create time is formatted
                         // as is and shows 0001-01-01 00:00:00.
                         string modTime = s.getModifyTime() == new DateTime() ? "" : s.getModifyTime().ToString("yyyy-MM-dd HH:mm:ss");
                         string creTime = s.getCreateTime().ToString("yyyy-MM-dd HH:mm:ss");
                         // The sub-item order must match the columns added in Load: description,
                         // enabled state, created, modified.
-                        item.SubItems.AddRange(new string[] { s.getDescription(), safe, creTime, modTime });
+                        item.SubItems.AddRange(new string[] { s.getDescription(), state, creTime, modTime });
 
                         this.lvSecurity.Items.Add(item);
                     }
