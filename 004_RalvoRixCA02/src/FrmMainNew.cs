@@ -1015,8 +1015,7 @@ namespace RalvoRix.CA02
                 }
                 path += winpath + "\\" + fCaption;
                 // i counts this function's rows in the user's permission table dt. When it is 0,
-                // the node gets a grey background and EnableWin is set false. EnableWin true
-                // marks a function the user may open.
+                // the node gets a grey background and EnableWin is set false.
                 int i = dt.Select("ID='" + fid + "'").Length;
 
                 TreeNode tnc1 = new TreeNode();
@@ -1334,7 +1333,6 @@ namespace RalvoRix.CA02
             CoreMenuTag tag = e.Node.Tag as CoreMenuTag;
             if (tag.NodeType != MenuTagNodeType.NODE_WINFUNC)
                 return;
-            // EnableWin true means permitted. Only then does the window open.
             if (!tag.EnableWin)
             {
                 MessageBox.Show("无权限操作功能界面[ " + e.Node.Text + " ]，请与管理员联系！", "提示",
@@ -2148,9 +2146,9 @@ namespace RalvoRix.CA02
                     // culture. A value it cannot parse throws, and the clock stays as it is.
                     DateTime serverdate = Convert.ToDateTime(dtTime.Rows[0][0].ToString());
                     DateTime nowdate = DateTime.Now;
-                    // requestTime was taken before the server call, so the time spent on the call is added
-                    // to the server time. For example, a server time of 10:00:00.000 and a 300 ms
-                    // round trip set the clock to 10:00:00.300.
+                    // requestTime was taken before the server call, so the time spent on the call is
+                    // added to the server time. For example, a server time of 10:00:00.000 and a
+                    // 300 ms round trip set the clock to 10:00:00.300.
                     serverdate = serverdate.Add(nowdate - requestTime);
                     // Sets the system date first and then the time of day through the Visual Basic
                     // DateAndTime properties. Any failure, including missing rights to change the
